@@ -1269,6 +1269,7 @@ public class Food_counter_mode2 : MonoBehaviour {
 		
 		switch(upgrade_value){
 			case 1:
+			{
 				gameObject.transform.FindChild("upgrade_1/tap_anim").gameObject.SetActive(true);
 				gameObject.transform.FindChild("upgrade_1/cup1").gameObject.SetActive(true);
 				gameObject.transform.FindChild("upgrade_1/machine_anim").gameObject.SetActive(true);
@@ -1282,6 +1283,7 @@ public class Food_counter_mode2 : MonoBehaviour {
 				toy_load.name = "cup1";
 				toy_load.transform.localPosition = new Vector3(-0.06160808F,0.1397042f,0.0f);
 				toy_load.transform.GetComponent<SpriteRenderer>().sortingOrder = -1148;
+			}
 			break;
 			
 			case 2:

@@ -825,7 +825,7 @@ public class upgrade_resort_ui : MonoBehaviour
 			{
 				PlayerPrefs.DeleteKey(key.ToString());
 				PlayerPrefs.DeleteKey("Date_3" + key);
-				store_mode_obj.get_previous_time[key - 1 - 100] = 0L;
+				store_mode_obj.get_previous_time[key - 1 - 100] = 0;
 			}
 			else
 			{
