@@ -11,6 +11,9 @@ public class rateUs_feedBack : MonoBehaviour {
 	public GameObject rate_us_prompt_new;
 	public UILabel submitting_text;
 	public static string FeedBack = "";
+	// The mail server, a setting of the scene.
+	public string smtp_host = "smtpout.secureserver.net";
+	public int smtp_port = 3535;
 
 	void OnEnable() {
 		// FeedBack is static, so it is cleared each time the prompt opens to drop the last
@@ -62,8 +65,8 @@ public class rateUs_feedBack : MonoBehaviour {
 			mail.Subject = "Supermarket Tycoon/Android";
 			mail.Body = FeedBack;
 
-			SmtpClient smtpServer = new SmtpClient("smtpout.secureserver.net");
-            smtpServer.Port = 3535;
+			SmtpClient smtpServer = new SmtpClient(smtp_host);
+            smtpServer.Port = smtp_port;
 			smtpServer.Credentials = new NetworkCredential("<SMTP_USER>", "<SMTP_PASSWORD>") as ICredentialsByHost;
 			smtpServer.EnableSsl = true;
 			// In milliseconds: 1000000 is about 16.7 minutes.
