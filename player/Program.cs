@@ -1,0 +1,63 @@
+// The start: builds the first scene ("engine") as Unity would load it, then runs the frame loop in
+// real time. Each scene load and each call that reaches the Android activity stand-in is printed.
+// A typed line "<object> <function>" is a button press: the function is sent to that object, as an
+// NGUI button does (e.g. "Engine Privacy_Accepted_Btn"); "quit" or the end of input stops.
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+static class Program
+{
+	static int Main()
+	{
+		Host.Reset(null);
+		Application.sceneLoaded += name => Console.WriteLine("scene: " + name);
+		AndroidActivity.called += (method, args) =>
+			Console.WriteLine("activity: " + method + "(" + string.Join(", ", (args ?? new object[0]).Select(a => a ?? "null")) + ")");
+
+		Application.StartScene("engine");
+		// The engine scene: the Engine object (kept across scenes) with its scripts, the privacy
+		// panel, and Loading_root with the loading screen that every later scene hides again.
+		GameObject engine = GameObject.Create("Engine", null, false);
+		GameObject privacy = GameObject.Create("Privacy_policy", engine.transform, false);
+		GameObject loading_root = GameObject.Create("Loading_root", engine.transform);
+		GameObject loading_panel = GameObject.Create("LoadingPanel", loading_root.transform, false);
+		GameObject.Create("exit_prompt", loading_root.transform, false);
+		loading_root.AddComponent<loadingScript>().loading_bar = GameObject.Create("loading_bar", loading_panel.transform).AddComponent<UIScrollBar>();
+		engine.AddComponent<AudioSource>();
+		engine.AddComponent<SoundHandler>();
+		engine.AddComponent<StoreManagerScript>();
+		engine.AddComponent<SaveData>();
+		var logic = engine.AddComponent<gamelogic_engine>();
+		logic.Privacy_policy = privacy;
+		logic.LoadingScreen = loading_panel;
+		engine.SetActive(true);
+
+		var input = new ConcurrentQueue<string>();
+		var reader = new Thread(() => { string l; while ((l = Console.ReadLine()) != null) input.Enqueue(l); input.Enqueue("quit"); }) { IsBackground = true };
+		reader.Start();
+
+		const float dt = 0.05f;
+		while (true)
+		{
+			while (input.TryDequeue(out string line))
+			{
+				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 0) continue;
+				if (words[0] == "quit")
+				{
+					Host.Run(1f, dt);
+					PlayerPrefs.Save();
+					return 0;
+				}
+				GameObject target = GameObject.Find(words[0]);
+				if (target == null || words.Length < 2) { Console.WriteLine("no such object or function: " + line); continue; }
+				target.SendMessage(words[1], SendMessageOptions.DontRequireReceiver);
+			}
+			Host.Step(dt);
+			Thread.Sleep((int)(dt * 1000));
+		}
+	}
+}
