@@ -8,7 +8,7 @@ using System.Linq;
 using System.Threading;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
 	static int Main()
 	{
@@ -17,23 +17,7 @@ static class Program
 		AndroidActivity.called += (method, args) =>
 			Console.WriteLine("activity: " + method + "(" + string.Join(", ", (args ?? new object[0]).Select(a => a ?? "null")) + ")");
 
-		Application.StartScene("engine");
-		// The engine scene: the Engine object (kept across scenes) with its scripts, the privacy
-		// panel, and Loading_root with the loading screen that every later scene hides again.
-		GameObject engine = GameObject.Create("Engine", null, false);
-		GameObject privacy = GameObject.Create("Privacy_policy", engine.transform, false);
-		GameObject loading_root = GameObject.Create("Loading_root", engine.transform);
-		GameObject loading_panel = GameObject.Create("LoadingPanel", loading_root.transform, false);
-		GameObject.Create("exit_prompt", loading_root.transform, false);
-		loading_root.AddComponent<loadingScript>().loading_bar = GameObject.Create("loading_bar", loading_panel.transform).AddComponent<UIScrollBar>();
-		engine.AddComponent<AudioSource>();
-		engine.AddComponent<SoundHandler>();
-		engine.AddComponent<StoreManagerScript>();
-		engine.AddComponent<SaveData>();
-		var logic = engine.AddComponent<gamelogic_engine>();
-		logic.Privacy_policy = privacy;
-		logic.LoadingScreen = loading_panel;
-		engine.SetActive(true);
+		EngineScene.Build();
 
 		var input = new ConcurrentQueue<string>();
 		var reader = new Thread(() => { string l; while ((l = Console.ReadLine()) != null) input.Enqueue(l); input.Enqueue("quit"); }) { IsBackground = true };
@@ -59,5 +43,31 @@ static class Program
 			Host.Step(dt);
 			Thread.Sleep((int)(dt * 1000));
 		}
+	}
+}
+
+/// <summary>The first scene as Unity would load it; the tests load it the same way.</summary>
+public static class EngineScene
+{
+	public static gamelogic_engine Build()
+	{
+		Application.StartScene("engine");
+		// The engine scene: the Engine object (kept across scenes) with its scripts, the privacy
+		// panel, and Loading_root with the loading screen that every later scene hides again.
+		GameObject engine = GameObject.Create("Engine", null, false);
+		GameObject privacy = GameObject.Create("Privacy_policy", engine.transform, false);
+		GameObject loading_root = GameObject.Create("Loading_root", engine.transform);
+		GameObject loading_panel = GameObject.Create("LoadingPanel", loading_root.transform, false);
+		GameObject.Create("exit_prompt", loading_root.transform, false);
+		loading_root.AddComponent<loadingScript>().loading_bar = GameObject.Create("loading_bar", loading_panel.transform).AddComponent<UIScrollBar>();
+		engine.AddComponent<AudioSource>();
+		engine.AddComponent<SoundHandler>();
+		engine.AddComponent<StoreManagerScript>();
+		engine.AddComponent<SaveData>();
+		var logic = engine.AddComponent<gamelogic_engine>();
+		logic.Privacy_policy = privacy;
+		logic.LoadingScreen = loading_panel;
+		engine.SetActive(true);
+		return logic;
 	}
 }

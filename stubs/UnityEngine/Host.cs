@@ -29,9 +29,11 @@ namespace UnityEngine
 		public static readonly List<Exception> errors = new List<Exception>();
 		public static int frameCount { get; private set; }
 
-		/// <summary>Forgets every object and timer and restarts time; prefs are read again from dataPath.</summary>
+		/// <summary>The app quits (its PlayerPrefs saved) and starts again: no objects or timers, time from 0,
+		/// prefs read again from dataPath.</summary>
 		public static void Reset(string dataPath = null)
 		{
+			PlayerPrefs.Flush();
 			foreach (var go in GameObject.all.ToArray()) go.DestroyNow();
 			GameObject.all.Clear();
 			behaviours.Clear(); destroyQueue.Clear(); timers.Clear(); running.Clear(); contacts.Clear(); errors.Clear();

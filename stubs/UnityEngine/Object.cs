@@ -197,13 +197,16 @@ namespace UnityEngine
 			if (name == null) return null;
 			if (name.Contains('/'))
 			{
-				string path = name.TrimStart('/');
-				string[] parts = path.Split('/');
-				foreach (var root in all.ToArray())
+				// A path: the last names of an active object's hierarchy; a leading '/' asks for a root.
+				bool rooted = name.StartsWith("/");
+				string[] parts = name.TrimStart('/').Split('/');
+				foreach (var go in all.ToArray())
 				{
-					if (root.destroyed || root.transform.parent != null || root.name != parts[0] || !root.activeInHierarchy) continue;
-					Transform t = parts.Length == 1 ? root.transform : root.transform.Find(string.Join("/", parts.Skip(1)));
-					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+					if (go.name != parts[^1] || !go.activeInHierarchy) continue;
+					Transform t = go.transform;
+					int i = parts.Length - 1;
+					while (i > 0 && t.parent != null && t.parent.name == parts[i - 1]) { t = t.parent; i--; }
+					if (i == 0 && (!rooted || t.parent == null)) return go;
 				}
 				return null;
 			}
@@ -286,14 +289,62 @@ namespace UnityEngine
 		public Rigidbody rigidbody => owner.rigidbody;
 		public AudioSource audio => owner.audio;
 
+		// The engine's own components are copied whole. A game script is made anew (its field
+		// initialisers run) and gets copies of the fields Unity serialises: public ones and those
+		// marked [SerializeField], of plain, Unity or [Serializable] types, arrays and Lists of them.
 		internal virtual Component CloneFor(GameObject go)
 		{
-			var c = (Component)MemberwiseClone();
+			Component c;
+			if (GetType().Assembly == typeof(Component).Assembly) c = (Component)MemberwiseClone();
+			else
+			{
+				c = (Component)Activator.CreateInstance(GetType());
+				CopySerialized(this, c, GetType(), typeof(MonoBehaviour));
+				if (this is Behaviour b) ((Behaviour)c).enabled = b.enabled;
+			}
 			c.owner = go;
 			c.OnCloned();
 			return c;
 		}
 		internal virtual void OnCloned() { }
+
+		static void CopySerialized(object from, object to, Type type, Type stop)
+		{
+			for (Type t = type; t != null && t != stop && t != typeof(object); t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsNotSerialized && Serializable(f.FieldType))
+						f.SetValue(to, CopyValue(f.GetValue(from)));
+		}
+
+		static bool Serializable(Type t)
+		{
+			if (t.IsArray) return t.GetArrayRank() == 1 && Serializable(t.GetElementType());
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
+			return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+				|| t.Namespace == "UnityEngine" && t.IsValueType || t.IsDefined(typeof(SerializableAttribute), false);
+		}
+
+		static object CopyValue(object v)
+		{
+			switch (v)
+			{
+				case null: return null;
+				case Object or string: return v;
+				case Array a:
+					var arr = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
+					for (int i = 0; i < a.Length; i++) arr.SetValue(CopyValue(a.GetValue(i)), i);
+					return arr;
+				case IList l when v.GetType().IsGenericType:
+					var list = (IList)Activator.CreateInstance(v.GetType());
+					foreach (var e in l) list.Add(CopyValue(e));
+					return list;
+			}
+			Type t = v.GetType();
+			if (t.IsValueType) return v;
+			var o = Activator.CreateInstance(t);
+			CopySerialized(v, o, t, null);
+			return o;
+		}
 
 		// Points fields that referred into the copied hierarchy at their copies, as Instantiate does.
 		internal void Remap(Dictionary<object, object> map)
@@ -303,13 +354,9 @@ namespace UnityEngine
 				{
 					object v = f.GetValue(this);
 					if (v is Object o && map.TryGetValue(o, out var n)) f.SetValue(this, n);
-					else if (v is Object[] arr && arr.Any(a => a is not null && map.ContainsKey(a)))
-					{
-						var copy = (Object[])arr.Clone();
-						for (int i = 0; i < copy.Length; i++)
-							if (copy[i] is not null && map.TryGetValue(copy[i], out var ni)) copy[i] = (Object)ni;
-						f.SetValue(this, copy);
-					}
+					else if (v is IList l && GetType().Assembly != typeof(Component).Assembly)
+						for (int i = 0; i < l.Count; i++)
+							if (l[i] is Object e && map.TryGetValue(e, out var ne)) l[i] = ne;
 				}
 		}
 
