@@ -63,6 +63,12 @@ public static class EngineScene
 		engine.AddComponent<AudioSource>();
 		engine.AddComponent<SoundHandler>();
 		engine.AddComponent<StoreManagerScript>();
+		// The upgrade shops' timed work, kept across scenes.
+		engine.AddComponent<store_mode1>();
+		engine.AddComponent<store_mode2>();
+		engine.AddComponent<store_mode4>();
+		engine.AddComponent<store_resort>();
+		engine.AddComponent<Level_manager_resort>();
 		engine.AddComponent<SaveData>();
 		var logic = engine.AddComponent<gamelogic_engine>();
 		logic.Privacy_policy = privacy;

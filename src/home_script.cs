@@ -59,6 +59,8 @@ public class home_script : MonoBehaviour
     public GameObject rate_us_Feedback_prompt;
     public GameObject rate_us_prompt;
     public int starGiven = 0;
+    // Coins a watched reward video pays; set by the scene.
+    public int video_reward_coins;
 
   
     // Use this for initialization
@@ -2373,6 +2375,29 @@ void watch_now_btn()
 {
     watch_video_prompt.SetActive(false);
     GetComponent<AdCoVideoAdCalling>().onVideoAddCalling();
+}
+
+// The ad's answer comes back through gamelogic_engine.ShowReward; only a watched video pays.
+void OnEnable()
+{
+    gamelogic_engine.ShowReward += video_reward;
+}
+void OnDisable()
+{
+    gamelogic_engine.ShowReward -= video_reward;
+}
+void video_reward()
+{
+    if (gamelogic_engine.is_RewardRecieved)
+    {
+        gamelogic_engine.is_RewardRecieved = false;
+        PlayerPrefs.SetInt("Total_money", PlayerPrefs.GetInt("Total_money") + video_reward_coins);
+        coin_label.text = PlayerPrefs.GetInt("Total_money").ToString();
+        if (transform.FindChild("VideoAddCongoPrompt") != null)
+        {
+            transform.FindChild("VideoAddCongoPrompt").gameObject.SetActive(true);
+        }
+    }
 }
 
   }

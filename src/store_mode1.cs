@@ -189,6 +189,7 @@ public class store_mode1 : MonoBehaviour
                         upgrade_value[i]++;
                         PlayerPrefsX.SetIntArray("upgrade_value_key", upgrade_value);
                         PlayerPrefs.SetInt(counter_name[i],upgrade_value[i]);
+                        save_linked_upgrade(i);
                         PlayerPrefsX.SetBoolArray("counter_timer_on",counter_timer_check);
                         if (PlayerPrefs.HasKey((i + 1).ToString())) {
                             PlayerPrefs.DeleteKey((i + 1).ToString());
@@ -228,6 +229,7 @@ public class store_mode1 : MonoBehaviour
                                 upgrade_value[i]++;
                                 PlayerPrefsX.SetIntArray("upgrade_value_key", upgrade_value);
                                 PlayerPrefs.SetInt(counter_name[i], upgrade_value[i]);
+                                save_linked_upgrade(i);
                                 PlayerPrefsX.SetBoolArray("counter_timer_on", counter_timer_check);
                                 stop_notification(i+1);
                             }
@@ -262,6 +264,7 @@ public class store_mode1 : MonoBehaviour
                     upgrade_value[i]++;
                     PlayerPrefsX.SetIntArray("upgrade_value_key",upgrade_value);
                     PlayerPrefs.SetInt(counter_name[i], upgrade_value[i]);
+                    save_linked_upgrade(i);
                     PlayerPrefsX.SetBoolArray("counter_timer_on",counter_timer_check);
                     SaveData.isSaveDataOnServer=true;
                     if (PlayerPrefs.HasKey((i + 1).ToString())) {
@@ -378,6 +381,22 @@ public class store_mode1 : MonoBehaviour
             {
                 activityContext.Call("cancleNotification", "Supermarket Tycoon", "Some items in your store are updated now", (long)get_previous_time[notification_no - 1], notification_no, false, true, false, false, true, "");
             }
+        }
+    }
+
+    /// <summary>
+    /// The cabbage, pumpkin and carrot counters also hold banana, watermelon and corn, whose level
+    /// follows theirs, as upgrade_detail_1.set_updated_counter keeps it in the shop.
+    /// </summary>
+    void save_linked_upgrade(int i) {
+        if (counter_name[i] == "cabbage_upgrade") {
+            PlayerPrefs.SetInt("banana_upgrade", upgrade_value[i]);
+        }
+        else if (counter_name[i] == "pumpkin_upgrade") {
+            PlayerPrefs.SetInt("watermelon_upgrade", upgrade_value[i]);
+        }
+        else if (counter_name[i] == "carrot_upgrade") {
+            PlayerPrefs.SetInt("corn_upgrade", upgrade_value[i]);
         }
     }
 

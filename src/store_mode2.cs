@@ -156,6 +156,7 @@ public class store_mode2 : MonoBehaviour {
 						upgrade_value[i]++;
 						PlayerPrefsX.SetIntArray ("upgrade_value_key2", upgrade_value);
 						PlayerPrefs.SetInt (counter_name [i], upgrade_value[i]);
+						save_linked_upgrade (i);
 						PlayerPrefsX.SetBoolArray ("counter_timer_on2", counter_timer_check);
 						if (PlayerPrefs.HasKey ((i + 1 + 50).ToString())) {		//+ 50 
 							PlayerPrefs.DeleteKey ((i + 1 + 50).ToString());		//+ 50 
@@ -184,6 +185,7 @@ public class store_mode2 : MonoBehaviour {
 								upgrade_value[i]++;
 								PlayerPrefsX.SetIntArray ("upgrade_value_key2", upgrade_value);
 								PlayerPrefs.SetInt (counter_name [i], upgrade_value[i]);
+								save_linked_upgrade (i);
 								PlayerPrefsX.SetBoolArray ("counter_timer_on2", counter_timer_check);
 								stop_notification (i + 1 + 50); 	//+ 50
 							}  
@@ -219,6 +221,7 @@ public class store_mode2 : MonoBehaviour {
 					upgrade_value[i]++;
 					PlayerPrefsX.SetIntArray ("upgrade_value_key2", upgrade_value);
 					PlayerPrefs.SetInt (counter_name [i], upgrade_value[i]);
+					save_linked_upgrade (i);
 					PlayerPrefsX.SetBoolArray ("counter_timer_on2", counter_timer_check);
 					// Marks that progress changed so it is sent to the server.
 					SaveData.isSaveDataOnServer = true;
@@ -335,6 +338,20 @@ public class store_mode2 : MonoBehaviour {
 				//function(title,text,future time in sec, no, only snooze, only repaint, single repaint,remote view,sound);
 				ctx.Call("cancleNotification","Supermarket Tycoon","Some items in your store are updated now",(long)get_previous_time[notification_no-1-50],notification_no,false,true,false,false,false,".wav");
 			}
+		}
+	}
+
+	/// <summary>
+	/// The baguette, challah bread and hot dog counters also hold bun bread, cookies and lofa bread,
+	/// whose level follows theirs, as upgrade_detail_mode2.set_updated_counter keeps it in the shop.
+	/// </summary>
+	void save_linked_upgrade(int i){
+		if (counter_name [i] == "baguette_upgrade") {
+			PlayerPrefs.SetInt ("bun_bread_upgrade", upgrade_value [i]);
+		} else if (counter_name [i] == "challah_bread_upgrade") {
+			PlayerPrefs.SetInt ("cookies_upgrade", upgrade_value [i]);
+		} else if (counter_name [i] == "hotdog_upgrade") {
+			PlayerPrefs.SetInt ("lofa_bread_upgrade", upgrade_value [i]);
 		}
 	}
 

@@ -41,12 +41,13 @@ public class upgrade_detail_1 : MonoBehaviour {
 	void Start () {
 
 		// A missing key is stored as level 1, so costs always start from upgrade_amount_arr[0].
-		if(PlayerPrefs.HasKey(counter_name + "_upgrade") == false)
+		// The key is lower case ("player_upgrade" for Player), as store_mode1 and Player_script read it.
+		if(PlayerPrefs.HasKey(counter_name.ToLower() + "_upgrade") == false)
 		{
-			PlayerPrefs.SetInt(counter_name + "_upgrade", 1);
+			PlayerPrefs.SetInt(counter_name.ToLower() + "_upgrade", 1);
 		}
 
-		current_upgrade = PlayerPrefs.GetInt(counter_name + "_upgrade");
+		current_upgrade = PlayerPrefs.GetInt(counter_name.ToLower() + "_upgrade");
 
 		if(counter_name =="Player")
 		{
@@ -302,7 +303,7 @@ public class upgrade_detail_1 : MonoBehaviour {
 	{
 		
 		
-		 PlayerPrefs.SetInt(counter_name + "_upgrade", current_upgrade);
+		 PlayerPrefs.SetInt(counter_name.ToLower() + "_upgrade", current_upgrade);
 		
 		 for(int i=1;i<=max_upgrade;i++)
 		 {

@@ -31,10 +31,11 @@ public class upgrade_detail_mode2 : MonoBehaviour
 
 	void Start ()
 	{
-		if (!PlayerPrefs.HasKey (counter_name + "_upgrade")) {
-			PlayerPrefs.SetInt (counter_name + "_upgrade", 1);
+		// The level key is lower case ("player2_upgrade" for Player2), as store_mode2 and the level read it.
+		if (!PlayerPrefs.HasKey (counter_name.ToLower () + "_upgrade")) {
+			PlayerPrefs.SetInt (counter_name.ToLower () + "_upgrade", 1);
 		}
-		current_upgrade = PlayerPrefs.GetInt (counter_name + "_upgrade");
+		current_upgrade = PlayerPrefs.GetInt (counter_name.ToLower () + "_upgrade");
 		// Player2 and basket2 use fixed numbers 20 and 16 that pick their own prompts; other
 		// counters take the number from the object name from index 12 on.
 		if (counter_name == "Player2") {
@@ -142,7 +143,7 @@ public class upgrade_detail_mode2 : MonoBehaviour
 	/// </summary>
 	public void set_updated_counter ()
 	{
-		PlayerPrefs.SetInt (counter_name + "_upgrade", current_upgrade);
+		PlayerPrefs.SetInt (counter_name.ToLower () + "_upgrade", current_upgrade);
 		for (int i = 1; i <= max_upgrade; i++) {
 			if (transform.FindChild ("upgrade_" + i) != null) {
 				transform.FindChild ("upgrade_" + i).gameObject.SetActive (false);

@@ -29,10 +29,11 @@ public class upgrade_detail_mode4 : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				if (!PlayerPrefs.HasKey (counter_name + "_upgrade")) {
-						PlayerPrefs.SetInt (counter_name + "_upgrade", 1);
+				// The level key is lower case ("player4_upgrade" for Player4), as store_mode4 and the level read it.
+				if (!PlayerPrefs.HasKey (counter_name.ToLower () + "_upgrade")) {
+						PlayerPrefs.SetInt (counter_name.ToLower () + "_upgrade", 1);
 				}
-				current_upgrade = PlayerPrefs.GetInt (counter_name + "_upgrade");
+				current_upgrade = PlayerPrefs.GetInt (counter_name.ToLower () + "_upgrade");
 
 				//converting name into int for identification
 				if (counter_name == "Player4")	counter_no = 20;
@@ -141,7 +142,7 @@ public class upgrade_detail_mode4 : MonoBehaviour
 		{
 				// Saves the level that store_mode4 has just set, then shows that level's image;
 				// the null checks let counters without level images use it too.
-				PlayerPrefs.SetInt (counter_name + "_upgrade", current_upgrade);
+				PlayerPrefs.SetInt (counter_name.ToLower () + "_upgrade", current_upgrade);
 				for (int i = 1; i <= max_upgrade; i++) {
 						if (transform.FindChild ("upgrade_" + i) != null) {
 								transform.FindChild ("upgrade_" + i).gameObject.SetActive (false);

@@ -441,8 +441,8 @@ public class upgrade_mode2_ui : MonoBehaviour
 		}
 		else
 		{
-			// Not enough coins: nothing is deducted and the prompt stays open while the coin
-			// purchase flow runs.
+			// Not enough coins: nothing is deducted and the in-app coin shop opens, closing this
+			// prompt.
 			INAppHandler.GetComponent<inAppScript>().moneyBuy_fn_call();
 		}
 	}
@@ -734,6 +734,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 				int current_amt;
 				current_amt=PlayerPrefs.GetInt("Total_gem") - (go_parent.GetComponent<upgrade_buy_items_mode2>().min_remaining+1);
 				PlayerPrefs.SetInt("Total_gem",current_amt);
+				gem_label.text=current_amt.ToString();
 				
 				int upg_counter_no = int.Parse(counter_name_pressed.Substring(12));
 				int notification_counter_no = upg_counter_no + 50;

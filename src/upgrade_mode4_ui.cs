@@ -714,6 +714,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 				int money = PlayerPrefs.GetInt("Total_gem")- (go_parent.GetComponent<upgrade_buy_items_mode4>().min_remaining+1);
 			
 				PlayerPrefs.SetInt("Total_gem",money);
+				gem_label.text = money.ToString();
 				int var_c = int.Parse(counter_name_pressed.Substring(12));
 				
 				//notifcation start

@@ -61,6 +61,7 @@ public sealed class MailServer : IDisposable
 			try { client = listener.AcceptTcpClient(); }
 			catch (SocketException) { return; }
 			catch (ObjectDisposedException) { return; }
+			catch (InvalidOperationException) { return; }
 			using (client)
 			{
 				try { Session(client.GetStream()); }
