@@ -472,9 +472,9 @@ public class resort_UIManager : MonoBehaviour {
             level_comp_prompt.transform.FindChild("Panel/star2").gameObject.SetActive(true);
             level_comp_prompt.transform.FindChild("Panel/star3").gameObject.SetActive(true);
             // Because the star array is 0-based, index mode3_level_no is the next level, which
-            // gets unlocked here. This relies on mode3_level_unlock holding at least one more
-            // entry than the level number. For level 50 that means index 50.
-            home_script.mode3_level_unlock[home_script.mode3_level_no] = true;
+            // gets unlocked here; level 50 is the last, with no next level to unlock.
+            if (home_script.mode3_level_no < home_script.mode3_level_unlock.Length)
+                home_script.mode3_level_unlock[home_script.mode3_level_no] = true;
             PlayerPrefsX.SetBoolArray("mode3_level_unlock_key", home_script.mode3_level_unlock);
             // The saved current level moves forward only below level 50, so the last level stays
             // selected after it is won.
