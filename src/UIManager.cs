@@ -800,6 +800,7 @@ public class UIManager : MonoBehaviour
 					//now to make the customers do not spawn and customers in the game reach to their final position and thereby end the level.
 					customer_manager.isTimeOut = true;
 					customer_manager_mode2.isTimeOut = true;
+					customer_manager_mode4.isTimeOut = true;
 
 					//keeping a count of the customers left in the level after time over
 					customer_tl = GameObject.FindGameObjectsWithTag ("customer");
@@ -995,6 +996,8 @@ public class UIManager : MonoBehaviour
 			}
 			sprite_no_touch.SetActive (true);
 			StopCoroutine ("timer");
+			// The banner gives way to the results after 5 s unless a tap on it came first.
+			StartCoroutine (go_false (pmt_false_go));
 		}
 
 		void cleaing_text_lang_change (string Cleaning_text, GameObject text_go)

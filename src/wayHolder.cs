@@ -2019,14 +2019,14 @@ public class wayHolder : MonoBehaviour
 		{
 			this.item_lost_go.GetComponent<item_lost>().collect_item_lost();
 			int j = 0;
-			// Removing an entry here and then incrementing j skips the entry that moved into slot
-			// j.
+			// After a removal j stays, so the entry that moved into slot j is checked too.
 			while (j < this.p_obj.Food_counter_name_list.Count)
 			{
 				if (this.p_obj.Food_counter_name_list[j].Substring(0, 12) == "lost_counter")
 				{
 					this.p_obj.Food_counter_name_list.RemoveAt(j);
 					this.p_obj.Food_counter_filling_list.RemoveAt(j);
+					j--;
 				}
 				j++;
 			}

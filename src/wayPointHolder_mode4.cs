@@ -176,9 +176,10 @@ public class wayPointHolder_mode4 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// With the wiper taken at the cleaner, walks past every counter with dust on its floor and
-	/// back to the cleaner. cleaning_done is called at the last dusty counter (at the cleaner when
-	/// there is none), so the arrival back at the cleaner returns the wiper.
+	/// With the wiper taken at the cleaner, walks past every counter with dust on its floor or a
+	/// prank on it (clean_prank_counter is called there) and back to the cleaner. cleaning_done is
+	/// called at the round's first point, the cleaner, so the counters keep their own calls and
+	/// the arrival back at the cleaner returns the wiper.
 	/// </summary>
 	public void start_cleaning_fn ()
 	{
@@ -189,13 +190,17 @@ public class wayPointHolder_mode4 : MonoBehaviour
 		foreach (Transform row in transform) {
 			foreach (Transform child in row) {
 				GameObject counter = GameObject.Find ("Food_counter" + child.name.Substring (9));
-				if (counter != null && has_dust (counter.transform)) {
+				bool pranked = counter != null && counter.GetComponent<Food_counter_mode4> () != null && counter.GetComponent<Food_counter_mode4> ().prank_on;
+				if (counter != null && (has_dust (counter.transform) || pranked)) {
 					add_way (way_to (last_way, child.GetComponent<wayPoint> ()));
 					last_way = child.GetComponent<wayPoint> ();
+					if (pranked) {
+						last_way.callFunction_2 = "clean_prank_counter";
+					}
 				}
 			}
 		}
-		last_way.callFunction_2 = "cleaning_done";
+		cleaner_way.callFunction_2 = "cleaning_done";
 		add_way (way_to (last_way, cleaner_way));
 		start_moving ();
 	}

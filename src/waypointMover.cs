@@ -1370,7 +1370,8 @@ public class waypointMover : MonoBehaviour
 	}
 
 	void clean_prank_counter() {
-		GameObject counter = GameObject.Find (p_sobj.Food_counter_name_list [0]);
+		// The counter of the waypoint reached: in a cleaning round the queue's head is the cleaner.
+		GameObject counter = GameObject.Find ("Food_counter" + waypointsHolder.waypoints [currentWaypoint].name.Substring (9));
 		if (counter.GetComponent<Food_counter> ().prank_on && p_sobj.player_start_cleaning) {
 			counter.GetComponent<Food_counter> ().prank_on = false;
 			if (counter.GetComponent<Food_counter> ().prank_type != null) {

@@ -1391,7 +1391,8 @@ void empty_hands()
 
 void clean_prank_counter()
 {
-  GameObject prank_counter_obj = GameObject.Find(p_sobj.Food_counter_name_list[0]);
+  // The counter of the waypoint reached: in a cleaning round the queue's head is the cleaner.
+  GameObject prank_counter_obj = GameObject.Find("Food_counter"+waypointsHolder.waypoints[currentWaypoint].name.Substring(9));
   if(prank_counter_obj.GetComponent<Food_counter_mode2>().prank_on && p_sobj.player_start_cleaning)
   {
     prank_counter_obj.GetComponent<Food_counter_mode2>().prank_on = false;

@@ -1519,7 +1519,8 @@ public class waypointMover_mode4 : MonoBehaviour {
 	
 	void clean_prank_counter()
 	{
-		GameObject temp_n_c_c = GameObject.Find(p_sobj.Food_counter_name_list[0]);
+		// The counter of the waypoint reached: in a cleaning round the queue's head is the cleaner.
+		GameObject temp_n_c_c = GameObject.Find("Food_counter"+waypointsHolder.waypoints[currentWaypoint].name.Substring(9));
 		
 		if(temp_n_c_c.GetComponent<Food_counter_mode4>().prank_on && p_sobj.player_start_cleaning)
 		{

@@ -245,7 +245,7 @@ public class HomeTests : HostTest
 		// The next day.
 		YesterdayWas(1);
 		PlayerPrefs.Save();
-		Host.Reset(dataPath);
+		Relaunch();
 		BuildHome();
 		Assert.True(script.daily_bonus_panel.activeSelf);
 		Assert.Equal("Day 2", HomeFind("daily_bonus_panel/Panel/day_no").GetComponent<UILabel>().text);

@@ -127,7 +127,7 @@ public class ModeFourShopTests : HostTest
 		PlayerPrefs.Save();
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(181);
-		Host.Reset(dataPath);
+		Relaunch();
 		Open(500);
 
 		Assert.Equal(2, PlayerPrefs.GetInt("deo_upgrade"));

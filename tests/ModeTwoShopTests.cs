@@ -291,7 +291,7 @@ public class ModeTwoShopTests : HostTest
 		PlayerPrefs.Save();
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(181);
-		Host.Reset(dataPath);
+		Relaunch();
 		Open(500);
 
 		Assert.Equal(2, PlayerPrefs.GetInt("baguette_upgrade"));

@@ -27,13 +27,13 @@ public class StartupTests : HostTest
 		Assert.True(GameObject.Find("Engine"), "the engine object outlives the scene load");
 
 		// Second launch, PlayerPrefs kept: the story, and home once story_entry is set.
-		Host.Reset(dataPath);
+		Relaunch();
 		EngineScene.Build();
 		Host.Run(0.2f);
 		Assert.Equal("story", Application.loadedLevelName);
 
 		PlayerPrefs.SetInt("story_entry", 1);
-		Host.Reset(dataPath);
+		Relaunch();
 		EngineScene.Build();
 		Host.Run(0.2f);
 		Assert.Equal("home", Application.loadedLevelName);
@@ -46,7 +46,7 @@ public class StartupTests : HostTest
 		Host.Step();
 		Assert.True(Calls("onSignInButtonClicked") > 0);
 
-		Host.Reset(dataPath);
+		Relaunch();
 		AndroidActivity.Reset();
 		AndroidActivity.signedIn = true;
 		EngineScene.Build();

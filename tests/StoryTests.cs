@@ -124,7 +124,7 @@ public class StoryTests : HostTest
 		Assert.Empty(Host.errors);
 
 		// The next launch skips language and story.
-		Host.Reset(dataPath);
+		Relaunch();
 		StoryLaunch(null);
 		Assert.Equal("home", Application.loadedLevelName);
 	}
