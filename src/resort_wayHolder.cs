@@ -808,6 +808,7 @@ public class resort_wayHolder : MonoBehaviour {
 
 	void chk_for_extra_bonus()
 	{
+		int bonus_before = resort_customer_manager.bonus_amount;
 		chkBonus ("carpet_upgrade");
 		chkBonus ("pool_upgrade");
 		chkBonus ("parrot_upgrade");
@@ -817,6 +818,8 @@ public class resort_wayHolder : MonoBehaviour {
 			int ran = Random.Range(0,3);
 			resort_customer_manager.bonus_amount += ran;
 		}
+		// The guest pays the decoration bonus with the bill, as the vip bonus is paid.
+		total_money_given += resort_customer_manager.bonus_amount - bonus_before;
 	}
 
 	void chkBonus(string required_key)

@@ -422,12 +422,12 @@ public class wayHolder : MonoBehaviour
 		}
 		// After time-out, customer_leftAfterTime counts shoppers still inside. The decrement and
 		// the zero check are separate ifs, so the shopper that brings it to 0 also marks the level
-		// as failed.
+		// as failed, unless the level has just ended above (it ends once).
 		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime > 0)
 		{
 			UIManager.customer_leftAfterTime--;
 		}
-		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;
@@ -474,7 +474,7 @@ public class wayHolder : MonoBehaviour
 			{
 				UIManager.customer_leftAfterTime--;
 			}
-			if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0)
+			if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 			{
 				UIManager.customer_stopped_fail_level = true;
 				UIManager.customer_stopped = true;
@@ -1692,7 +1692,7 @@ public class wayHolder : MonoBehaviour
 		{
 			UIManager.customer_leftAfterTime--;
 		}
-		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;
@@ -2138,7 +2138,7 @@ public class wayHolder : MonoBehaviour
 		{
 			UIManager.customer_leftAfterTime--;
 		}
-		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;
@@ -2188,7 +2188,7 @@ public class wayHolder : MonoBehaviour
 		{
 			UIManager.customer_leftAfterTime--;
 		}
-		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if (customer_manager.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;

@@ -7,12 +7,15 @@ using Xunit;
 // Job 13: the mode 4 level (supermarket4) played through its own scripts.
 public class ModeFourLevelTests : HostTest, IDisposable
 {
-	// Level 1 of mode 4 sells oil, cloth cleaner, floor cleaner, detergent and pastry on these counters.
-	static readonly int[] level1Counters = { 3, 4, 6, 7, 12 };
-	static readonly string[] level1Foods = { "oil", "cloth_cleaner", "floor_cleaner", "detergent", "pastry4" };
+	// The aisle's goods in walking order: counter, goods, the level that brings them in. Level 1 sells
+	// oil, cloth cleaner, floor cleaner, detergent and pastry; the cake stand comes at 32, coffee at 36.
+	static readonly (int counter, string food, int level)[] goods = { (3, "oil", 1), (4, "cloth_cleaner", 1),
+		(6, "floor_cleaner", 1), (7, "detergent", 1), (12, "pastry4", 1), (9, "handwash", 4), (10, "perfume", 8),
+		(5, "hairgel", 12), (8, "facewash", 16), (11, "cream", 20), (1, "deo", 24), (2, "facecream", 28),
+		(14, "cake4", 32), (13, "coffee4", 36) };
 
-	readonly int[] savedCustomers = upgrade_mode4_ui.Level_total_customer.Take(3).ToArray();
-	readonly int[][] savedStars = { upgrade_mode4_ui.one_star_money.Take(3).ToArray(), upgrade_mode4_ui.two_star_money.Take(3).ToArray(), upgrade_mode4_ui.three_star_money.Take(3).ToArray() };
+	readonly int[] savedCustomers = upgrade_mode4_ui.Level_total_customer.Take(36).ToArray();
+	readonly int[][] savedStars = { upgrade_mode4_ui.one_star_money.Take(36).ToArray(), upgrade_mode4_ui.two_star_money.Take(36).ToArray(), upgrade_mode4_ui.three_star_money.Take(36).ToArray() };
 
 	GameObject prefabs, uiRoot, player, customerRoute, holder;
 	UIManager ui;
@@ -39,6 +42,14 @@ public class ModeFourLevelTests : HostTest, IDisposable
 	}
 	static UILabel Label(GameObject parent, string name, bool active = true) => Child(parent, name, active).AddComponent<UILabel>();
 	static List<Sprite> Sprites(string prefix, int n) => Enumerable.Range(1, n).Select(i => new Sprite(prefix + i)).ToList();
+
+	// Unity serialises a scene script's public strings and lists it leaves unset as empty ones.
+	static void Serialised(MonoBehaviour mb)
+	{
+		foreach (var f in mb.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+			if (f.GetValue(mb) == null && (f.FieldType == typeof(string) || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)))
+				f.SetValue(mb, f.FieldType == typeof(string) ? string.Empty : Activator.CreateInstance(f.FieldType));
+	}
 
 	// What every tappable thing shows: its place in the player's queue.
 	static void Badge(GameObject go)
@@ -79,7 +90,15 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		wet.AddComponent<BoxCollider2D>();
 		wet.AddComponent<wet_floor_mode4>();
 		Child(c, "prank_spray");
-		c.AddComponent<Food_counter_mode4>().food_name = food;
+		var fc = c.AddComponent<Food_counter_mode4>();
+		fc.food_name = food;
+		// The coffee machine's taps, cup and light; the cake stand's layer, shown once stocked.
+		if (food == "coffee4")
+		{
+			foreach (var part in new[] { "tap_anim", "cup1", "machine_anim", "blink" }) Child(shelf, part, false);
+			fc.coffee_load = Sprite(prefabs, "coffee_cup");
+		}
+		if (food == "cake4") Sprite(shelf, "cake1_1", false);
 		counters[n] = c;
 		return c;
 	}
@@ -172,6 +191,8 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		PlayerPrefs.SetInt("player4_upgrade", 1);
 
 		prefabs = GameObject.Create("prefabs", null, false);
+		var aisle = goods.Where(g => g.level <= level).Select(g => g.counter).ToArray();
+		var aisleFoods = goods.Where(g => g.level <= level).Select(g => g.food).ToArray();
 		var loading = GameObject.Create("Loading_root");
 		Child(loading, "LoadingPanel");
 		Child(GameObject.Create("excellent_particle"), "particle_show", false);
@@ -190,6 +211,8 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		ui.cart_icon1 = new Sprite("cart0"); ui.cart_icon2 = new Sprite("cart1"); ui.cart_icon3 = new Sprite("cart2"); ui.cart_icon4 = new Sprite("cart3");
 		ui.cash_counter_anim_price1 = Child(uiRoot, "price1", false).AddComponent<TextMesh>();
 		ui.cash_counter_anim_price2 = Child(uiRoot, "price2", false).AddComponent<TextMesh>();
+		ui.outsider_anim_price1 = Child(uiRoot, "outsider_price1", false).AddComponent<TextMesh>();
+		ui.outsider_anim_price2 = Child(uiRoot, "outsider_price2", false).AddComponent<TextMesh>();
 		ui.coin_animation = Child(prefabs, "coin_animation");
 		foreach (var f in new[] { "pause_btn", "money_bg", "time_bg", "cart_icon", "sprite_no_touch", "pause_pmpt", "open_board", "close_board", "rate_us_prompt" })
 			typeof(UIManager).GetField(f).SetValue(ui, Child(uiRoot, f, f != "sprite_no_touch" && f != "pause_pmpt" && f != "close_board" && f != "rate_us_prompt"));
@@ -225,8 +248,8 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		holder = GameObject.Create("WaypointsHolder", null, false);
 		var row1 = Child(holder, "waypoint_holder1");
 		Point(row1, "waypoint 1_1", 0, -6, "waypoint_1_fn");
-		for (int i = 0; i < level1Counters.Length; i++) Point(row1, "waypoint " + level1Counters[i], 2 + 2 * i, -6);
-		Point(row1, "waypoint 1_2", 12, -6, "waypoint_1_fn");
+		for (int i = 0; i < aisle.Length; i++) Point(row1, "waypoint " + aisle[i], 2 + 2 * i, -6);
+		Point(row1, "waypoint 1_2", 2 + 2 * aisle.Length, -6, "waypoint_1_fn");
 		var till = Child(holder, "waypoint_holder1000");
 		Point(till, "waypoint 999", 2, -2);
 		Point(till, "waypoint 1000", 3, -1);
@@ -250,8 +273,8 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		customerRoute = GameObject.Create("way_customer", null, false);
 		var c1 = Child(customerRoute, "way_holder1");
 		Point(c1, "way 1_1", 0, -5, "way_1_fn");
-		for (int i = 0; i < level1Counters.Length; i++) Point(c1, "way " + level1Counters[i], 2 + 2 * i, -5);
-		Point(c1, "way 1_2", 12, -5, "way_1_fn");
+		for (int i = 0; i < aisle.Length; i++) Point(c1, "way " + aisle[i], 2 + 2 * i, -5);
+		Point(c1, "way 1_2", 2 + 2 * aisle.Length, -5, "way_1_fn");
 		foreach (var (n, x, y) in new[] { ("0_1L", -2f, 8f), ("0_1L2", -2f, 4f), ("0_1R", 12f, 2f), ("0_1R2", 8f, 2f), ("0_100", -1f, 1f),
 			("0_10", -1f, -1f), ("0_10_22", -1f, -3f), ("0_11", -1f, -4.5f), ("0_12", 1f, -3f), ("0_13", 2f, -1f), ("0", 3f, 0f),
 			("0_15", 4f, 1f), ("0_16", 5f, 2f), ("0_17", 6f, 3f), ("0_18", 7f, 4f), ("0_18_11", 8f, 5f), ("0_19", 9f, 6f),
@@ -260,10 +283,17 @@ public class ModeFourLevelTests : HostTest, IDisposable
 			Point(customerRoute, "way " + n, x, y);
 
 		// Counters: the level's goods (switched on by counter_img_manager), till, store, baskets, bin, cleaner.
-		for (int i = 0; i < level1Counters.Length; i++) FoodCounter(level1Counters[i], level1Foods[i], 2 + 2 * i);
+		for (int i = 0; i < aisle.Length; i++) FoodCounter(aisle[i], aisleFoods[i], 2 + 2 * i);
+		// The outsiders' window (from level 6): the counter, its plate, and the paths to it.
 		var outsider = GameObject.Create("Food_counter18", null, false);
+		outsider.transform.position = new Vector3(-8, -3, 0);
 		Badge(outsider);
 		outsider.AddComponent<outsider_touch_mode4>();
+		var window = GameObject.Create("outsider_base");
+		Child(window, "plate", false);
+		Child(window, "outsider_effect", false);
+		Point(Child(holder, "waypoint_holder18"), "waypoint 18", -8, -4);
+		foreach (var (n, x) in new[] { ("in_01", -12f), ("in_02", -10.5f), ("in_03", -9f) }) Point(customerRoute, "way " + n, x, -3);
 		// Unity gives every serialised list of a scene object an empty list.
 		var cash = Service(1000, 3, -1).AddComponent<cash_counter_script_mode4>();
 		cash.counter_number = 1000;
@@ -336,6 +366,7 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		}
 		playerScript = player.AddComponent<Player_script_mode4>();
 		playerScript.p_img = pimg;
+		Serialised(playerScript);
 		playerScript.player_child = parts;
 		playerScript.player_cart = parts[1];
 		playerScript.front_fill_item = Sprite(pimg, "front_fill");
@@ -355,7 +386,7 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		var imgManager = GameObject.Create("counter_img_manager", null, false);
 		var cim = imgManager.AddComponent<counter_img_manager_mode4>();
 		cim.all_counters = new GameObject[18];
-		foreach (var n in level1Counters) cim.all_counters[n - 1] = counters[n];
+		foreach (var n in aisle) cim.all_counters[n - 1] = counters[n];
 		cim.all_counters[17] = outsider;
 		cim.all_Way_customer = new[] { customerRoute };
 
@@ -372,6 +403,7 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		manager.total_food_sprite = Sprites("food_a", 14);
 		manager.total_food_sprite2 = Sprites("food_b", 14);
 		manager.total_food_sprite3 = Sprites("food_c", 14);
+		manager.cake1 = new Sprite("cake1"); manager.cake2 = new Sprite("cake2"); manager.cake3 = new Sprite("cake3");
 		manager.cash_img = new Sprite("cash");
 		manager.invoice_img = new Sprite("invoice");
 		manager.basket_fill = new Sprite("basket_fill");
@@ -711,6 +743,177 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		RunUntil(() => !six.prank_on, 30f);
 		Assert.False(puddle.activeSelf);
 		RunUntil(() => customer_manager_mode4.wiper_cleaner_amount == 5, 30f);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void The_air_conditioner_holds_a_waiting_shoppers_patience_while_it_runs()
+	{
+		PlayerPrefs.SetInt("AC4_upgrade", 2);
+		BuildLevel(1);
+		SendPlayerAround(2000, 3000);
+		var shopper = (GameObject)null;
+		RunUntil(() => (shopper = Customer) != null && shopper.transform.Find("CustomerBar(Clone)") != null, 40f);
+		var hold = shopper.GetComponent<wayHolder_mode4>();
+		var ac = GameObject.Find("AC").GetComponent<ac_script_mode4>();
+		Host.Click(ac.gameObject);
+		Assert.True(ac_script_mode4.ac_on);
+		Assert.True(ac.on_img.activeSelf);
+		Assert.True(ac.an_ac_frame.activeSelf);
+
+		// The bar stands still for the 9 s the air conditioner runs, then runs its course.
+		Host.Run(hold.wait_time + 0.5f);
+		Assert.False(ac_script_mode4.ac_on);
+		Assert.False(ac.on_img.activeSelf);
+		Assert.NotNull(shopper.transform.Find("CustomerBar(Clone)"));
+		Assert.Equal(0, customer_manager_mode4.customer_lost);
+		RunUntil(() => customer_manager_mode4.customer_lost == 1, 10f);
+		Assert.True(hold.exit_without_cash_bool);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_thief_robbing_while_the_cctv_sweeps_takes_nothing_and_moves_on()
+	{
+		PlayerPrefs.SetInt("CCTV4_upgrade", 2);
+		BuildLevel(1, patience: 160f, level: 2);
+		SendPlayerAround(2000, 3, 4, 1000);
+		GameObject thief = null;
+		RunUntil(() => (thief = GameObject.Find("Customer_thief1")) != null && thief.GetComponent<wayHolder_mode4>().thief_on_process, 60f);
+		var hold = thief.GetComponent<wayHolder_mode4>();
+		Assert.Equal(3, hold.destination_point_value);
+		var cam = GameObject.Find("CCTV").GetComponent<cctv_script_mode4>();
+		Host.Click(cam.gameObject);
+		Host.Step();
+		Assert.True(cctv_script_mode4.cctv_on);
+		Assert.False(cam.normal.activeSelf);
+		Assert.True(cam.frame1.activeSelf);
+
+		// Seen on camera, he leaves the oil on the shelf and goes on to the cloth cleaner.
+		RunUntil(() => hold.destination_point_value == 4, 10f);
+		Assert.Equal(4, counters[3].GetComponent<Food_counter_mode4>().counter_health[0]);
+		Assert.Equal(0, hold.total_money_given);
+		Assert.DoesNotContain(3, thief.GetComponent<customer_mode4>().food_counter_list);
+		// The sweep ends after 12 s.
+		RunUntil(() => !cctv_script_mode4.cctv_on, 13f);
+		Assert.True(cam.normal.activeSelf);
+		Assert.False(cam.frame2.activeSelf);
+		Assert.Empty(Host.errors);
+	}
+
+	// Level 6 brings an outsider; with two shoppers he is the first. The player has the cart filled.
+	GameObject OutsiderAtTheWindow()
+	{
+		BuildLevel(2, level: 6);
+		SendPlayerAround(2000);
+		GameObject outsider = null;
+		RunUntil(() => (outsider = GameObject.Find("Customer_out1")) != null && outsider.transform.Find("CustomerBar(Clone)") != null, 40f);
+		Host.Step();
+		return outsider;
+	}
+
+	[Fact]
+	public void An_outsider_at_the_window_gets_three_goods_on_a_plate_and_pays_for_them()
+	{
+		var outsider = OutsiderAtTheWindow();
+		var window = GameObject.Find("Food_counter18");
+		Assert.True(window.activeSelf);
+		var wants = outsider.GetComponent<customer_mode4>().food_counter_list.ToArray();
+		Assert.Equal(3, wants.Length);
+
+		// At the window the player takes the order on a plate, then fetches the three goods.
+		Host.Click(window);
+		RunUntil(() => playerScript.player_move_for_outside, 10f);
+		Assert.True(playerScript.Player_hand_full);
+		Assert.Equal(wants, playerScript.player_outside_counter_number);
+		Assert.False(GameObject.Find("outsider_base").transform.Find("plate").gameObject.activeSelf);
+		foreach (int n in wants) Host.Click(counters[n]);
+		RunUntil(() => playerScript.Food_counter_name_list.Count == 0, 30f);
+		// Each empty shelf was filled from the cart (4 each) and gave one to the plate.
+		Assert.All(wants, n => Assert.Equal(3, counters[n].GetComponent<Food_counter_mode4>().counter_health[0]));
+		Assert.Equal(25 - 12, playerScript.Player_cart_health);
+		Assert.True(new[] { "1", "2", "3" }.All(n => player.transform.Find("request_bg_2/" + n + "/check").gameObject.activeSelf));
+		Assert.True(window.GetComponent<BoxCollider2D>().enabled);
+
+		Host.Click(window);
+		RunUntil(() => playerScript.Food_counter_name_list.Count == 0, 20f);
+		// Three goods at 70 each; the other shopper found no basket, so the level is over and took 5
+		// for the floor.
+		Assert.Equal("210", ui.outsider_anim_price1.text);
+		Assert.Equal(205, playerScript.player_collect_money);
+		Assert.Equal(1, customer_manager_mode4.customer_served);
+		Assert.False(playerScript.Player_hand_full);
+		Assert.True(outsider.GetComponent<wayHolder_mode4>().outsider_served);
+		int lost = customer_manager_mode4.customer_lost;
+		RunUntil(() => outsider == null, 20f);
+		Assert.Equal(lost, customer_manager_mode4.customer_lost);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void Binning_an_outsiders_plate_charges_a_quarter_of_the_goods_on_it_and_gives_the_order_back_to_the_window()
+	{
+		OutsiderAtTheWindow();
+		var window = GameObject.Find("Food_counter18");
+		Host.Click(window);
+		RunUntil(() => playerScript.player_move_for_outside, 10f);
+		Host.Click(counters[playerScript.player_outside_counter_number[0]]);
+		var check = player.transform.Find("request_bg_2/1/check").gameObject;
+		RunUntil(() => check.activeSelf && playerScript.Food_counter_name_list.Count == 0, 30f);
+
+		// One good at 70 on the plate: the charge shown is 24 % of it, 16.
+		Host.Click(counters[4000]);
+		var charge = player.transform.Find("dustbin_anim/anim_1").gameObject;
+		RunUntil(() => charge.activeSelf, 20f);
+		Assert.Equal("-16", charge.GetComponent<TextMesh>().text);
+		// The bin's lid opens for half a second.
+		var lid = counters[4000].transform.Find("on_dustbin").gameObject;
+		Host.Step();
+		Assert.True(lid.activeSelf);
+		Assert.Equal(0, playerScript.player_lost_money);
+		Assert.False(playerScript.Player_hand_full);
+		Assert.False(playerScript.player_move_for_outside);
+		Assert.Empty(playerScript.player_outside_counter_number);
+		Assert.False(check.activeSelf);
+		// The order waits at the window again for the player.
+		Assert.True(GameObject.Find("outsider_base").transform.Find("plate").gameObject.activeSelf);
+		Assert.True(window.GetComponent<BoxCollider2D>().enabled);
+		RunUntil(() => playerScript.Food_counter_name_list.Count == 0, 5f);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void The_cake_stand_is_stocked_from_the_cart_and_the_coffee_machine_brews_without_it()
+	{
+		// Level 36 has both; the cake stand stands before the coffee machine. Its shoppers (enough for
+		// its outsider's three distinct goods) find no basket at the door.
+		BuildLevel(6, level: 36);
+		var cake = counters[14].GetComponent<Food_counter_mode4>();
+		var coffee = counters[13].GetComponent<Food_counter_mode4>();
+		Assert.True(cake.gameObject.activeSelf && coffee.gameObject.activeSelf);
+		SendPlayerAround(2000, 14, 13);
+
+		// Three cakes at upgrade 1 go from the cart onto the stand, its layer shown.
+		RunUntil(() => cake.counter_health[0] > 0, 30f);
+		Assert.Equal(3, cake.counter_health[0]);
+		Assert.Equal(25 - 3, playerScript.Player_cart_health);
+		var layer = counters[14].transform.Find("upgrade_1/cake1");
+		Assert.True(layer.gameObject.activeSelf);
+		Assert.Equal(manager.cake1, layer.GetComponent<SpriteRenderer>().sprite);
+
+		// The machine brews its one cup; the player walks on at once and the cart is not touched.
+		var machine = counters[13].GetComponent<BoxCollider2D>();
+		RunUntil(() => !machine.enabled, 20f);
+		Assert.True(counters[13].transform.Find("upgrade_1/tap_anim").gameObject.activeSelf);
+		Assert.Equal(0, coffee.counter_health[0]);
+		Assert.Empty(playerScript.Food_counter_name_list);
+		Host.Run(4.9f);
+		Assert.False(counters[13].transform.Find("upgrade_1/tap_anim").gameObject.activeSelf);
+		Assert.Equal(0, coffee.counter_health[0]);
+		Host.Run(0.2f);
+		Assert.Equal(1, coffee.counter_health[0]);
+		Assert.True(machine.enabled);
+		Assert.Equal(25 - 3, playerScript.Player_cart_health);
 		Assert.Empty(Host.errors);
 	}
 }

@@ -91,6 +91,32 @@ public class ModeOneScene
 		return go;
 	}
 
+	// A juice or drink counter's brewing parts: per upgrade the taps and each flavour's jug and cups
+	// under upgrade_N/base, the two- and three-flavour panels, and the cup prefab.
+	void JuiceParts(GameObject counter, params string[] flavours)
+	{
+		foreach (var u in new[] { "upgrade_1", "upgrade_2" })
+		{
+			var b = Go("base", counter.transform.Find(u)).transform;
+			foreach (var t in new[] { "tap_anim", "tap_anim_1", "tap_anim_2" }) Go(t, b, false);
+			foreach (var f in flavours)
+				foreach (var part in new[] { "-juice", "-cup", "-cup_1", "-cup_2" }) Go(f + part, b, false);
+		}
+		for (int n = 2; n <= 3; n++)
+		{
+			var panel = Go("selection_" + n, counter.transform, false);
+			foreach (var f in flavours.Take(n))
+			{
+				var choice = Sprite(f, panel.transform);
+				choice.AddComponent<BoxCollider2D>();
+				choice.AddComponent<juice_drink_select>();
+			}
+		}
+		var cup = Sprite("cup", prefabs.transform);
+		Wire(cup.AddComponent<juice_cup_gen>(), cup.transform);
+		counter.GetComponent<Food_counter>().juice_load = cup;
+	}
+
 	/// <summary>Builds the level's scene for home_script.mode1_level_no and activates it as a load would.</summary>
 	public ModeOneScene Build()
 	{
@@ -106,6 +132,8 @@ public class ModeOneScene
 		string[] foods = { "", "microwave", "bakery", "chips", "cheese", "fish", "dew", "meat", "salami", "icecream", "", "cabbage", "", "pumpkin", "", "carrot", "milk", "juice", "outsider", "drink" };
 		for (int n = 1; n <= 19; n++)
 			if (n != 18 && foods[n] != "") all[n - 1] = FoodCounter(n, foods[n], n, -1 - n / 5);
+		JuiceParts(all[16], "orange", "kiwi", "berry");
+		JuiceParts(all[18], "tea", "coffee", "shake");
 		all[17] = Counter<outsider_touch>(18, -6, 3, false);
 		cash = Counter<cash_counter_script>(1000, 6, 0, false);
 		cash.GetComponent<cash_counter_script>().counter_number = 1000;
@@ -113,7 +141,7 @@ public class ModeOneScene
 		store = FoodCounter(2000, "store", -6, 0);
 		trolley = Counter<trolly_script>(3000, 0, 5, false);
 		trolley.GetComponent<trolly_script>().counter_number = 3000;
-		Counter<dustbin>(4000, 6, -5, false, "on_dustbin");
+		Counter<dustbin>(4000, 6, -5, false, "on_dustbin").transform.Find("on_dustbin").gameObject.SetActive(false);
 		var cleanerGo = Counter<cleaner>(5000, -6, -5, false, "upgrade_1", "upgrade_2");
 		Sprite("wiper", cleanerGo.transform.Find("upgrade_1"));
 		Sprite("wiper", cleanerGo.transform.Find("upgrade_2"));
@@ -150,6 +178,8 @@ public class ModeOneScene
 				Way("way " + n, crow, n, -1.2f - r);
 			}
 		}
+		Way("waypoint 17", holder.transform.Find("waypoint_holder3"), 17, -3.5f);
+		Way("way 17", customerWays.transform.Find("way_holder3"), 17, -3.2f);
 		var row1000 = Go("waypoint_holder1000", holder.transform).transform;
 		Way("waypoint 999", row1000, 5, 0.5f); Way("waypoint 1000", row1000, 6, 0.5f);
 		Way("waypoint 1000_1", row1000, 6.5f, 0.5f); Way("waypoint 1000_2", row1000, 7, 0.5f);
@@ -211,6 +241,16 @@ public class ModeOneScene
 		foreach (var b in new[] { "request_bg_1", "request_bg_2", "request_bg_3" }) Sprite(b, player.transform);
 		foreach (var b in new[] { "request_bg_1", "request_bg_3" }) Go("orderNumber", player.transform.Find(b)).AddComponent<TextMesh>();
 		Sprite("img_request", player.transform.Find("request_bg_1"));
+		// The cups in hand: one in request_bg_1, two in request_bg_3.
+		Sprite("img_request1", player.transform.Find("request_bg_1"));
+		foreach (var r in new[] { "img_request1", "img_request2" }) Sprite(r, player.transform.Find("request_bg_3"));
+		var bin = Go("dustbin_anim", player.transform);
+		foreach (var a in new[] { "anim_1", "anim_2" })
+		{
+			var g = Go(a, bin.transform, false);
+			g.AddComponent<TextMesh>();
+			g.AddComponent<Animator>();
+		}
 		for (int i = 1; i <= 3; i++) Go("check", Sprite(i.ToString(), player.transform.Find("request_bg_2")).transform);
 		var ps = player.AddComponent<Player_script>();
 		ps.p_img = pimg;
@@ -273,6 +313,7 @@ public class ModeOneScene
 		ui.time_label = Go("time_label", uiRoot.transform);
 		ui.time_label.AddComponent<UILabel>();
 		Wire(ui, uiRoot.transform);
+		ui.close_board.SetActive(false);
 		ui.cart_icon_go.AddComponent<UI2DSprite>();
 
 		// As a load: every root wakes, the managers first, as the scene's Awake order needs.
@@ -624,5 +665,233 @@ public class ModeOneLevelTests : ModeOneHostTest
 		Assert.Empty(c.GetComponent<customer>().food_req_list);
 		Assert.NotNull(GameObject.Find("bask_counter7"));
 		Assert.True(UIManager.customer_stopped);
+	}
+
+	// The juice counter as counter_img_manager shows it from level 40, with the flavours the level
+	// unlocks (counter_details: orange from 40, kiwi from 55); with no shoppers the level runs on.
+	Food_counter Juice(int customers, params string[] flavours)
+	{
+		upgrade_mode1_ui.Level_total_customer[0] = customers;
+		s = new ModeOneScene().Build();
+		s.counters[17].SetActive(true);
+		Host.Run(1f);
+		s.manager.GetComponent<customer_manager>().types_juice_unlock.AddRange(flavours);
+		return s.Food(17);
+	}
+
+	void RunUntil(System.Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds && !done(); t += 0.1f) Host.Run(0.1f);
+	}
+
+	[Fact]
+	public void With_two_flavours_the_juice_counter_asks_which_and_brews_a_cup_of_the_flavour_tapped()
+	{
+		PlayerPrefs.SetInt("juice_selection_tutorial", 1);
+		var juice = Juice(0, "orange", "kiwi");
+		var counter = s.counters[17];
+		Assert.Equal(3, juice.counter_max_health);
+		Assert.Equal(0, juice.counter_health[0]);
+
+		Host.Click(counter);
+		var panel = counter.transform.Find("selection_2").gameObject;
+		RunUntil(() => panel.activeSelf, 10f);
+		Assert.True(panel.activeSelf);
+		Assert.False(counter.transform.Find("selection_3").gameObject.activeSelf);
+		Assert.False(counter.GetComponent<BoxCollider2D>().enabled);
+		Assert.Equal(new[] { "Food_counter17" }, s.Player.Food_counter_name_list);
+
+		Host.Step();
+		Host.Click(panel.transform.Find("kiwi").gameObject);
+		Assert.False(panel.activeSelf);
+		var jug = counter.transform.Find("upgrade_1/base/kiwi-juice").gameObject;
+		Assert.True(jug.activeSelf);
+		Assert.False(counter.transform.Find("upgrade_1/base/orange-juice").gameObject.activeSelf);
+		// The player is free while it brews.
+		Assert.Empty(s.Player.Food_counter_name_list);
+
+		Host.Run(4.5f);
+		Assert.Empty(Host.errors);
+		Assert.False(jug.activeSelf);
+		var cup = counter.transform.Find("kiwi");
+		Assert.Equal("kiwi_img", cup.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal(1, cup.GetComponent<juice_cup_gen>().position_number);
+		Assert.Equal(-1099, cup.GetComponent<SpriteRenderer>().sortingOrder);
+		Assert.Equal(1, juice.counter_health[0]);
+		Assert.True(counter.GetComponent<BoxCollider2D>().enabled);
+	}
+
+	[Fact]
+	public void A_full_juice_counter_hands_a_cup_to_the_player_who_bins_it_at_the_dustbin_for_a_charge()
+	{
+		var juice = Juice(0, "orange");
+		var counter = s.counters[17];
+		// One flavour: each visit brews an orange at once, until the counter holds its three.
+		for (int i = 0; i < 100 && juice.counter_health[0] < 3; i++)
+		{
+			if (counter.GetComponent<BoxCollider2D>().enabled && s.Player.Food_counter_name_list.Count == 0) Host.Click(counter);
+			Host.Run(0.5f);
+		}
+		Assert.False(counter.transform.Find("selection_2").gameObject.activeSelf);
+		Assert.Equal(new[] { 1, 2, 3 }, counter.GetComponentsInChildren<juice_cup_gen>().Select(c => c.position_number).OrderBy(n => n));
+		Assert.All(counter.GetComponentsInChildren<juice_cup_gen>(), c => Assert.Equal("orange_img", c.GetComponent<SpriteRenderer>().sprite.name));
+
+		Host.Click(counter);
+		RunUntil(() => s.Player.Player_hand_full, 10f);
+		Host.Step();
+		Assert.Equal("juice", s.Player.player_hand_counter_name);
+		Assert.Equal(1, s.Player.player_hand_counter_count);
+		Assert.Equal(2, juice.counter_health[0]);
+		Assert.Equal(2, counter.GetComponentsInChildren<juice_cup_gen>().Length);
+		var bubble = s.player.transform.Find("request_bg_1");
+		Assert.True(bubble.gameObject.activeSelf);
+		Assert.Same(s.manager.GetComponent<customer_manager>().orange, bubble.Find("img_request1").GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal("1", bubble.Find("orderNumber").GetComponent<TextMesh>().text);
+
+		Host.Click(s.counters[4000]);
+		var lid = s.counters[4000].transform.Find("on_dustbin").gameObject;
+		RunUntil(() => lid.activeSelf, 10f);
+		Assert.True(lid.activeSelf);
+		Assert.False(s.Player.Player_hand_full);
+		Assert.Equal(0, s.Player.player_hand_counter_count);
+		Assert.False(bubble.gameObject.activeSelf);
+		Assert.Equal("-4", s.player.transform.Find("dustbin_anim/anim_1").GetComponent<TextMesh>().text);
+		Host.Run(1f);
+		Assert.False(lid.activeSelf);
+		Assert.Empty(s.Player.Food_counter_name_list);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void When_the_clock_runs_out_no_more_shoppers_come_and_the_last_one_out_ends_the_level_lost_on_time()
+	{
+		// More shoppers than three minutes bring in, and no baskets: each gives up at the entrance.
+		upgrade_mode1_ui.Level_total_customer[0] = 100;
+		s = new ModeOneScene().Build();
+		RunUntil(() => UI.close_board.activeSelf, 200f);
+		var there = GameObject.FindGameObjectsWithTag("customer").Select(c => c.GetComponent<wayHolder>()).ToList();
+		Assert.Equal("0:00", UI.time_label.GetComponent<UILabel>().text);
+		Assert.False(UI.open_board.activeSelf);
+		Assert.True(customer_manager.isTimeOut);
+		// One is already walking out and has counted itself off; the others are still to leave.
+		Assert.Equal(new[] { true, false, false, false }, there.Select(c => c.end_customer));
+		Assert.Equal(3, UIManager.customer_leftAfterTime);
+		int lost = customer_manager.customer_lost;
+		Assert.False(s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf);
+
+		RunUntil(() => s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf, 120f);
+		Assert.Empty(Host.errors);
+		Assert.True(UIManager.customer_stopped_fail_level);
+		Assert.True(s.uiRoot.transform.Find("fail_prompt/Panel/ops_time_out").gameObject.activeSelf);
+		Assert.Equal(lost + 3, customer_manager.customer_lost);
+		Host.Run(5.5f);
+		Assert.Null(GameObject.Find("Customer" + (lost + 4)));
+		Assert.True(UI.level_fail_panel.activeSelf);
+		// Those who never came count as lost too.
+		Assert.Equal("100", Label(UI.level_fail_panel, "lost_value"));
+		Assert.False(PlayerPrefs.HasKey("mode1_level_unlock_key"));
+	}
+
+	[Fact]
+	public void A_basket_an_angry_customer_dropped_is_picked_up_by_the_player_and_stacked_back_at_the_entrance()
+	{
+		// More shoppers to come, so the level goes on after the first leaves.
+		upgrade_mode1_ui.Level_total_customer[0] = 100;
+		s = new ModeOneScene().Build();
+		Host.Run(1f);
+		Host.Click(s.trolley);
+		RunUntil(() => Customer != null && Customer.GetComponent<wayHolder>().exit_without_cash_bool, 120f);
+		var floor = GameObject.Find("bask_counter" + Customer.GetComponent<wayHolder>().destination_point_value);
+		Assert.NotNull(floor);
+		var entry = GameObject.Find("movein_basket").GetComponent<basket_entry_counter>();
+
+		Host.Click(floor);
+		Assert.True(floor.transform.Find("order_img").gameObject.activeSelf);
+		Assert.Equal("1", floor.transform.Find("orderNumber").GetComponent<TextMesh>().text);
+		// A second tap does not take it off the queue while the player is on the way to it.
+		Host.Click(floor);
+		Assert.Equal(new[] { floor.name }, s.Player.Food_counter_name_list);
+
+		RunUntil(() => entry.transfer_basket_amount > 0, 20f);
+		Host.Step();
+		Assert.Null(GameObject.Find(floor.name));
+		Assert.Equal(1, entry.transfer_basket_amount);
+		Assert.Equal("1", s.player.transform.Find("request_bg_1/orderNumber").GetComponent<TextMesh>().text);
+		int stacked = entry.movein_basket_health;
+
+		RunUntil(() => entry.transfer_basket_amount == 0, 20f);
+		Assert.Equal(stacked + 1, entry.movein_basket_health);
+		Assert.False(s.player.transform.Find("request_bg_1").gameObject.activeSelf);
+		Assert.Empty(s.Player.Food_counter_name_list);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_second_tap_takes_the_trolley_or_the_dustbin_off_the_queue_and_renumbers_the_rest_but_not_the_item_under_way()
+	{
+		s = new ModeOneScene().Build();
+		Host.Run(1f);
+		Host.Click(s.store);
+		foreach (var go in new[] { s.trolley, s.counters[4000], s.counters[4] }) Host.Click(go);
+		string Badge(GameObject go) => go.transform.Find("order_img").gameObject.activeSelf ? go.transform.Find("orderNumber").GetComponent<TextMesh>().text : "-";
+		Assert.Equal(new[] { "1", "2", "3", "4" }, new[] { s.store, s.trolley, s.counters[4000], s.counters[4] }.Select(Badge));
+
+		Host.Click(s.trolley);
+		Assert.Equal(new[] { "1", "-", "2", "3" }, new[] { s.store, s.trolley, s.counters[4000], s.counters[4] }.Select(Badge));
+		Host.Click(s.counters[4000]);
+		Host.Click(s.store);
+		Assert.Equal(new[] { "1", "-", "-", "2" }, new[] { s.store, s.trolley, s.counters[4000], s.counters[4] }.Select(Badge));
+		Assert.Equal(new[] { "Food_counter2000", "Food_counter4" }, s.Player.Food_counter_name_list);
+		Assert.Equal(new[] { "2000", "4" }, s.Player.Food_counter_filling_list);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_level_whose_last_customer_pays_after_the_clock_ran_out_ends_once_with_its_stars()
+	{
+		// A patient customer, still at the entrance with no basket when the player starts late.
+		s = new ModeOneScene().Build();
+		s.prefabs.transform.Find("customer").GetComponent<wayHolder>().wait_time = 200f;
+		Host.Run(165f);
+		PlayUntilTheLevelEnds(seconds: 120f);
+
+		Assert.Empty(Host.errors);
+		Assert.True(customer_manager.isTimeOut);
+		Assert.Equal(1, customer_manager.customer_served);
+		// Three goods at 50 less the cleaning penalty of 5, taken once.
+		Assert.Equal(145, s.Player.player_collect_money);
+		Assert.True(s.uiRoot.transform.Find("comp_prompt2").gameObject.activeSelf);
+		Assert.False(s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf);
+		Host.Run(5.5f);
+		Assert.True(UI.level_comp_prompt.activeSelf);
+		Assert.Equal(145, PlayerPrefs.GetInt("Total_money"));
+	}
+
+	[Fact]
+	public void A_customer_asking_for_a_juice_takes_a_cup_of_its_flavour_and_pays_its_price()
+	{
+		var juice = Juice(1, "orange");
+		// The customer's first wish is a juice, as the level's request list gives it from level 40.
+		var cm = s.manager.GetComponent<customer_manager>();
+		cm.total_requested_item[0] = "juice";
+		cm.total_food_counter_number[0] = 17;
+		cm.types_juice_counting[0] = 1;
+		Host.Click(s.trolley);
+		Host.Click(s.counters[17]);
+		RunUntil(() => Customer != null, 10f);
+		var c = Customer.GetComponent<customer>();
+		var wh = Customer.GetComponent<wayHolder>();
+		Assert.Equal("orange", c.juice_drink_request_type);
+		Assert.Equal(0, cm.types_juice_counting[0]);
+
+		// It waits at the counter until the player's cup is brewed, then takes it.
+		RunUntil(() => c.food_req_list[0] != "juice", 30f);
+		Host.Step();
+		Assert.Empty(Host.errors);
+		Assert.False(wh.exit_without_cash_bool);
+		Assert.DoesNotContain("juice", c.food_req_list);
+		Assert.Equal(17, wh.total_money_given);
+		Assert.Equal(0, juice.counter_health[0]);
+		Assert.Null(s.counters[17].transform.Find("orange"));
 	}
 }

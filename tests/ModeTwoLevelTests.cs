@@ -18,8 +18,11 @@ public class ModeTwoLevelScene
 	public readonly GameObject prefabs = GameObject.Create("prefabs", null, false);
 	readonly List<GameObject> extras = new List<GameObject>();
 
-	// The aisles, rows 1 and 2: their food counters in walking order.
+	// The aisles, rows 1 and 2: their food counters in walking order. Row 3 holds the counters later
+	// levels bring in (counter, level), from challah bread at 8 to the cake stand at 32 and coffee at
+	// 36; the scene of an earlier level has no such row.
 	static readonly int[][] rows = { new[] { 3, 4 }, new[] { 6, 7, 12, 9 } };
+	static readonly (int counter, int level)[] row3 = { (10, 8), (5, 12), (8, 16), (11, 20), (1, 24), (2, 28), (14, 32), (13, 36) };
 	static readonly string[] foods = { "", "doughnut", "cranberry_pie", "cake_pastry", "chicken_sandwich", "jar_cake", "egg_sandwich",
 		"fruit_cookies", "tuna_fish_can", "baguette", "challah_bread", "hotdog", "pastry", "coffee", "cake", "bun_bread", "cookies", "lofa_bread" };
 
@@ -97,6 +100,12 @@ public class ModeTwoLevelScene
 		var wet = Sprite("prank_wet_floor", go.transform);
 		wet.AddComponent<BoxCollider2D>();
 		wet.AddComponent<wet_floor_mode2>();
+		// The coffee machine's taps, cup and light.
+		if (food == "coffee")
+		{
+			foreach (var part in new[] { "tap_anim", "cup1", "machine_anim", "blink" }) Sprite(part, go.transform.Find("upgrade_1"), false);
+			fc.coffee_load = Sprite("coffee_cup", prefabs.transform);
+		}
 		return go;
 	}
 
@@ -108,10 +117,13 @@ public class ModeTwoLevelScene
 
 		// Counters: the aisles' food counters (inactive until counter_img_manager shows them), the cash
 		// counter 1000, the store 2000, the basket trolley 3000, the dustbin 4000, the cleaner 5000.
+		var aisles = rows.ToList();
+		var later = row3.Where(c => c.level <= home_script.mode2_level_no).Select(c => c.counter).ToArray();
+		if (later.Length > 0) aisles.Add(later);
 		var all = new GameObject[18];
-		for (int r = 0; r < rows.Length; r++)
-			for (int i = 0; i < rows[r].Length; i++)
-				all[rows[r][i] - 1] = FoodCounter(rows[r][i], foods[rows[r][i]], 1 + i, 1.5f - 3 * r);
+		for (int r = 0; r < aisles.Count; r++)
+			for (int i = 0; i < aisles[r].Length; i++)
+				all[aisles[r][i] - 1] = FoodCounter(aisles[r][i], foods[aisles[r][i]], 1 + i, 1.5f - 3 * r);
 		all[17] = Counter<outsider_touch_mode2>(18, -5, 3);
 		var outsider = Go("outsider_base");
 		Sprite("plate", outsider.transform, false);
@@ -119,7 +131,7 @@ public class ModeTwoLevelScene
 		Counter<cash_counter_script_mode2>(1000, -1, -3).GetComponent<cash_counter_script_mode2>().counter_number = 1000;
 		Counter<Food_counter_mode2>(2000, -3, 2).GetComponent<Food_counter_mode2>().food_name = "store";
 		Counter<trolly_script_mode2>(3000, -3, -1).GetComponent<trolly_script_mode2>().counter_number = 3000;
-		Counter<dustbin_mode2>(4000, -1, 3, "on_dustbin");
+		Counter<dustbin_mode2>(4000, -1, 3, "on_dustbin").transform.Find("on_dustbin").gameObject.SetActive(false);
 		var cleanerGo = Counter<cleaner_mode2>(5000, -4, 0, "upgrade_1", "upgrade_2");
 		Sprite("wiper", cleanerGo.transform.Find("upgrade_1"));
 		Sprite("wiper", cleanerGo.transform.Find("upgrade_2"));
@@ -139,20 +151,20 @@ public class ModeTwoLevelScene
 		// function the movers read off them) around the counters' points.
 		holder = Go("WaypointsHolder", null, false);
 		customerWays = Go("customer_ways", null, false);
-		for (int r = 0; r < rows.Length; r++)
+		for (int r = 0; r < aisles.Count; r++)
 		{
 			float y = 1 - 3 * r;
 			var prow = Go("waypoint_holder" + (r + 1), holder.transform).transform;
 			var crow = Go("way_holder" + (r + 1), customerWays.transform).transform;
 			Way("waypoint " + (r + 1) + "_1", prow, 0, y, "waypoint_3_fn");
 			Way("way " + (r + 1) + "_1", crow, 0, y - 0.2f, "way_3_fn");
-			for (int i = 0; i < rows[r].Length; i++)
+			for (int i = 0; i < aisles[r].Length; i++)
 			{
-				Way("waypoint " + rows[r][i], prow, 1 + i, y);
-				Way("way " + rows[r][i], crow, 1 + i, y - 0.2f);
+				Way("waypoint " + aisles[r][i], prow, 1 + i, y);
+				Way("way " + aisles[r][i], crow, 1 + i, y - 0.2f);
 			}
-			Way("waypoint " + (r + 1) + "_2", prow, 1 + rows[r].Length, y, "waypoint_3_fn");
-			Way("way " + (r + 1) + "_2", crow, 1 + rows[r].Length, y - 0.2f, "way_3_fn");
+			Way("waypoint " + (r + 1) + "_2", prow, 1 + aisles[r].Length, y, "waypoint_3_fn");
+			Way("way " + (r + 1) + "_2", crow, 1 + aisles[r].Length, y - 0.2f, "way_3_fn");
 		}
 		// The cash row: a hired cashier takes "waypoint 1000"; the player then stands at 1000_1.
 		var row1000 = Go("waypoint_holder1000", holder.transform).transform;
@@ -294,6 +306,7 @@ public class ModeTwoLevelScene
 		ui.time_label = Go("time_label", uiRoot.transform);
 		ui.time_label.AddComponent<UILabel>();
 		ui.coin_animation = Go("coin_animation", prefabs.transform);
+		ui.close_board = Go("close_board", uiRoot.transform, false);
 		Wire(ui, uiRoot.transform);
 		ui.cart_icon_go.AddComponent<UI2DSprite>();
 
@@ -716,6 +729,131 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 		Assert.False(PlayerPrefs.HasKey("mode2_level_star_key"));
 		Assert.False(PlayerPrefs.HasKey("mode2_level_unlock_key"));
 		Assert.False(PlayerPrefs.HasKey("Total_money"));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_basket_dropped_by_a_shopper_is_carried_back_to_the_door_by_the_player()
+	{
+		// More shoppers keep the level going after the first leaves.
+		upgrade_mode2_ui.Level_total_customer[0] = 5;
+		var s = Level();
+		var first = ShopperWaitingAtEmptyCounter(s).GetComponent<wayHolder_mode2>();
+		RunUntil(() => first.exit_without_cash_bool, 20f);
+		Host.Step();
+		var dropped = GameObject.Find("bask_counter" + first.destination_point_value);
+		var entry = s.movein.GetComponent<basket_entry_counter_mode2>();
+		int stacked = entry.movein_basket_health;
+
+		Host.Click(dropped);
+		Assert.Equal(dropped.name, s.Player.Food_counter_name_list[0]);
+		RunUntil(() => entry.movein_basket_health == stacked + 1, 20f);
+		Assert.Equal(stacked + 1, entry.movein_basket_health);
+		Assert.False(dropped);
+		Assert.Equal(0, entry.transfer_basket_amount);
+		RunUntil(() => s.Player.Food_counter_name_list.Count == 0, 5f);
+		Assert.Empty(s.Player.Food_counter_name_list);
+		Assert.False(s.Player.Player_hand_full);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void Binning_an_outsiders_plate_charges_a_quarter_of_the_foods_on_it_and_gives_the_order_back_to_the_window()
+	{
+		home_script.mode2_level_no = 6;
+		upgrade_mode2_ui.Level_total_customer[5] = 2;
+		var s = Level();
+		Host.Click(s.counters[2000]);
+		GameObject outsider = null;
+		RunUntil(() => (outsider ??= GameObject.Find("Customer_out1")) && HasBar(outsider), 30f);
+		Host.Step();
+		var window = s.counters[18];
+		Host.Click(window);
+		RunUntil(() => s.Player.player_move_for_outside, 10f);
+		Host.Click(s.counters[12]);
+		var check = s.player.transform.Find("request_bg_2/1/check").gameObject;
+		RunUntil(() => check.activeSelf && s.Player.Food_counter_name_list.Count == 0, 20f);
+		Assert.True(check.activeSelf);
+
+		// The pastry on the plate (price 60) goes in the bin: the charge shown is 24 % of it, 14.
+		Host.Click(s.counters[4000]);
+		var charge = s.player.transform.Find("dustbin_anim/anim_1").gameObject;
+		RunUntil(() => charge.activeSelf, 10f);
+		Assert.True(charge.activeSelf);
+		Assert.Equal("-14", charge.GetComponent<TextMesh>().text);
+		// The bin's lid opens for half a second.
+		var lid = s.counters[4000].transform.Find("on_dustbin").gameObject;
+		Host.Step();
+		Assert.True(lid.activeSelf);
+		Assert.Equal(0, s.Player.player_lost_money);
+		Assert.False(s.Player.Player_hand_full);
+		Assert.False(s.Player.player_move_for_outside);
+		Assert.Empty(s.Player.player_outside_counter_number);
+		Assert.False(check.activeSelf);
+		// The order waits at the window again for the player.
+		Assert.True(GameObject.Find("outsider_base").transform.Find("plate").gameObject.activeSelf);
+		Assert.True(window.GetComponent<BoxCollider2D>().enabled);
+		Host.Run(1f);
+		Assert.Empty(s.Player.Food_counter_name_list);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void When_the_clock_runs_out_the_level_fails_once_the_shoppers_inside_have_left()
+	{
+		// More shoppers than the 2:26 of level 1 can bring in; the player does nothing, so they
+		// queue at the door for baskets.
+		upgrade_mode2_ui.Level_total_customer[0] = 40;
+		var s = Level();
+		RunUntil(() => s.UI.close_board.activeSelf, 200f);
+		Assert.Equal("0:00", s.UI.time_label.GetComponent<UILabel>().text);
+		Assert.True(customer_manager_mode2.isTimeOut);
+		int inside = GameObject.FindGameObjectsWithTag("customer").Length;
+		Assert.True(inside > 1);
+		Assert.Equal(inside, UIManager.customer_leftAfterTime);
+		Assert.False(s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf);
+
+		RunUntil(() => s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf, 120f);
+		Assert.True(UIManager.customer_stopped_fail_level);
+		Assert.Equal(0, UIManager.customer_leftAfterTime);
+		Assert.True(s.uiRoot.transform.Find("fail_prompt/Panel/ops_time_out").gameObject.activeSelf);
+		// Not all forty came in.
+		Assert.True(customer_manager_mode2.customer_lost < 40);
+		Assert.False(PlayerPrefs.HasKey("mode2_level_star_key"));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void The_cake_stand_is_stocked_from_the_cart_and_the_coffee_machine_brews_without_it()
+	{
+		// Level 36 has both, at the end of row 3. Its shoppers (enough for its outsider's three
+		// distinct foods) find no basket at the door.
+		home_script.mode2_level_no = 36;
+		upgrade_mode2_ui.Level_total_customer[35] = 6;
+		var s = Level();
+		Assert.True(s.counters[14].activeSelf && s.counters[13].activeSelf);
+		foreach (int n in new[] { 2000, 14, 13 }) Host.Click(s.counters[n]);
+
+		// Three cakes at upgrade 1 go from the cart onto the stand, its first layer shown.
+		RunUntil(() => s.Food(14).counter_health[0] > 0, 40f);
+		Assert.Equal(3, s.Food(14).counter_health[0]);
+		Assert.Equal(25 - 3, s.Player.Player_cart_health);
+		Assert.Equal(s.manager.GetComponent<customer_manager_mode2>().cake1, s.counters[14].transform.Find("cake1").GetComponent<SpriteRenderer>().sprite);
+		Assert.Null(s.counters[14].transform.Find("cake2"));
+
+		// The machine brews its one cup; the player walks on at once and the cart is not touched.
+		var machine = s.counters[13].GetComponent<BoxCollider2D>();
+		RunUntil(() => !machine.enabled, 20f);
+		Assert.True(s.counters[13].transform.Find("upgrade_1/tap_anim").gameObject.activeSelf);
+		Assert.Equal(0, s.Food(13).counter_health[0]);
+		Assert.Empty(s.Player.Food_counter_name_list);
+		Host.Run(4.9f);
+		Assert.False(s.counters[13].transform.Find("upgrade_1/tap_anim").gameObject.activeSelf);
+		Assert.Equal(0, s.Food(13).counter_health[0]);
+		Host.Run(0.2f);
+		Assert.Equal(1, s.Food(13).counter_health[0]);
+		Assert.True(machine.enabled);
+		Assert.Equal(25 - 3, s.Player.Player_cart_health);
 		Assert.Empty(Host.errors);
 	}
 

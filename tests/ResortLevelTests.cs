@@ -13,6 +13,7 @@ public class ResortLevelTests : HostTest
 	resort_customer_manager manager;
 	GameObject blackScreen, dustbin, carpet;
 	readonly Dictionary<string, GameObject> rooms = new Dictionary<string, GameObject>();
+	bool[] vipTurns;
 
 	static GameObject Make(string name, Transform parent, params Type[] comps)
 	{
@@ -78,7 +79,7 @@ public class ResortLevelTests : HostTest
 		resort_customer_manager.customer_lost = 0;
 		Time.timeScale = 1f;
 		PlayerPrefsX.SetBool("isResortTutorial", firstPlay);
-		for (int i = 1; i <= 6; i++) PlayerPrefs.SetInt("room" + i + "_upgrade", 1);
+		for (int i = 1; i <= 6; i++) if (!PlayerPrefs.HasKey("room" + i + "_upgrade")) PlayerPrefs.SetInt("room" + i + "_upgrade", 1);
 		var roots = new List<GameObject>();
 		GameObject Root(string n, params Type[] comps) { var r = GameObject.Create(n, null, false); foreach (var t in comps) r.AddComponent(t); roots.Add(r); return r; }
 
@@ -99,7 +100,6 @@ public class ResortLevelTests : HostTest
 		Way("waypoint 7", down.transform, 3, 0, "get_lagguage");
 		Way("waypoint 20", down.transform, 4, 0, "reached_dustbin");
 		Way("waypoint 30", down.transform, 5, 0, "sofa1_request_fn");
-		Way("waypoint 31", down.transform, 6, 0, "sofa2_request_fn");
 		Way("waypoint 1_aaa", down.transform, -1, 0, "waypoint_1_aaa_fn");
 		var up = Make("area_up", holderGo.transform);
 		Way("waypoint 2_1", up.transform, 0, 3, "waypoint_2_1_fn");
@@ -108,7 +108,18 @@ public class ResortLevelTests : HostTest
 		Way("waypoint 14", up.transform, 3, 3, "room_req_check");
 		Way("waypoint 16", up.transform, 4, 3, "room_req_check");
 		Way("waypoint 1_bbb", up.transform, -1, 3, "waypoint_1_bbb_fn");
-		foreach (var (lift, a, b) in new[] { ("left_up1", "lp_l_side", "lp_r_side"), ("left_down1", "l_r_side", "l_l_side") })
+		// The right side: the second sofa downstairs, rooms 18 and 19 upstairs, the right lift.
+		var downRight = Make("area_down_right", holderGo.transform);
+		Way("waypoint 1_2", downRight.transform, 8, 0, "waypoint_1_2_fn");
+		Way("waypoint 31", downRight.transform, 7, 0, "sofa2_request_fn");
+		Way("waypoint 1_ccc", downRight.transform, 9, 0, "waypoint_1_ccc_fn");
+		var upRight = Make("area_up_right", holderGo.transform);
+		Way("waypoint 2_2", upRight.transform, 8, 3, "waypoint_2_2_fn");
+		Way("waypoint 18", upRight.transform, 7, 3, "room_req_check");
+		Way("waypoint 19", upRight.transform, 6, 3, "room_req_check");
+		Way("waypoint 1_ddd", upRight.transform, 9, 3, "waypoint_1_ddd_fn");
+		foreach (var (lift, a, b) in new[] { ("left_up1", "lp_l_side", "lp_r_side"), ("left_down1", "l_r_side", "l_l_side"),
+			("right_up2", "rp_l_side", "rp_r_side"), ("right_down", "r_r_side", "r_l_side") })
 		{
 			var l = Root(lift);
 			Make(a, l.transform, typeof(SpriteRenderer), typeof(resort_lift_anim));
@@ -129,7 +140,14 @@ public class ResortLevelTests : HostTest
 
 		var mgrGo = Root("customer_manager", typeof(Level_manager_resort), typeof(resort_customer_manager));
 		manager = mgrGo.GetComponent<resort_customer_manager>();
-		manager.normal_customer = new List<GameObject> { guest, guest };
+		// Below level 25 the manager drops the list's last guest; vipTurns, when set, makes the guests
+		// before it, in turn, vips or not.
+		manager.normal_customer = vipTurns == null ? new List<GameObject> { guest, guest } : vipTurns.Select(vip =>
+		{
+			var g = Guest(prefabs, bar, guestWait);
+			g.GetComponent<resort_wayHolder>().customer_category = vip ? "vip" : "normal";
+			return g;
+		}).Append(guest).ToList();
 		manager.normal_sofa = new List<GameObject> { guest };
 		manager.couple_cutsomers = new List<GameObject> { guest, guest };
 		manager.total_food_sprite = Enumerable.Range(0, 13).Select(i => new Sprite("item" + i)).ToList();
@@ -155,7 +173,7 @@ public class ResortLevelTests : HostTest
 			var rs = room.GetComponent<resort_rooms>();
 			rs.store_counter_number = ++trolly;
 			rs.room_name = "room" + trolly;
-			foreach (var n in new[] { "not_empty_screen", "entry_arrow", "garbage", "upgrade1", "coin_place" }) Make(n, room.transform);
+			foreach (var n in new[] { "not_empty_screen", "entry_arrow", "garbage", "upgrade1", "upgrade2", "upgrade3", "coin_place" }) Make(n, room.transform);
 			room.transform.Find("garbage").gameObject.SetActive(false);
 			if (r > 12) Make("room_grey", room.transform);
 			Marks(room);
@@ -192,6 +210,7 @@ public class ResortLevelTests : HostTest
 		player.all_rooms = rooms.Values.ToList();
 		var mover = pGo.GetComponent<resort_wayPointMover>();
 		mover.waypointsHolder = holderGo.GetComponent<resort_wayPointHolder>();
+		mover.p_img_plus_child = Enumerable.Range(1, 9).Select(i => Make("part" + i, pImg.transform, typeof(SpriteRenderer))).ToArray();
 		mover.MoveOnWayImmediately = true;
 
 		var uiGo = Root("UI Root", typeof(resort_UIManager));
@@ -210,7 +229,12 @@ public class ResortLevelTests : HostTest
 		ui.pause_pmpt = P("pause_pmpt"); ui.pause_pmpt.SetActive(false);
 		ui.brief_panel = P("brief_panel"); ui.brief_panel.SetActive(false);
 		P("brief_panel/Panel/target_value", typeof(UILabel)); P("brief_panel/Panel/customer_value", typeof(UILabel));
-		ui.rate_us_prompt = P("rate_us_prompt"); ui.rate_us_prompt.SetActive(false);
+		ui.rate_us_prompt = P("rate_us_prompt_new"); ui.rate_us_prompt.SetActive(false);
+		for (int i = 1; i <= 5; i++) P("rate_us_prompt_new/Panel/" + i + "/fill").SetActive(false);
+		P("rate_us_prompt_new/Panel/yes/Label2").SetActive(false);
+		ui.rate_us_submit_prompt = P("rate_us_submit_prompt"); ui.rate_us_submit_prompt.SetActive(false);
+		ui.rate_us_Feedback_prompt = P("rate_us_Feedback_prompt"); ui.rate_us_Feedback_prompt.SetActive(false);
+		P("rate_us_Feedback_prompt/Panel/rate_submit/feedBackText", typeof(UILabel));
 		ui.sprite_no_touch = P("sprite_no_touch"); ui.sprite_no_touch.SetActive(false);
 		foreach (var s in new[] { "comp_prompt1", "comp_prompt2", "comp_prompt3", "fail_prompt" }) P(s).SetActive(false);
 		P("fail_prompt/Panel/ops_time_out", typeof(UILabel)).SetActive(false);
@@ -221,6 +245,13 @@ public class ResortLevelTests : HostTest
 		foreach (var n in new[] { "tut_tapKey", "tut_selectRoom", "tut_tapLug", "tut_tapRoom1", "tut_itemRequest", "tut_waterTap",
 			"tut_tapRoom2", "tut_collectMoney", "tut_tapGar", "tut_tapDustbin", "tut_vipRoom" })
 			Make(n, ui.tutorial_panel.transform).SetActive(false);
+		// The panels' captions, which the level writes in the saved language.
+		foreach (var panel in new[] { "level_comp_prompt", "level_fail_panel" })
+			foreach (var t in new[] { "text", "text1", "text2", "text3", "text4", "text5" }) P(panel + "/Panel/" + t, typeof(UILabel));
+		foreach (var t in new[] { "Briefing_text", "Target_text", "customer_text" }) P("brief_panel/Panel/" + t, typeof(UILabel));
+		foreach (var b in new[] { "fail_prompt", "comp_prompt1", "comp_prompt2", "comp_prompt3" }) P(b + "/Panel/2D Sprite/Label", typeof(UILabel));
+		P("pause_pmpt/Panel/text", typeof(UILabel));
+		foreach (Transform hint in ui.tutorial_panel.transform) Path(hint.gameObject, "call_out/Label", typeof(UILabel));
 		var particle = Root("excellent_particle");
 		Make("particle_show", particle.transform).SetActive(false);
 
@@ -601,6 +632,256 @@ public class ResortLevelTests : HostTest
 		Assert.Contains(rooms["room12"], player.all_rooms);
 		Assert.True(Find("floor_Counters/Food4").GetComponent<BoxCollider2D>().enabled);
 		RunUntil(() => player.cart_items.Count == 0, 10f, "the emptied cart");
+		Assert.Empty(Host.errors);
+	}
+
+	List<string> Route() => player.GetComponent<resort_wayPointMover>().waypointsHolder.waypoints.Select(w => w.name).ToList();
+
+	/// <summary>Runs until the player's queue is empty, noting whether the player was hidden on the
+	/// way, the cart's lowest sorting order and the lowest fill each given lift door showed.</summary>
+	(bool hidden, int cartLow, Dictionary<string, float> doors) Walk(params string[] doors)
+	{
+		bool hidden = false;
+		int cartLow = 0;
+		var fills = doors.ToDictionary(d => d, d => 1f);
+		Host.Step();
+		RunUntil(() =>
+		{
+			hidden |= !player.p_img.activeSelf;
+			cartLow = Math.Min(cartLow, player.player_cart.GetComponent<SpriteRenderer>().sortingOrder);
+			foreach (var d in doors) fills[d] = Math.Min(fills[d], Find(d).GetComponent<SpriteRenderer>().material.GetFloat("_Fill"));
+			return player.Food_counter_filling_list.Count == 0;
+		}, 20f, "the walk");
+		Host.Run(1f);
+		return (hidden, cartLow, fills);
+	}
+
+	[Fact]
+	public void The_player_rides_the_right_lift_between_the_right_hand_rooms_and_the_second_sofa()
+	{
+		BuildLevel(1, 60f, false, 18);
+		var mover = player.GetComponent<resort_wayPointMover>();
+		string[] doors = { "right_down/r_r_side", "right_down/r_l_side", "right_up2/rp_l_side", "right_up2/rp_r_side" };
+		Tap(Find("sofa31"));
+		Walk();
+		Assert.Equal(new[] { "waypoint 1_1", "waypoint 1_2", "waypoint 31" }, Route());
+
+		Tap(rooms["room18"]);
+		var (hidden, cartLow, fills) = Walk(doors);
+		Assert.Equal(new[] { "waypoint 1_2", "waypoint 1_ccc", "waypoint 1_ddd", "waypoint 2_2", "waypoint 18" }, Route());
+		Assert.Equal(Find("area_up_right/waypoint 18").transform.position, player.transform.position);
+		Assert.True(hidden);
+		Assert.True(player.p_img.activeSelf);
+		// both lifts' doors opened and closed again; the cart and body, lowered under the lift, are back
+		Assert.All(doors, d => Assert.InRange(fills[d], -0.01f, 0.01f));
+		Assert.All(doors, d => Assert.Equal(1f, Find(d).GetComponent<SpriteRenderer>().material.GetFloat("_Fill")));
+		Assert.Equal(-7500, cartLow);
+		Assert.Equal(-999, player.player_cart.GetComponent<SpriteRenderer>().sortingOrder);
+		Assert.All(mover.p_img_plus_child, p => Assert.Equal(-995, p.GetComponent<SpriteRenderer>().sortingOrder));
+
+		Tap(Find("sofa31"));
+		(hidden, _, fills) = Walk(doors);
+		Assert.Equal(new[] { "waypoint 2_2", "waypoint 1_ddd", "waypoint 1_ccc", "waypoint 1_2", "waypoint 31" }, Route());
+		Assert.Equal(Find("waypoint 31").transform.position, player.transform.position);
+		Assert.True(hidden && player.p_img.activeSelf);
+		Assert.All(doors, d => Assert.InRange(fills[d], -0.01f, 0.01f));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_vip_guest_pays_the_vip_bonus_only_in_the_vip_room_and_the_results_show_the_bonus_apart()
+	{
+		// cust1 and cust3 are vips, cust2 is not
+		vipTurns = new[] { true, false };
+		BuildLevel(1, 60f, false, 16);
+		CheckIn("cust1", "room11");
+		Serve("cust1", "room11", "Food4");
+		Assert.Equal(17, player.player_collect_money);
+		CheckIn("cust2", "room16");
+		Serve("cust2", "room16", "Food6");
+		Assert.Equal(17 + 15, player.player_collect_money);
+		Assert.Equal(0, resort_customer_manager.bonus_amount);
+		CheckIn("cust3", "room16");
+		Serve("cust3", "room16", "Food4", clean: false);
+		// luggage 2 + Food4 5 + rent 10 + the vip room's 9
+		Assert.Equal(17 + 15 + 26, player.player_collect_money);
+		Assert.Equal(9, resort_customer_manager.bonus_amount);
+
+		Host.Run(5.1f);
+		var panel = ui.level_comp_prompt.transform;
+		Assert.True(ui.level_comp_prompt.activeSelf);
+		Assert.Equal("49", panel.Find("Panel/earning_value").GetComponent<UILabel>().text);
+		Assert.Equal("9", panel.Find("Panel/bonus_value").GetComponent<UILabel>().text);
+		Assert.Equal(58, PlayerPrefs.GetInt("Total_money"));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_room_upgraded_in_the_store_charges_its_rent_and_upgraded_decorations_add_their_bonus_to_the_bill()
+	{
+		// carpet at level 2 gives 1, the pool at 3 gives 2, the parrot at 1 nothing; the entry floor
+		// past level 1 gives no chance bonus
+		PlayerPrefs.SetInt("carpet_upgrade", 2);
+		PlayerPrefs.SetInt("pool_upgrade", 3);
+		PlayerPrefs.SetInt("parrot_upgrade", 1);
+		PlayerPrefs.SetInt("entry_floor_upgrade", 2);
+		// room14 is the store's room3, bought and upgraded to level 3
+		PlayerPrefs.SetInt("room3_upgrade", 3);
+		BuildLevel(1, 60f, false, 14);
+		var room14 = rooms["room14"].transform;
+		Assert.Equal(new[] { false, false, true }, new[] { "upgrade1", "upgrade2", "upgrade3" }.Select(n => room14.Find(n).gameObject.activeSelf));
+		Assert.Equal(3, PlayerPrefs.GetInt("room14_upgrade"));
+		CheckIn("cust1", "room14");
+		Serve("cust1", "room14", "Food4", clean: false);
+
+		Assert.Equal(3, resort_customer_manager.bonus_amount);
+		// luggage 2 + Food4 5 + rent 39 at level 3 + the decorations' 3
+		Assert.Equal(49, player.player_collect_money);
+		Assert.Equal("49", ui.cash_amount_label.text);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void Luggage_waits_in_the_next_carpet_slot_is_queued_once_and_a_full_cart_leaves_it_there()
+	{
+		BuildLevel(1);
+		CheckIn("cust1", "room11");
+		CheckIn("cust2", "room12");
+		var lugg11 = carpet.transform.Find("lugg11").gameObject;
+		Assert.Equal(new Vector3(5.1f, -3.76f, 0), lugg11.transform.localPosition);
+		Assert.Equal(new Vector3(4.6f, -4f, 0), carpet.transform.Find("lugg12").localPosition);
+
+		for (int n = 0; n < 3; n++)
+		{
+			Host.Click(Find("floor_Counters/Food4"));
+			RunUntil(() => player.Food_counter_filling_list.Count == 0, 10f, "the pick-up");
+		}
+		Host.Click(lugg11);
+		Host.Click(lugg11);
+		Assert.Equal(new List<string> { "7" }, player.Food_counter_filling_list);
+		Assert.Equal(new List<string> { "lugg11" }, player.trolly_carpet_select);
+		Assert.Equal("1", lugg11.transform.Find("orderNumber").GetComponent<TextMesh>().text);
+
+		RunUntil(() => player.Food_counter_filling_list.Count == 0, 10f, "the walk to the carpet");
+		Assert.True(lugg11.activeSelf);
+		Assert.False(lugg11.transform.Find("order_img").gameObject.activeSelf);
+		Assert.Empty(player.trolly_carpet_select);
+		Assert.Equal(new List<string> { "Food4", "Food4", "Food4" }, player.cart_items);
+		Host.Click(lugg11);
+		Assert.Equal(new List<string> { "lugg11" }, player.trolly_carpet_select);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_guest_who_leaves_before_the_luggage_comes_takes_it_off_the_carpet_and_out_of_the_cart()
+	{
+		BuildLevel(1, guestWait: 8f);
+		CheckIn("cust1", "room11");
+		CheckIn("cust2", "room12");
+		var lugg11 = carpet.transform.Find("lugg11").gameObject;
+		var lugg12 = carpet.transform.Find("lugg12").gameObject;
+		Host.Step();
+		Host.Click(lugg11);
+		RunUntil(() => player.cart_items.Contains("lugg11"), 10f, "the first luggage in the cart");
+		Assert.Equal("item7", Find("player_cart_panel").transform.GetChild(0).GetComponent<UI2DSprite>().sprite2D.name);
+
+		RunUntil(() => !rooms["room11"].GetComponent<resort_rooms>().room_customer && !rooms["room12"].GetComponent<resort_rooms>().room_customer,
+			20f, "both guests leaving");
+		Assert.Empty(player.cart_items);
+		Assert.Empty(player.item_index_no);
+		Assert.Equal(0, player.Player_cart_health);
+		Assert.False(Find("player_cart_panel").transform.GetChild(0).gameObject.activeSelf);
+		Assert.False(lugg11.activeSelf);
+		Assert.False(lugg12.activeSelf);
+		Assert.Equal(2, resort_customer_manager.customer_lost);
+		Assert.Empty(Host.errors);
+	}
+
+	[Theory]
+	[InlineData(false, 4, 5, true, 0, 8)]   // the fifth win asks, and from then every eighth
+	[InlineData(false, 3, 8, false, 4, 8)]  // a win short of the trigger only counts
+	[InlineData(true, 7, 8, false, 7, 8)]   // once rated, never again
+	public void A_win_counts_toward_the_rate_us_prompt_until_the_player_has_rated(bool rated, int count, int trigger, bool asks, int countAfter, int triggerAfter)
+	{
+		PlayerPrefsX.SetBool("rate_check", rated);
+		PlayerPrefs.SetInt("rate_count", count);
+		PlayerPrefs.SetInt("ratee_number", trigger);
+		BuildLevel(1);
+		player.player_collect_money = manager.GetComponent<Level_manager_resort>().max_money;
+		ui.comp_level_category();
+		ui.SendMessage("comp1_img_false", ui.gameObject);
+
+		Assert.True(ui.level_comp_prompt.activeSelf);
+		Assert.Equal(asks, ui.rate_us_prompt.activeSelf);
+		Assert.Equal(countAfter, PlayerPrefs.GetInt("rate_count"));
+		Assert.Equal(triggerAfter, PlayerPrefs.GetInt("ratee_number"));
+		Assert.Empty(Host.errors);
+	}
+
+	GameObject RateStar(int n) => ui.rate_us_prompt.transform.Find("Panel/" + n).gameObject;
+	IEnumerable<bool> Fills() => Enumerable.Range(1, 5).Select(n => RateStar(n).transform.Find("fill").gameObject.activeSelf);
+
+	[Fact]
+	public void Rate_us_later_only_closes_and_the_stars_pick_a_rating_four_or_more_go_to_the_store_fewer_ask_for_feedback()
+	{
+		BuildLevel(1);
+		ui.rate_us_prompt.SetActive(true);
+		ui.SendMessage("rate_later_fn", ui.gameObject);
+		Assert.False(ui.rate_us_prompt.activeSelf);
+		Assert.False(PlayerPrefsX.GetBool("rate_check"));
+
+		ui.rate_us_prompt.SetActive(true);
+		var yes = ui.rate_us_prompt.transform.Find("Panel/yes").gameObject;
+
+		ui.SendMessage("rate_yes_fn", yes);
+		Assert.True(yes.transform.Find("Label2").gameObject.activeSelf);
+		Assert.False(PlayerPrefs.HasKey("rate_check"));
+
+		ui.SendMessage("rateUsStarsTap", RateStar(5));
+		Assert.All(Fills(), Assert.True);
+		ui.SendMessage("rateUsStarsTap", RateStar(2));
+		Assert.Equal(new[] { true, true, false, false, false }, Fills());
+		ui.SendMessage("rate_yes_fn", yes);
+		Assert.True(PlayerPrefsX.GetBool("rate_check"));
+		Assert.True(ui.rate_us_submit_prompt.activeSelf);
+		Assert.Empty(Application.openedUrls);
+
+		// while the feedback form (opened from the submit prompt) is up, the stars and yes take no taps
+		ui.rate_us_submit_prompt.SetActive(false);
+		ui.rate_us_Feedback_prompt.SetActive(true);
+		ui.SendMessage("rateUsStarsTap", RateStar(5));
+		ui.SendMessage("rate_yes_fn", yes);
+		Assert.Equal(2, ui.starGiven);
+		Assert.False(ui.rate_us_submit_prompt.activeSelf);
+		Assert.Empty(Application.openedUrls);
+		ui.SendMessage("feedBack_close", ui.gameObject);
+		Assert.False(ui.rate_us_Feedback_prompt.activeSelf);
+		Assert.False(ui.rate_us_Feedback_prompt.transform.Find("Panel/rate_submit/feedBackText").gameObject.activeSelf);
+
+		ui.SendMessage("rateUsStarsTap", RateStar(4));
+		Assert.Equal(new[] { true, true, true, true, false }, Fills());
+		ui.SendMessage("rate_yes_fn", yes);
+		Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.example.resortgame" }, Application.openedUrls);
+		Assert.False(ui.rate_us_prompt.activeSelf);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void On_a_german_save_the_level_writes_its_panels_and_tutorial_hints_in_german_and_runs()
+	{
+		PlayerPrefs.SetString("language_select", "german");
+		BuildLevel(1, firstPlay: true);
+		string Label(string path) => ui.transform.Find(path).GetComponent<UILabel>().text;
+		Assert.Equal("Level abgeschlossen", Label("level_comp_prompt/Panel/text"));
+		Assert.Equal("Level gescheitert", Label("level_fail_panel/Panel/text"));
+		Assert.Equal("Ziel :", Label("brief_panel/Panel/Target_text"));
+		Assert.Equal("Fantastisch", Label("comp_prompt1/Panel/2D Sprite/Label"));
+		Assert.Equal("Oops Auszeit !!", Label("fail_prompt/Panel/ops_time_out"));
+		Assert.Equal("Pausiert", Label("pause_pmpt/Panel/text"));
+		Assert.Equal("Gepäck in den Warenkorb legen", ui.tutorial_panel.transform.Find("tut_tapLug/call_out/Label").GetComponent<UILabel>().text);
+
+		RunUntilHint("tut_tapKey");
+		Assert.Equal("02:1", ui.time_label.GetComponent<UILabel>().text.Substring(0, 4));
 		Assert.Empty(Host.errors);
 	}
 }
