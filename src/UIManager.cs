@@ -805,8 +805,10 @@ public class UIManager : MonoBehaviour
 					//keeping a count of the customers left in the level after time over
 					customer_tl = GameObject.FindGameObjectsWithTag ("customer");
 					foreach (GameObject cc in customer_tl) {
-						// A mode 1 shopper already walking out has counted itself off the level.
-						if (cc.GetComponent<wayHolder> () != null && cc.GetComponent<wayHolder> ().end_customer) {
+						// A shopper already walking out has counted itself off the level.
+						if (cc.GetComponent<wayHolder> () != null && cc.GetComponent<wayHolder> ().end_customer
+							|| cc.GetComponent<wayHolder_mode2> () != null && cc.GetComponent<wayHolder_mode2> ().end_customer
+							|| cc.GetComponent<wayHolder_mode4> () != null && cc.GetComponent<wayHolder_mode4> ().end_customer) {
 							continue;
 						}
 						customer_leftAfterTime++;

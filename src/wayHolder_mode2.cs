@@ -444,13 +444,13 @@ public class wayHolder_mode2 : MonoBehaviour {
 		}
 		
 		// After the level time runs out, each leaving customer counts down customer_leftAfterTime.
-		// Reaching 0 marks the level as failed.
+		// Reaching 0 marks the level as failed, unless the level has just ended above (it ends once).
 		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime > 0)
 		{
 			UIManager.customer_leftAfterTime--;
 		}
 		
-		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;
@@ -493,7 +493,7 @@ public class wayHolder_mode2 : MonoBehaviour {
 				UIManager.customer_leftAfterTime--;
 			}
 			
-			if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0)
+			if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 			{
 				UIManager.customer_stopped_fail_level = true;
 				UIManager.customer_stopped = true;
@@ -1442,7 +1442,7 @@ public class wayHolder_mode2 : MonoBehaviour {
 			UIManager.customer_leftAfterTime--;
 		}
 		
-		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;
@@ -1852,7 +1852,7 @@ public class wayHolder_mode2 : MonoBehaviour {
 			UIManager.customer_leftAfterTime--;
 		}
 		
-		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;
@@ -1899,7 +1899,7 @@ public class wayHolder_mode2 : MonoBehaviour {
 			UIManager.customer_leftAfterTime--;
 		}
 		
-		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0)
+		if(customer_manager_mode2.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped)
 		{
 			UIManager.customer_stopped_fail_level = true;
 			UIManager.customer_stopped = true;

@@ -447,11 +447,11 @@ public class wayHolder_mode4 : MonoBehaviour {
       this.uiob.stop_timer();
     }
     // After time-out, every departing shopper lowers customer_leftAfterTime. When it reaches zero
-    // the level ends as failed.
+    // the level ends as failed, unless it has just ended above (it ends once).
     if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime > 0) {
       UIManager.customer_leftAfterTime--;
     }
-    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0) {
+    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped) {
       UIManager.customer_stopped_fail_level = true;
       UIManager.customer_stopped = true;
       this.uiob.stop_timer();
@@ -490,7 +490,7 @@ public class wayHolder_mode4 : MonoBehaviour {
       if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime > 0) {
         UIManager.customer_leftAfterTime--;
       }
-      if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0) {
+      if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped) {
         UIManager.customer_stopped_fail_level = true;
         UIManager.customer_stopped = true;
         this.uiob.stop_timer();
@@ -1421,7 +1421,7 @@ public class wayHolder_mode4 : MonoBehaviour {
     if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime > 0) {
       UIManager.customer_leftAfterTime--;
     }
-    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0) {
+    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped) {
       UIManager.customer_stopped_fail_level = true;
       UIManager.customer_stopped = true;
       this.uiob.stop_timer();
@@ -1849,7 +1849,7 @@ public class wayHolder_mode4 : MonoBehaviour {
     if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime > 0) {
       UIManager.customer_leftAfterTime--;
     }
-    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0) {
+    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped) {
       UIManager.customer_stopped_fail_level = true;
       UIManager.customer_stopped = true;
       this.uiob.stop_timer();
@@ -1892,7 +1892,7 @@ public class wayHolder_mode4 : MonoBehaviour {
     if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime > 0) {
       UIManager.customer_leftAfterTime--;
     }
-    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0) {
+    if (customer_manager_mode4.isTimeOut && UIManager.customer_leftAfterTime == 0 && !UIManager.customer_stopped) {
       UIManager.customer_stopped_fail_level = true;
       UIManager.customer_stopped = true;
       this.uiob.stop_timer();

@@ -548,18 +548,58 @@ public class ModeFourLevelTests : HostTest, IDisposable
 	[Fact]
 	public void When_the_clock_runs_out_the_level_fails_once_the_shoppers_inside_have_left()
 	{
-		// Patient shoppers: the first still waits for a basket when the 2:26 of level 1 are over.
-		BuildLevel(1, patience: 160f);
+		// More shoppers than the level brings in; none gets a basket at the entrance.
+		BuildLevel(40);
 		RunUntil(() => Customer != null, 4f);
 		RunUntil(() => ui.close_board.activeSelf, 200f, 0.1f);
 		Assert.Equal("0:00", ui.time_label.GetComponent<UILabel>().text);
 		Assert.True(customer_manager_mode4.isTimeOut);
-		Assert.Equal(1, UIManager.customer_leftAfterTime);
+		// One is already walking out and has counted itself off; the six others are still to leave.
+		var inside = GameObject.FindGameObjectsWithTag("customer").Select(c => c.GetComponent<wayHolder_mode4>().end_customer);
+		Assert.Equal(new[] { true, false, false, false, false, false, false }, inside);
+		Assert.Equal(6, UIManager.customer_leftAfterTime);
 		Assert.False(ui.transform.Find("fail_prompt").gameObject.activeSelf);
 
-		RunUntil(() => ui.transform.Find("fail_prompt").gameObject.activeSelf, 30f, 0.1f);
+		RunUntil(() => ui.transform.Find("fail_prompt").gameObject.activeSelf, 120f, 0.1f);
 		Assert.True(UIManager.customer_stopped_fail_level);
 		Assert.True(ui.transform.Find("fail_prompt/Panel/ops_time_out").gameObject.activeSelf);
+		Assert.Equal(0, UIManager.customer_leftAfterTime);
+		Assert.Equal(20, customer_manager_mode4.customer_lost);
+		Assert.Empty(Host.errors);
+	}
+
+	// Taps each shopper's invoice as soon as it can be tapped, until the level has ended.
+	void TakePaymentsUntilTheLevelEnds(float limit)
+	{
+		for (float t = 0; t < limit && !UIManager.customer_stopped; t += 0.05f)
+		{
+			Host.Step();
+			foreach (var c in GameObject.FindGameObjectsWithTag("customer"))
+				if (c.transform.Find("request_item").GetComponent<BoxCollider>().enabled) Host.Click(c.transform.Find("request_item").gameObject);
+		}
+		Assert.True(UIManager.customer_stopped, "the level did not end in " + limit + " s" + State());
+	}
+
+	[Fact]
+	public void A_level_whose_last_shopper_pays_after_the_clock_ran_out_ends_once_with_its_stars()
+	{
+		// The only shopper still waits at the entrance when the 2:26 are over; the player starts then.
+		BuildLevel(1, patience: 200f);
+		Host.Run(150f);
+		Assert.True(customer_manager_mode4.isTimeOut);
+		Assert.Equal(1, UIManager.customer_leftAfterTime);
+		SendPlayerAround(2000, 3, 4, 6, 3000, 1000);
+		TakePaymentsUntilTheLevelEnds(90f);
+
+		Assert.Equal(1, customer_manager_mode4.customer_served);
+		// Three items at 70, less the cleaning penalty of 5, taken once.
+		Assert.Equal(205, playerScript.player_collect_money);
+		Assert.True(ui.transform.Find("comp_prompt2").gameObject.activeSelf);
+		Assert.False(ui.transform.Find("fail_prompt").gameObject.activeSelf);
+		Host.Run(5.5f);
+		Assert.True(ui.level_comp_prompt.activeSelf);
+		Assert.Equal(205, PlayerPrefs.GetInt("Total_money"));
+		Assert.Equal(2, PlayerPrefsX.GetIntArray("mode4_level_star_key")[0]);
 		Assert.Empty(Host.errors);
 	}
 

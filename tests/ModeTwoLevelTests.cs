@@ -808,9 +808,10 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 		RunUntil(() => s.UI.close_board.activeSelf, 200f);
 		Assert.Equal("0:00", s.UI.time_label.GetComponent<UILabel>().text);
 		Assert.True(customer_manager_mode2.isTimeOut);
-		int inside = GameObject.FindGameObjectsWithTag("customer").Length;
-		Assert.True(inside > 1);
-		Assert.Equal(inside, UIManager.customer_leftAfterTime);
+		var inside = GameObject.FindGameObjectsWithTag("customer");
+		Assert.True(inside.Length > 1);
+		// Those already walking out have counted themselves off.
+		Assert.Equal(inside.Count(c => !c.GetComponent<wayHolder_mode2>().end_customer), UIManager.customer_leftAfterTime);
 		Assert.False(s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf);
 
 		RunUntil(() => s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf, 120f);
@@ -820,6 +821,79 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 		// Not all forty came in.
 		Assert.True(customer_manager_mode2.customer_lost < 40);
 		Assert.False(PlayerPrefs.HasKey("mode2_level_star_key"));
+		Assert.Empty(Host.errors);
+	}
+
+	// A shopper patient enough to outlast the clock at the door or the till.
+	static ModeTwoLevelScene PatientLevel()
+	{
+		var s = Level();
+		s.prefabs.transform.Find("customer").GetComponent<wayHolder_mode2>().wait_time = 200f;
+		return s;
+	}
+
+	// Taps each shopper's invoice as soon as it can be tapped, while the condition does not hold.
+	static void TakePayments(System.Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds && !done(); t += 0.05f)
+		{
+			Host.Step();
+			foreach (var c in GameObject.FindGameObjectsWithTag("customer"))
+				if (c.transform.Find("request_item").GetComponent<BoxCollider>().enabled) Host.Click(c.transform.Find("request_item").gameObject);
+		}
+	}
+
+	[Fact]
+	public void A_level_whose_last_shopper_pays_after_the_clock_ran_out_ends_once_with_its_stars()
+	{
+		// The only shopper still waits at the door when the 2:26 are over; the player starts then.
+		var s = PatientLevel();
+		Host.Run(150f);
+		Assert.True(customer_manager_mode2.isTimeOut);
+		Assert.Equal(1, UIManager.customer_leftAfterTime);
+		foreach (int n in new[] { 3000, 2000, 6, 4, 3, 1000 }) Host.Click(s.counters[n]);
+		TakePayments(() => UIManager.customer_stopped, 60f);
+
+		Assert.Equal(1, customer_manager_mode2.customer_served);
+		// Three foods at 60, no bonus after a patience bar, less the cleaning penalty of 5, taken once.
+		Assert.Equal(175, s.Player.player_collect_money);
+		Assert.True(s.uiRoot.transform.Find("comp_prompt3").gameObject.activeSelf);
+		Assert.False(s.uiRoot.transform.Find("fail_prompt").gameObject.activeSelf);
+		Host.Run(5.5f);
+		Assert.True(s.UI.level_comp_prompt.activeSelf);
+		Assert.Equal(175, PlayerPrefs.GetInt("Total_money"));
+		Assert.Equal(1, PlayerPrefsX.GetIntArray("mode2_level_star_key")[0]);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_shopper_walking_out_at_0_00_does_not_keep_the_level_from_ending()
+	{
+		// More shoppers than the level brings in; the first is served and pays a second before 0:00.
+		upgrade_mode2_ui.Level_total_customer[0] = 40;
+		var s = PatientLevel();
+		foreach (int n in new[] { 3000, 2000, 6, 4, 3, 1000 }) Host.Click(s.counters[n]);
+		RunUntil(() => s.UI.time_label.GetComponent<UILabel>().text == "0:01", 150f);
+		var first = ModeTwoLevelScene.Shopper(1);
+		var invoice = first.transform.Find("request_item").gameObject;
+		Assert.True(invoice.GetComponent<BoxCollider>().enabled);
+		Host.Click(invoice);
+		RunUntil(() => s.UI.close_board.activeSelf, 2f);
+
+		var inside = GameObject.FindGameObjectsWithTag("customer");
+		// The first, still walking out, has counted itself off; the four others are still to leave.
+		Assert.Equal(5, inside.Length);
+		Assert.True(first.GetComponent<wayHolder_mode2>().end_customer);
+		Assert.Equal(4, UIManager.customer_leftAfterTime);
+
+		// The player takes the payments of those who reach the till; the last one out ends the level.
+		TakePayments(() => UIManager.customer_stopped, 300f);
+		Assert.True(UIManager.customer_stopped);
+		Assert.True(UIManager.customer_stopped_fail_level);
+		Assert.Equal(0, UIManager.customer_leftAfterTime);
+		Assert.Equal(3, customer_manager_mode2.customer_served);
+		Assert.Equal(2, customer_manager_mode2.customer_lost);
+		Assert.True(s.uiRoot.transform.Find("comp_prompt1").gameObject.activeSelf);
 		Assert.Empty(Host.errors);
 	}
 
