@@ -30,7 +30,7 @@ public class SaveTests : HostTest
 	}
 
 	// A relaunch on a device whose prefs were cleared: the old Engine goes, a new one starts.
-	SaveData Relaunch()
+	SaveData RelaunchWithPrefsCleared()
 	{
 		Object.DestroyImmediate(engine);
 		PlayerPrefs.DeleteAll();
@@ -93,7 +93,7 @@ public class SaveTests : HostTest
 		Assert.Equal(2, PlayerPrefs.GetInt("totalLevelsUnlockMode_2_counting"));
 		Assert.Equal(1, PlayerPrefs.GetInt("totalLevelsUnlockMode_4_counting"));
 
-		Relaunch();
+		RelaunchWithPrefsCleared();
 		var home_object = GameObject.Create("home_panel");
 		save.ReadGameDataLocally_island1();
 		Host.Step();
@@ -112,7 +112,7 @@ public class SaveTests : HostTest
 		BuildEngine();
 		SetProgress();
 		engine.SendMessage("savingBtn");
-		Relaunch();
+		RelaunchWithPrefsCleared();
 		File.Delete(SaveFile);
 
 		// The activity reports sign-in: the engine asks for the cloud copy and only flags it.
