@@ -25,7 +25,7 @@ public class ModeFourShopTests : HostTest
 
 	void BuyDeo()
 	{
-		ModeTwoFourShopScene.Tap(s.food);
+		ShopScreen.Tap(s.food);
 		s.root.SendMessage("buy_yes");
 	}
 
@@ -39,14 +39,14 @@ public class ModeFourShopTests : HostTest
 		Assert.Equal("1000", s.money.text);
 		Assert.Equal("5", s.gems.text);
 		Assert.Equal("2815", s.root.transform.Find("briefing_panel1/Panel/target_value").GetComponent<UILabel>().text);   // one star at 90% of 3128
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "upgrade_2"));
-		Assert.False(ModeTwoFourShopScene.Shown(s.food, "upgrade_1"));
-		Assert.Equal("yellow", ModeTwoFourShopScene.Bars(s.food));   // 1500 for level 3, 1000 held
-		Assert.Equal("green", ModeTwoFourShopScene.Bars(s.player));  // 800
-		Assert.Equal("yellow", ModeTwoFourShopScene.Bars(s.cctv));
+		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
+		Assert.False(ShopScreen.Shown(s.food, "upgrade_1"));
+		Assert.Equal("yellow", ShopScreen.Bar(s.food));   // 1500 for level 3, 1000 held
+		Assert.Equal("green", ShopScreen.Bar(s.player));  // 800
+		Assert.Equal("yellow", ShopScreen.Bar(s.cctv));
 		Assert.NotNull(GameObject.Find("UI Root/base_ui/start_btn"));
 
-		ModeTwoFourShopScene.Tap(s.food);
+		ShopScreen.Tap(s.food);
 		Assert.True(s.upgradePanel.activeSelf);
 		Assert.Equal("1500", s.amount.text);
 		var stars = Enumerable.Range(1, 3).Select(i => s.upgradePanel.transform.Find("Panel/type3/star" + i).GetComponent<UI2DSprite>().sprite2D.name);
@@ -54,7 +54,7 @@ public class ModeFourShopTests : HostTest
 		Assert.False(s.food.GetComponent<BoxCollider2D>().enabled);
 
 		s.root.SendMessage("close_upgrade");
-		ModeTwoFourShopScene.Tap(s.cctv);
+		ShopScreen.Tap(s.cctv);
 		Assert.Equal("105410", s.root.transform.Find("buy_cctv_panel/Panel/buy_btn/Label").GetComponent<UILabel>().text);
 		Assert.Empty(Host.errors);
 	}
@@ -68,14 +68,14 @@ public class ModeFourShopTests : HostTest
 		Assert.Equal(500, PlayerPrefs.GetInt("Total_money"));
 		Assert.Equal("500", s.money.text);
 		Assert.False(s.upgradePanel.activeSelf);
-		var set = ModeTwoFourShopScene.LastCall("setupNotification");
+		var set = ShopScreen.LastCall("setupNotification");
 		Assert.Equal(201, set.args[3]);
 		Assert.Equal(180L, set.args[2]);
 		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on4")[0]);
 
 		Host.Run(1.05f);
-		Assert.Equal("2:59", ModeTwoFourShopScene.Timer(s.food));
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "timer_on"));
+		Assert.Equal("2:59", ShopScreen.Timer(s.food));
+		Assert.True(ShopScreen.Shown(s.food, "timer_on"));
 		Assert.Equal(1, PlayerPrefs.GetInt("deo_upgrade"));
 		Assert.Empty(Host.errors);
 	}
@@ -88,7 +88,7 @@ public class ModeFourShopTests : HostTest
 
 		Assert.Equal(100, PlayerPrefs.GetInt("Total_money"));
 		Assert.True(s.inAppPrompt.activeSelf);
-		Assert.True(ModeTwoFourShopScene.Shown(s.inAppPrompt, "Panel/CoinInApp"));
+		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/CoinInApp"));
 		Assert.DoesNotContain(AndroidActivity.calls, c => c.method == "setupNotification");
 		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on4")[0]);
 		Assert.Empty(Host.errors);
@@ -102,20 +102,20 @@ public class ModeFourShopTests : HostTest
 		Host.Run(1.05f);
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(170);
-		ModeTwoFourShopScene.Focus();
+		ShopScreen.Focus();
 		Host.Run(1.05f);
-		Assert.Equal("0:09", ModeTwoFourShopScene.Timer(s.food));
+		Assert.Equal("0:09", ShopScreen.Timer(s.food));
 		Assert.Equal(1, PlayerPrefs.GetInt("deo_upgrade"));
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(181);
-		ModeTwoFourShopScene.Focus();
+		ShopScreen.Focus();
 		Host.Run(1.05f);
 		Assert.Equal(2, PlayerPrefs.GetInt("deo_upgrade"));
 		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key4")[0]);
 		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on4")[0]);
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "upgrade_2"));
-		Assert.False(ModeTwoFourShopScene.Shown(s.food, "timer_on"));
-		Assert.Equal(201, ModeTwoFourShopScene.LastCall("cancleNotification").args[3]);
+		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
+		Assert.False(ShopScreen.Shown(s.food, "timer_on"));
+		Assert.Equal(201, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -131,8 +131,8 @@ public class ModeFourShopTests : HostTest
 		Open(500);
 
 		Assert.Equal(2, PlayerPrefs.GetInt("deo_upgrade"));
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "upgrade_2"));
-		Assert.Equal(201, ModeTwoFourShopScene.LastCall("cancleNotification").args[3]);
+		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
+		Assert.Equal(201, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -140,12 +140,12 @@ public class ModeFourShopTests : HostTest
 	public void A_player_upgrade_finished_early_with_gems_reaches_the_level()
 	{
 		Open(1000, 10);
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		Assert.Equal("800", s.amount.text);
 		s.root.SendMessage("buy_yes");
 		Host.Run(1.05f);
 
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		Host.Step();
 		Assert.True(s.finishPanel.activeSelf);
 		Assert.Equal("2", s.finishGems.text);   // a minute and some left: 1 + 1 gems
@@ -155,9 +155,9 @@ public class ModeFourShopTests : HostTest
 		Assert.Equal("8", s.gems.text);
 		Assert.Equal(2, PlayerPrefs.GetInt("player4_upgrade"));   // what Player_script_mode4 reads
 		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key4")[19]);
-		Assert.True(ModeTwoFourShopScene.Shown(s.player, "tick"));
+		Assert.True(ShopScreen.Shown(s.player, "tick"));
 		Assert.False(s.finishPanel.activeSelf);
-		Assert.Equal(220, ModeTwoFourShopScene.LastCall("cancleNotification").args[3]);
+		Assert.Equal(220, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -165,18 +165,18 @@ public class ModeFourShopTests : HostTest
 	public void A_bought_item_finished_early_with_gems_is_owned_and_shows_the_gems_left()
 	{
 		Open(200000, 200);
-		ModeTwoFourShopScene.Tap(s.cctv);
+		ShopScreen.Tap(s.cctv);
 		s.root.SendMessage("buy_yes");
 		Assert.Equal(200000 - 105410, PlayerPrefs.GetInt("Total_money"));
-		Assert.Equal(217, ModeTwoFourShopScene.LastCall("setupNotification").args[3]);
+		Assert.Equal(217, ShopScreen.LastCall("setupNotification").args[3]);
 		Host.Run(1.05f);
-		ModeTwoFourShopScene.Tap(s.cctv);
+		ShopScreen.Tap(s.cctv);
 		s.root.SendMessage("finish_gem_fn");
 
 		Assert.Equal(95, PlayerPrefs.GetInt("Total_gem"));   // 104 minutes and some left of 105: 105 gems
 		Assert.Equal("95", s.gems.text);
 		Assert.Equal(2, PlayerPrefs.GetInt("CCTV4_upgrade"));   // what cctv_script_mode4 reads
-		Assert.True(ModeTwoFourShopScene.Shown(s.cctv, "tick"));
+		Assert.True(ShopScreen.Shown(s.cctv, "tick"));
 		Assert.Empty(Host.errors);
 	}
 
@@ -184,14 +184,14 @@ public class ModeFourShopTests : HostTest
 	public void Finishing_early_with_too_few_gems_opens_the_gem_shop()
 	{
 		Open(1000, 1);
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		s.root.SendMessage("buy_yes");
 		Host.Run(1.05f);
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		s.root.SendMessage("finish_gem_fn");
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Total_gem"));
-		Assert.True(ModeTwoFourShopScene.Shown(s.inAppPrompt, "Panel/GemsInApp"));
+		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/GemsInApp"));
 		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on4")[19]);
 		Assert.Empty(Host.errors);
 	}

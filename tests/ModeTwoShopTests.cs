@@ -148,21 +148,6 @@ public class ModeTwoFourShopScene
 		Host.Run(0.5f);
 		return this;
 	}
-
-	/// <summary>A tap on a counter; Unity sends none while its collider is off.</summary>
-	public static void Tap(GameObject counter)
-	{
-		Assert.True(counter.GetComponent<BoxCollider2D>().enabled, counter.name + " is not touchable");
-		Host.Click(counter);
-	}
-
-	public static bool Shown(GameObject go, string child) => go.transform.Find(child).gameObject.activeSelf;
-	public static string Bars(GameObject counter) => counter.transform.Find("upgrade_anim/New Sprite1").GetComponent<SpriteRenderer>().sprite.name;
-	public static string Timer(GameObject counter) => counter.transform.Find("timer_on/timer_value").GetComponent<TextMesh>().text;
-	public static (string method, object[] args) LastCall(string method) => AndroidActivity.calls.Last(c => c.method == method);
-
-	/// <summary>The game regaining focus: the store rereads the seconds left from the activity.</summary>
-	public static void Focus() => GameObject.Find("Engine").SendMessage("OnApplicationFocus", true);
 }
 
 // Job 12: the mode 2 upgrade shop (mode2_upgrade).
@@ -187,7 +172,7 @@ public class ModeTwoShopTests : HostTest
 
 	void BuyBaguette()
 	{
-		ModeTwoFourShopScene.Tap(s.food);
+		ShopScreen.Tap(s.food);
 		s.root.SendMessage("buy_yes");
 	}
 
@@ -201,14 +186,14 @@ public class ModeTwoShopTests : HostTest
 		Assert.Equal("1000", s.money.text);
 		Assert.Equal("5", s.gems.text);
 		Assert.Equal("2419", s.root.transform.Find("briefing_panel1/Panel/target_value").GetComponent<UILabel>().text);   // one star at 90% of 2688
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "upgrade_2"));
-		Assert.False(ModeTwoFourShopScene.Shown(s.food, "upgrade_1"));
-		Assert.Equal("yellow", ModeTwoFourShopScene.Bars(s.food));   // 1500 for level 3, 1000 held
-		Assert.Equal("green", ModeTwoFourShopScene.Bars(s.player));  // 800
-		Assert.Equal("yellow", ModeTwoFourShopScene.Bars(s.cctv));
+		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
+		Assert.False(ShopScreen.Shown(s.food, "upgrade_1"));
+		Assert.Equal("yellow", ShopScreen.Bar(s.food));   // 1500 for level 3, 1000 held
+		Assert.Equal("green", ShopScreen.Bar(s.player));  // 800
+		Assert.Equal("yellow", ShopScreen.Bar(s.cctv));
 		Assert.NotNull(GameObject.Find("UI Root/base_ui/start_btn"));
 
-		ModeTwoFourShopScene.Tap(s.food);
+		ShopScreen.Tap(s.food);
 		Assert.True(s.upgradePanel.activeSelf);
 		Assert.Equal("1500", s.amount.text);
 		var stars = Enumerable.Range(1, 3).Select(i => s.upgradePanel.transform.Find("Panel/type3/star" + i).GetComponent<UI2DSprite>().sprite2D.name);
@@ -216,7 +201,7 @@ public class ModeTwoShopTests : HostTest
 		Assert.False(s.food.GetComponent<BoxCollider2D>().enabled);
 
 		s.root.SendMessage("close_upgrade");
-		ModeTwoFourShopScene.Tap(s.cctv);
+		ShopScreen.Tap(s.cctv);
 		Assert.Equal("105410", s.root.transform.Find("buy_cctv_panel/Panel/buy_btn/Label").GetComponent<UILabel>().text);
 		Assert.Empty(Host.errors);
 	}
@@ -230,14 +215,14 @@ public class ModeTwoShopTests : HostTest
 		Assert.Equal(500, PlayerPrefs.GetInt("Total_money"));
 		Assert.Equal("500", s.money.text);
 		Assert.False(s.upgradePanel.activeSelf);
-		var set = ModeTwoFourShopScene.LastCall("setupNotification");
+		var set = ShopScreen.LastCall("setupNotification");
 		Assert.Equal(59, set.args[3]);
 		Assert.Equal(180L, set.args[2]);
 		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on2")[8]);
 
 		Host.Run(1.05f);
-		Assert.Equal("2:59", ModeTwoFourShopScene.Timer(s.food));
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "timer_on"));
+		Assert.Equal("2:59", ShopScreen.Timer(s.food));
+		Assert.True(ShopScreen.Shown(s.food, "timer_on"));
 		Assert.Equal(1, PlayerPrefs.GetInt("baguette_upgrade"));
 		Assert.Empty(Host.errors);
 	}
@@ -251,7 +236,7 @@ public class ModeTwoShopTests : HostTest
 		Assert.Equal(100, PlayerPrefs.GetInt("Total_money"));
 		Assert.True(s.inAppPrompt.activeSelf);
 		Assert.Equal("You don't have enough coins", s.inAppPrompt.transform.Find("Panel/text").GetComponent<UILabel>().text);
-		Assert.True(ModeTwoFourShopScene.Shown(s.inAppPrompt, "Panel/CoinInApp"));
+		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/CoinInApp"));
 		Assert.False(s.upgradePanel.activeSelf);
 		Assert.DoesNotContain(AndroidActivity.calls, c => c.method == "setupNotification");
 		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on2")[8]);
@@ -266,20 +251,20 @@ public class ModeTwoShopTests : HostTest
 		Host.Run(1.05f);
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(170);
-		ModeTwoFourShopScene.Focus();
+		ShopScreen.Focus();
 		Host.Run(1.05f);
-		Assert.Equal("0:09", ModeTwoFourShopScene.Timer(s.food));
+		Assert.Equal("0:09", ShopScreen.Timer(s.food));
 		Assert.Equal(1, PlayerPrefs.GetInt("baguette_upgrade"));
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(181);
-		ModeTwoFourShopScene.Focus();
+		ShopScreen.Focus();
 		Host.Run(1.05f);
 		Assert.Equal(2, PlayerPrefs.GetInt("baguette_upgrade"));
 		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key2")[8]);
 		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on2")[8]);
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "upgrade_2"));
-		Assert.False(ModeTwoFourShopScene.Shown(s.food, "timer_on"));
-		Assert.Equal(59, ModeTwoFourShopScene.LastCall("cancleNotification").args[3]);
+		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
+		Assert.False(ShopScreen.Shown(s.food, "timer_on"));
+		Assert.Equal(59, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -296,8 +281,8 @@ public class ModeTwoShopTests : HostTest
 
 		Assert.Equal(2, PlayerPrefs.GetInt("baguette_upgrade"));
 		Assert.Equal(2, PlayerPrefs.GetInt("bun_bread_upgrade"));   // the bread sold from the same counter
-		Assert.True(ModeTwoFourShopScene.Shown(s.food, "upgrade_2"));
-		Assert.Equal(59, ModeTwoFourShopScene.LastCall("cancleNotification").args[3]);
+		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
+		Assert.Equal(59, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -305,12 +290,12 @@ public class ModeTwoShopTests : HostTest
 	public void A_player_upgrade_finished_early_with_gems_reaches_the_level()
 	{
 		Open(1000, 10);
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		Assert.Equal("800", s.amount.text);
 		s.root.SendMessage("buy_yes");
 		Host.Run(1.05f);
 
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		Host.Step();
 		Assert.True(s.finishPanel.activeSelf);
 		Assert.Equal("2", s.finishGems.text);   // a minute and some left: 1 + 1 gems
@@ -320,9 +305,9 @@ public class ModeTwoShopTests : HostTest
 		Assert.Equal("8", s.gems.text);
 		Assert.Equal(2, PlayerPrefs.GetInt("player2_upgrade"));   // what Player_script_mode2 reads
 		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key2")[19]);
-		Assert.True(ModeTwoFourShopScene.Shown(s.player, "tick"));
+		Assert.True(ShopScreen.Shown(s.player, "tick"));
 		Assert.False(s.finishPanel.activeSelf);
-		Assert.Equal(70, ModeTwoFourShopScene.LastCall("cancleNotification").args[3]);
+		Assert.Equal(70, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -330,18 +315,18 @@ public class ModeTwoShopTests : HostTest
 	public void A_bought_item_finished_early_with_gems_is_owned_and_shows_the_gems_left()
 	{
 		Open(200000, 200);
-		ModeTwoFourShopScene.Tap(s.cctv);
+		ShopScreen.Tap(s.cctv);
 		s.root.SendMessage("buy_yes");
 		Assert.Equal(200000 - 105410, PlayerPrefs.GetInt("Total_money"));
-		Assert.Equal(67, ModeTwoFourShopScene.LastCall("setupNotification").args[3]);
+		Assert.Equal(67, ShopScreen.LastCall("setupNotification").args[3]);
 		Host.Run(1.05f);
-		ModeTwoFourShopScene.Tap(s.cctv);
+		ShopScreen.Tap(s.cctv);
 		s.root.SendMessage("finish_gem_fn");
 
 		Assert.Equal(95, PlayerPrefs.GetInt("Total_gem"));   // 104 minutes and some left of 105: 105 gems
 		Assert.Equal("95", s.gems.text);
 		Assert.Equal(2, PlayerPrefs.GetInt("CCTV2_upgrade"));   // what cctv_script_mode2 reads
-		Assert.True(ModeTwoFourShopScene.Shown(s.cctv, "tick"));
+		Assert.True(ShopScreen.Shown(s.cctv, "tick"));
 		Assert.Empty(Host.errors);
 	}
 
@@ -349,14 +334,14 @@ public class ModeTwoShopTests : HostTest
 	public void Finishing_early_with_too_few_gems_opens_the_gem_shop()
 	{
 		Open(1000, 1);
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		s.root.SendMessage("buy_yes");
 		Host.Run(1.05f);
-		ModeTwoFourShopScene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		s.root.SendMessage("finish_gem_fn");
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Total_gem"));
-		Assert.True(ModeTwoFourShopScene.Shown(s.inAppPrompt, "Panel/GemsInApp"));
+		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/GemsInApp"));
 		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on2")[19]);
 		Assert.Empty(Host.errors);
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static ShopScreen;
 
 /// <summary>
 /// The objects the resort_store scene holds for its scripts: Engine (kept from the engine scene) with
@@ -146,14 +147,6 @@ public class ResortShopScene
 public class ResortShopTests : HostTest
 {
 	ResortShopScene s;
-	static bool Shown(GameObject go, string child) => go.transform.Find(child).gameObject.activeSelf;
-
-	/// <summary>A tap on a counter; Unity sends none while its collider is off.</summary>
-	static void Tap(GameObject counter)
-	{
-		Assert.True(counter.GetComponent<BoxCollider2D>().enabled, counter.name + " is not touchable");
-		Host.Click(counter);
-	}
 
 	public ResortShopTests()
 	{

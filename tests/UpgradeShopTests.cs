@@ -169,19 +169,6 @@ public class UpgradeShopMode1Scene
 		Host.Run(0.5f);
 		return this;
 	}
-
-	/// <summary>A tap on a counter; Unity sends none while its collider is off.</summary>
-	public static void Tap(GameObject counter)
-	{
-		Assert.True(counter.GetComponent<BoxCollider2D>().enabled, counter.name + " is not touchable");
-		Host.Click(counter);
-	}
-
-	public static bool Shown(GameObject go, string child) => go.transform.Find(child).gameObject.activeSelf;
-	public static string Bar(GameObject counter) => counter.transform.Find("upgrade_anim/New Sprite1").GetComponent<SpriteRenderer>().sprite.name;
-	public static string Timer(GameObject counter) => counter.transform.Find("timer_on/timer_value").GetComponent<TextMesh>().text;
-	public static (string method, object[] args) LastCall(string method) => AndroidActivity.calls.Last(c => c.method == method);
-	public static void Focus() => GameObject.Find("Engine").SendMessage("OnApplicationFocus", true);
 }
 
 // Job 10: the mode 1 upgrade shop (mode1_upgrade).
@@ -207,7 +194,7 @@ public class UpgradeShopTests : HostTest
 
 	void Buy(GameObject counter)
 	{
-		UpgradeShopMode1Scene.Tap(counter);
+		ShopScreen.Tap(counter);
 		s.root.SendMessage("buy_yes");
 	}
 
@@ -226,14 +213,14 @@ public class UpgradeShopTests : HostTest
 		// Below level 5: the first four entries and the last, with the first placeholder.
 		Assert.True(s.microwave.activeSelf && s.cctv.activeSelf && s.player.activeSelf);
 		Assert.False(s.entry4.activeSelf);
-		Assert.True(s.blank.activeSelf && UpgradeShopMode1Scene.Shown(s.blank, "blank1"));
-		Assert.True(UpgradeShopMode1Scene.Shown(s.microwave, "upgrade_2"));
-		Assert.False(UpgradeShopMode1Scene.Shown(s.microwave, "upgrade_1"));
-		Assert.Equal("yellow", UpgradeShopMode1Scene.Bar(s.microwave));   // 900 for level 3, 500 held
-		Assert.Equal("green", UpgradeShopMode1Scene.Bar(s.player));       // 400
-		Assert.Equal("yellow", UpgradeShopMode1Scene.Bar(s.cctv));
+		Assert.True(s.blank.activeSelf && ShopScreen.Shown(s.blank, "blank1"));
+		Assert.True(ShopScreen.Shown(s.microwave, "upgrade_2"));
+		Assert.False(ShopScreen.Shown(s.microwave, "upgrade_1"));
+		Assert.Equal("yellow", ShopScreen.Bar(s.microwave));   // 900 for level 3, 500 held
+		Assert.Equal("green", ShopScreen.Bar(s.player));       // 400
+		Assert.Equal("yellow", ShopScreen.Bar(s.cctv));
 
-		UpgradeShopMode1Scene.Tap(s.microwave);
+		ShopScreen.Tap(s.microwave);
 		Assert.True(s.upgradePanel.activeSelf);
 		Assert.Equal("900", s.amount.text);
 		var stars = Enumerable.Range(1, 4).Select(i => s.upgradePanel.transform.Find("Panel/type4/star" + i).GetComponent<UI2DSprite>().sprite2D.name);
@@ -242,14 +229,14 @@ public class UpgradeShopTests : HostTest
 
 		s.root.SendMessage("close_upgrade");
 		Host.Run(0.2f);
-		UpgradeShopMode1Scene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		Assert.Equal("400", s.amount.text);
-		Assert.True(UpgradeShopMode1Scene.Shown(s.upgradePanel, "Panel/type2"));
+		Assert.True(ShopScreen.Shown(s.upgradePanel, "Panel/type2"));
 
 		s.root.SendMessage("close_upgrade");
 		Host.Run(0.2f);
-		UpgradeShopMode1Scene.Tap(s.cctv);
-		Assert.True(UpgradeShopMode1Scene.Shown(s.root, "buy_cctv_panel"));
+		ShopScreen.Tap(s.cctv);
+		Assert.True(ShopScreen.Shown(s.root, "buy_cctv_panel"));
 		Assert.Equal("15000", s.root.transform.Find("buy_cctv_panel/Panel/buy_btn/Label").GetComponent<UILabel>().text);
 		Assert.Empty(Host.errors);
 	}
@@ -263,14 +250,14 @@ public class UpgradeShopTests : HostTest
 		Assert.Equal(700, PlayerPrefs.GetInt("Total_money"));
 		Assert.Equal("700", s.money.text);
 		Assert.False(s.upgradePanel.activeSelf);
-		var set = UpgradeShopMode1Scene.LastCall("setupNotification");
+		var set = ShopScreen.LastCall("setupNotification");
 		Assert.Equal(1, set.args[3]);
 		Assert.Equal(300L, set.args[2]);
 		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on")[0]);
 
 		Host.Run(1.05f);
-		Assert.Equal("4:59", UpgradeShopMode1Scene.Timer(s.microwave));
-		Assert.True(UpgradeShopMode1Scene.Shown(s.microwave, "timer_on"));
+		Assert.Equal("4:59", ShopScreen.Timer(s.microwave));
+		Assert.True(ShopScreen.Shown(s.microwave, "timer_on"));
 		Assert.Equal(1, PlayerPrefs.GetInt("microwave_upgrade"));
 		Assert.Empty(Host.errors);
 	}
@@ -284,7 +271,7 @@ public class UpgradeShopTests : HostTest
 		Assert.Equal(100, PlayerPrefs.GetInt("Total_money"));
 		Assert.True(s.inAppPrompt.activeSelf);
 		Assert.Equal("You don't have enough coins", s.inAppPrompt.transform.Find("Panel/text").GetComponent<UILabel>().text);
-		Assert.True(UpgradeShopMode1Scene.Shown(s.inAppPrompt, "Panel/CoinInApp"));
+		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/CoinInApp"));
 		Assert.False(s.upgradePanel.activeSelf);
 		Assert.DoesNotContain(AndroidActivity.calls, c => c.method == "setupNotification");
 		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on")[0]);
@@ -299,20 +286,20 @@ public class UpgradeShopTests : HostTest
 		Host.Run(1.05f);
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(290);
-		UpgradeShopMode1Scene.Focus();
+		ShopScreen.Focus();
 		Host.Run(1.05f);
-		Assert.Equal("0:09", UpgradeShopMode1Scene.Timer(s.microwave));
+		Assert.Equal("0:09", ShopScreen.Timer(s.microwave));
 		Assert.Equal(1, PlayerPrefs.GetInt("microwave_upgrade"));
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(301);
-		UpgradeShopMode1Scene.Focus();
+		ShopScreen.Focus();
 		Host.Run(1.05f);
 		Assert.Equal(2, PlayerPrefs.GetInt("microwave_upgrade"));
 		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key")[0]);
 		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on")[0]);
-		Assert.True(UpgradeShopMode1Scene.Shown(s.microwave, "upgrade_2"));
-		Assert.False(UpgradeShopMode1Scene.Shown(s.microwave, "timer_on"));
-		Assert.Equal(1, UpgradeShopMode1Scene.LastCall("cancleNotification").args[3]);
+		Assert.True(ShopScreen.Shown(s.microwave, "upgrade_2"));
+		Assert.False(ShopScreen.Shown(s.microwave, "timer_on"));
+		Assert.Equal(1, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -329,8 +316,8 @@ public class UpgradeShopTests : HostTest
 
 		Assert.Equal(2, PlayerPrefs.GetInt("cabbage_upgrade"));
 		Assert.Equal(2, PlayerPrefs.GetInt("banana_upgrade"));   // sold from the same counter
-		Assert.True(UpgradeShopMode1Scene.Shown(s.cabbage, "upgrade_2"));
-		Assert.Equal(10, UpgradeShopMode1Scene.LastCall("cancleNotification").args[3]);
+		Assert.True(ShopScreen.Shown(s.cabbage, "upgrade_2"));
+		Assert.Equal(10, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -338,22 +325,22 @@ public class UpgradeShopTests : HostTest
 	public void An_item_bought_is_owned_after_its_time_and_cannot_be_bought_again()
 	{
 		Open(20000);
-		UpgradeShopMode1Scene.Tap(s.cctv);
+		ShopScreen.Tap(s.cctv);
 		s.root.SendMessage("buy_yes");
 		Assert.Equal(5000, PlayerPrefs.GetInt("Total_money"));
-		Assert.Equal(18, UpgradeShopMode1Scene.LastCall("setupNotification").args[3]);
+		Assert.Equal(18, ShopScreen.LastCall("setupNotification").args[3]);
 
 		AndroidActivity.clockOffset = TimeSpan.FromMinutes(16);
-		UpgradeShopMode1Scene.Focus();
+		ShopScreen.Focus();
 		Host.Run(1.05f);
 		Assert.Equal(2, PlayerPrefs.GetInt("CCTV_upgrade"));
-		Assert.True(UpgradeShopMode1Scene.Shown(s.cctv, "tick"));
+		Assert.True(ShopScreen.Shown(s.cctv, "tick"));
 
-		UpgradeShopMode1Scene.Tap(s.cctv);
-		Assert.True(UpgradeShopMode1Scene.Shown(s.cctv, "already_anim/anim1"));
-		Assert.False(UpgradeShopMode1Scene.Shown(s.root, "buy_cctv_panel"));
+		ShopScreen.Tap(s.cctv);
+		Assert.True(ShopScreen.Shown(s.cctv, "already_anim/anim1"));
+		Assert.False(ShopScreen.Shown(s.root, "buy_cctv_panel"));
 		Host.Run(3.05f);
-		Assert.False(UpgradeShopMode1Scene.Shown(s.cctv, "already_anim/anim1"));
+		Assert.False(ShopScreen.Shown(s.cctv, "already_anim/anim1"));
 		Assert.Empty(Host.errors);
 	}
 
@@ -364,7 +351,7 @@ public class UpgradeShopTests : HostTest
 		Buy(s.player);
 		Host.Run(1.05f);
 
-		UpgradeShopMode1Scene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		Host.Step();
 		Assert.True(s.finishPanel.activeSelf);
 		Assert.Equal("2", s.finishGems.text);   // a minute and some left: 1 + 1 gems
@@ -375,9 +362,9 @@ public class UpgradeShopTests : HostTest
 		Assert.Equal(2, PlayerPrefs.GetInt("player_upgrade"));   // what Player_script reads
 		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key")[20]);
 		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on")[20]);
-		Assert.True(UpgradeShopMode1Scene.Shown(s.player, "tick"));
+		Assert.True(ShopScreen.Shown(s.player, "tick"));
 		Assert.False(s.finishPanel.activeSelf);
-		Assert.Equal(21, UpgradeShopMode1Scene.LastCall("cancleNotification").args[3]);
+		Assert.Equal(21, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -387,12 +374,12 @@ public class UpgradeShopTests : HostTest
 		Open(1000, 1);
 		Buy(s.player);
 		Host.Run(1.05f);
-		UpgradeShopMode1Scene.Tap(s.player);
+		ShopScreen.Tap(s.player);
 		s.root.SendMessage("finish_gem_fn");
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Total_gem"));
 		Assert.True(s.inAppPrompt.activeSelf);
-		Assert.True(UpgradeShopMode1Scene.Shown(s.inAppPrompt, "Panel/GemsInApp"));
+		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/GemsInApp"));
 		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on")[20]);
 		Assert.Equal(1, PlayerPrefs.GetInt("player_upgrade"));
 		Assert.Empty(Host.errors);
