@@ -23,7 +23,6 @@ public class HomeTests : HostTest
 		gamelogic_engine.is_reward_btn = gamelogic_engine.is_RewardRecieved = gamelogic_engine.dataOnServer = false;
 		loadingScript.loading_bar_anim = false;
 		StoreManagerScript.isRemoveAds = false;
-		AdCoVideoAdCalling.Reset();
 		PlayerPrefsX.SetBool("isprivacy_accepted", true);
 		PlayerPrefs.SetInt("story_entry", 1);
 		Application.StartScene("engine");
@@ -584,9 +583,11 @@ public class HomeTests : HostTest
 		Host.Press(HomeFind("daily_bonus_panel/Panel/claim_btn"));
 		Assert.True(script.watch_video_prompt.activeSelf);
 
-		AdCoVideoAdCalling.videoWatched = watched;
+		AndroidActivity.videoWatched = watched;
+		AndroidActivity.calls.Clear();
 		Host.Press(HomeFind("watch_video_prompt/Panel/videoBg/okBtn"));
-		Assert.Equal(1, AdCoVideoAdCalling.calls);
+		Assert.Equal("showRewardAd", Assert.Single(AndroidActivity.calls).method);
+		Assert.False(gamelogic_engine.is_reward_btn);
 		Assert.False(script.watch_video_prompt.activeSelf);
 		Assert.Equal(1100 + (watched ? 200 : 0), Money);
 		Assert.Equal(Money.ToString(), script.coin_label.text);

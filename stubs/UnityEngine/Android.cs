@@ -2,7 +2,8 @@
 // (com.games.apps.main.MainPanelActivity.ctx: ads, sign-in, saved games, notifications) and the
 // player activity's package manager. It records each call for the host to read, answers as a
 // signed-out device unless a test signs it in, keeps what saveGameState sends per slot and answers
-// loadGameState by sending onLoadGame to the Engine object, as the activity would.
+// loadGameState by sending onLoadGame to the Engine object, as the activity would. Its reward ad
+// shows nothing and pays only when a test has marked the video watched.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +14,8 @@ public static class AndroidActivity
 	public static bool signedIn;
 	public static int interval = 3;
 	public static int versionCode = 1;
+	/// <summary>Host flag: the next reward video is watched to the end. Used up by one video.</summary>
+	public static bool videoWatched;
 	public static readonly Dictionary<string, string> savedGames = new Dictionary<string, string>();
 	static readonly Dictionary<int, DateTime> notifications = new Dictionary<int, DateTime>();
 
@@ -25,7 +28,7 @@ public static class AndroidActivity
 	public static void Reset()
 	{
 		calls.Clear(); savedGames.Clear(); notifications.Clear();
-		signedIn = false; interval = 3; clockOffset = TimeSpan.Zero;
+		signedIn = videoWatched = false; interval = 3; clockOffset = TimeSpan.Zero;
 	}
 
 	static DateTime Now => DateTime.Now + clockOffset;
@@ -43,6 +46,12 @@ public static class AndroidActivity
 			case "loadGameState":
 				savedGames.TryGetValue((string)args[0], out var data);
 				GameObject.Find("Engine")?.SendMessage("onLoadGame", data ?? string.Empty);
+				return null;
+			case "showRewardAd":
+				var engine = GameObject.Find("Engine");
+				engine?.SendMessage("onAdcolonyAdOpened", "");
+				engine?.SendMessage("onRewardRecieved", videoWatched ? "1" : "0");
+				videoWatched = false;
 				return null;
 			case "setupNotification":
 				notifications[Convert.ToInt32(args[3])] = Now.AddSeconds(Convert.ToDouble(args[2]));
