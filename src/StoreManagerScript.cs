@@ -1,12 +1,14 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// Store manager behind the shop, kept across scenes. It holds the store prices shown on the buy
 /// buttons and the ad flags the engine reads. Only a purchase that billing reports paid grants
 /// anything: a gem or coin pack adds the amount its shop row offers (the row's gems_amount or
 /// coin_amount label under INAppHandler's In_appPrompt) and raises isOnceUpdateValue; the cashier
-/// is hired for good and isCashierHire is raised.
+/// is hired for good and isCashierHire is raised. At start it asks billing for its products' prices.
 /// </summary>
 public class StoreManagerScript : MonoBehaviour
 {
@@ -25,6 +27,8 @@ public class StoreManagerScript : MonoBehaviour
 		"crazygames.games.smt.28000coins", "crazygames.games.smt.50000coins", "crazygames.games.smt.120000coins"
 	};
 	const string cashier_product = "crazygames.games.smt.cashier";
+	// In GooglePrice order.
+	static string[] price_products = gems_products.Concat (coin_products).Concat (new[] { cashier_product }).ToArray ();
 
 	void Awake ()
 	{
@@ -34,11 +38,27 @@ public class StoreManagerScript : MonoBehaviour
 	void OnEnable ()
 	{
 		Prime31.GoogleIAB.purchaseSucceededEvent += purchaseSucceeded;
+		Prime31.GoogleIAB.queryInventorySucceededEvent += inventorySucceeded;
+	}
+
+	void Start ()
+	{
+		Prime31.GoogleIAB.queryInventory (price_products);
 	}
 
 	void OnDisable ()
 	{
 		Prime31.GoogleIAB.purchaseSucceededEvent -= purchaseSucceeded;
+		Prime31.GoogleIAB.queryInventorySucceededEvent -= inventorySucceeded;
+	}
+
+	void inventorySucceeded (List<Prime31.GoogleSkuInfo> skus)
+	{
+		foreach (Prime31.GoogleSkuInfo sku in skus) {
+			int i = Array.IndexOf (price_products, sku.productId);
+			if (i >= 0)
+				GooglePrice [i] = sku.price;
+		}
 	}
 
 	void purchaseSucceeded (string product_id)

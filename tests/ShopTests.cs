@@ -13,12 +13,14 @@ public class ShopTests : HostTest, IDisposable
 
 	// The shop as the scenes hold it: INAppHandler with inAppScript, its three prompts and the
 	// persistent Engine object with StoreManagerScript.
-	inAppScript BuildShop(int total_money, int total_gem)
+	// With no billing table given, the prices are preset as if billing had answered.
+	inAppScript BuildShop(int total_money, int total_gem, params (string id, string price)[] billing)
 	{
 		Prime31.GoogleIAB.Reset();
 		StoreManagerScript.isOnceUpdateValue = false;
 		StoreManagerScript.isRemoveAds = false;
-		for (int i = 0; i < 13; i++) StoreManagerScript.GooglePrice[i] = "$" + (i + 1) + ".99";
+		foreach (var (id, price) in billing) Prime31.GoogleIAB.products[id] = price;
+		for (int i = 0; i < 13 && billing.Length == 0; i++) StoreManagerScript.GooglePrice[i] = "$" + (i + 1) + ".99";
 		PlayerPrefs.SetString("language_select", "english");
 		PlayerPrefs.SetInt("Total_money", total_money);
 		PlayerPrefs.SetInt("Total_gem", total_gem);
@@ -146,6 +148,17 @@ public class ShopTests : HostTest, IDisposable
 		Assert.Equal(1300, PlayerPrefs.GetInt("Total_money"));
 		Assert.True(confirm.activeSelf);
 		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void Pack_prices_are_the_ones_billing_answers()
+	{
+		var shop = BuildShop(0, 0, ("crazygames.games.smt.pack2", "1,49 €"), ("crazygames.games.smt.4000coins", "2,99 €"));
+		shop.gemsBuy_fun_call();
+		Assert.Equal("1,49 €", Find("UI Root/In_appPrompt/Panel/GemsInApp/Gems2/buy_btn/amount").GetComponent<UILabel>().text);
+		Assert.Equal("", Find("UI Root/In_appPrompt/Panel/GemsInApp/Gems1/buy_btn/amount").GetComponent<UILabel>().text);
+		shop.moneyBuy_fn_call();
+		Assert.Equal("2,99 €", Find("UI Root/In_appPrompt/Panel/CoinInApp/Coin2/buy_btn/amount").GetComponent<UILabel>().text);
 	}
 
 	[Fact]
