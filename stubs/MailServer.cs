@@ -1,6 +1,6 @@
 // Stand-in for the feedback form's mail server: a small SMTP server on loopback that takes a message
 // for real, with STARTTLS (the game's client sets EnableSsl) and AUTH. Its certificate is made when it
-// starts and trusted only by the process that started it.
+// starts and trusted only by the process that started it. Each connection is served on its own.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +35,7 @@ public sealed class MailServer : IDisposable
 	readonly X509Certificate2 certificate;
 	readonly Thread thread;
 	public readonly List<Message> received = new List<Message>();
+	readonly List<TcpClient> clients = new List<TcpClient>();
 	public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
 	public MailServer()
@@ -62,11 +63,16 @@ public sealed class MailServer : IDisposable
 			catch (SocketException) { return; }
 			catch (ObjectDisposedException) { return; }
 			catch (InvalidOperationException) { return; }
-			using (client)
+			lock (clients) clients.Add(client);
+			new Thread(() =>
 			{
-				try { Session(client.GetStream()); }
-				catch (IOException) { }
-			}
+				using (client)
+				{
+					try { Session(client.GetStream()); }
+					catch (IOException) { }
+					catch (ObjectDisposedException) { }
+				}
+			}) { IsBackground = true }.Start();
 		}
 	}
 
@@ -149,6 +155,7 @@ public sealed class MailServer : IDisposable
 	{
 		listener.Stop();
 		thread.Join(2000);
+		lock (clients) foreach (var c in clients) c.Close();
 		certificate.Dispose();
 	}
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -47,6 +48,21 @@ public class RateUsTests : HostTest
 		Assert.Equal("More shelves please", mail.Body);
 		Assert.False(feedback_prompt.activeSelf);
 		Assert.False(rate_prompt.activeSelf);
+	}
+
+	[Fact]
+	public void A_second_feedback_in_the_same_run_arrives_too()
+	{
+		using var server = new MailServer();
+		BuildPrompt(server.Port);
+		foreach (var text in new[] { "first", "second" })
+		{
+			feedback_prompt.SetActive(true);
+			mail_label.text = text;
+			// The game's client waits minutes for an unanswered server.
+			Assert.True(Task.Run(() => Host.Press(submit_btn)).Wait(20000));
+		}
+		Assert.Equal(new[] { "first", "second" }, server.received.Select(m => m.Body));
 	}
 
 	[Theory]
