@@ -1,7 +1,8 @@
 // The start: builds the first scene ("engine") as Unity would load it, then runs the frame loop in
 // real time. Each scene load and each call that reaches the Android activity stand-in is printed.
-// A typed line "<object> <function>" is a button press: the function is sent to that object, as an
-// NGUI button does (e.g. "Engine Privacy_Accepted_Btn"); "quit" or the end of input stops.
+// A typed line "<object> <function>" is a press of the button on that shown object: the function
+// reaches the script up its hierarchy that handles it, as the button's target is its owner (e.g.
+// "Privacy_policy Privacy_Accepted_Btn"); "quit" or the end of input stops.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -28,21 +29,26 @@ public static class Program
 		{
 			while (input.TryDequeue(out string line))
 			{
-				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-				if (words.Length == 0) continue;
-				if (words[0] == "quit")
+				if (line.Trim() == "quit")
 				{
 					Host.Run(1f, dt);
 					PlayerPrefs.Save();
 					return 0;
 				}
-				GameObject target = GameObject.Find(words[0]);
-				if (target == null || words.Length < 2) { Console.WriteLine("no such object or function: " + line); continue; }
-				target.SendMessage(words[1], SendMessageOptions.DontRequireReceiver);
+				if (line.Trim().Length > 0) Press(line);
 			}
 			Host.Step(dt);
 			Thread.Sleep((int)(dt * 1000));
 		}
+	}
+
+	/// <summary>A typed press; one printed line and no change when the object is not shown.</summary>
+	public static bool Press(string line)
+	{
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 2 && Host.Press(GameObject.Find(words[0]), words[1])) return true;
+		Console.WriteLine("not shown, or no such function: " + line);
+		return false;
 	}
 }
 

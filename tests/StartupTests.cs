@@ -12,14 +12,17 @@ public class StartupTests : HostTest
 	public void First_launch_waits_for_consent_then_loads_language_choice_and_next_launch_the_story()
 	{
 		var engine = EngineScene.Build();
+		// A press typed at the start reaches only a shown button.
+		Assert.False(Program.Press("Privacy_policy Privacy_Accepted_Btn"));
 		Host.Run(1f);
 
 		Assert.True(engine.Privacy_policy.activeSelf);
 		Assert.Equal("engine", Application.loadedLevelName);
 		Assert.Equal(1, Calls("hideSplashView"));
 
-		engine.SendMessage("Privacy_Accepted_Btn");
+		Assert.True(Program.Press("Privacy_policy Privacy_Accepted_Btn"));
 		Host.Step();
+		Assert.False(engine.Privacy_policy.activeSelf);
 
 		Assert.Equal("language_set", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("story_entry"));

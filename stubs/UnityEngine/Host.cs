@@ -206,5 +206,21 @@ namespace UnityEngine
 			if (msgs.Length == 0) throw new InvalidOperationException(button.name + " has no UIButtonMessage");
 			foreach (var m in msgs) m.Send();
 		}
+
+		/// <summary>A press typed at the host: the function goes, with the shown button's object, to
+		/// the first object from it up the hierarchy whose scripts take it. False when the object is
+		/// hidden or nothing takes it.</summary>
+		public static bool Press(GameObject button, string function)
+		{
+			if (!button || !button.activeInHierarchy) return false;
+			for (Transform t = button.transform; t != null; t = t.parent)
+			{
+				bool received = false;
+				foreach (var c in t.gameObject.components.ToArray())
+					if (c is MonoBehaviour mb && mb) received |= mb.Receive(function, button);
+				if (received) return true;
+			}
+			return false;
+		}
 	}
 }
