@@ -297,6 +297,7 @@ public class store_mode1 : MonoBehaviour
                             GameObject.Find("Food_counter" + (i + 1)).GetComponent<upgrade_buy_items>().show_effect();
                             GameObject.Find("Food_counter" + (i + 1)).GetComponent<upgrade_buy_items>().set_updated_counter();
                         }
+                        GameObject.Find("UI Root").GetComponent<upgrade_mode1_ui>().set_counter_anim_up_true();
                         if (!(gamelogic_engine.isnotification_block)) {
                             stop_notification(i + 1);
                         }

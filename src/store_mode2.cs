@@ -254,6 +254,7 @@ public class store_mode2 : MonoBehaviour {
 							GameObject.Find("Food_counter" + (i + 1)).GetComponent<upgrade_buy_items_mode2>().show_effect();
 							GameObject.Find("Food_counter" + (i + 1)).GetComponent<upgrade_buy_items_mode2>().set_updated_counter();
 						}
+						GameObject.Find("UI Root").GetComponent<upgrade_mode2_ui>().set_counter_anim_up_true();
 						if (!gamelogic_engine.isnotification_block) {
 							stop_notification (i + 1 + 50);
 						}

@@ -225,6 +225,7 @@ public class store_mode4 : MonoBehaviour
 														GameObject.Find ("Food_counter" + (i + 1)).GetComponent<upgrade_buy_items_mode4> ().show_effect ();
 														GameObject.Find ("Food_counter" + (i + 1)).GetComponent<upgrade_buy_items_mode4> ().set_updated_counter ();
 												}
+												GameObject.Find ("UI Root").GetComponent<upgrade_mode4_ui> ().set_counter_anim_up_true ();
 												if (!gamelogic_engine.isnotification_block) {
 														stop_notification (i + 1 + 200);
 												}

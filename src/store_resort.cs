@@ -217,6 +217,7 @@ public class store_resort : MonoBehaviour {
 							GameObject.Find("all_counters/counter"+(i+1)).GetComponent<resort_upgrade_detail>().show_effect();
 							GameObject.Find("all_counters/counter"+(i+1)).GetComponent<resort_upgrade_detail>().set_updated_counter();
 						}
+						GameObject.Find("UI Root").GetComponent<upgrade_resort_ui>().set_counter_anim_up_true();
 						if(!gamelogic_engine.isnotification_block){
 							stop_notification(i+1+100);
 						}

@@ -262,6 +262,12 @@ public class ResortShopTests : HostTest
 		Assert.True(Shown(s.food, "upgrade2") && !Shown(s.food, "upgrade1"));
 		Assert.False(Shown(s.food, "timer_on"));
 		Assert.Equal(104, AndroidActivity.calls.Last(c => c.method == "cancleNotification").args[3]);
+
+		// The shop stayed open: the next upgrade is offered and charged at level 3's price.
+		Tap(s.food);
+		Assert.Equal("600", s.amount.text);
+		s.root.SendMessage("buy_yes");
+		Assert.Equal(200, PlayerPrefs.GetInt("Total_money"));
 		Assert.Empty(Host.errors);
 	}
 
