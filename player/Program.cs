@@ -29,13 +29,14 @@ public static class Program
 		{
 			while (input.TryDequeue(out string line))
 			{
-				if (line.Trim() == "quit")
+				string typed = line.Trim();
+				if (typed == "quit")
 				{
 					Host.Run(1f, dt);
 					PlayerPrefs.Save();
 					return 0;
 				}
-				if (line.Trim().Length > 0) Press(line);
+				if (typed.Length > 0) Press(typed);
 			}
 			Host.Step(dt);
 			Thread.Sleep((int)(dt * 1000));

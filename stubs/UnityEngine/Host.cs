@@ -214,12 +214,7 @@ namespace UnityEngine
 		{
 			if (!button || !button.activeInHierarchy) return false;
 			for (Transform t = button.transform; t != null; t = t.parent)
-			{
-				bool received = false;
-				foreach (var c in t.gameObject.components.ToArray())
-					if (c is MonoBehaviour mb && mb) received |= mb.Receive(function, button);
-				if (received) return true;
-			}
+				if (t.gameObject.Receive(function, button)) return true;
 			return false;
 		}
 	}

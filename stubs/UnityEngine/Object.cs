@@ -225,11 +225,17 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
+			if (!Receive(methodName, value) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
+		}
+
+		/// <summary>Calls the method on each of this object's scripts that has it; false when none does.</summary>
+		internal bool Receive(string methodName, object value)
+		{
 			bool received = false;
 			foreach (var c in components.ToArray())
 				if (c is MonoBehaviour mb && mb) received |= mb.Receive(methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
+			return received;
 		}
 
 		internal GameObject CloneTree(Dictionary<object, object> map, Transform parent)
