@@ -150,27 +150,40 @@ public class ModeTwoFourShopScene
 	}
 }
 
-// Job 12: the mode 2 upgrade shop (mode2_upgrade).
-public class ModeTwoShopTests : HostTest
+/// <summary>
+/// Jobs 12 and 14: the mode 2 and mode 4 upgrade shops take the same tests, each with its own keys
+/// and notification numbers (counter N is notification N+50 in mode 2, N+200 in mode 4).
+/// </summary>
+public abstract class ModeTwoFourShopTests : HostTest
 {
-	ModeTwoFourShopScene s;
+	readonly int mode, food_no, notices;
+	readonly string food, target;
+	readonly string[] linked;
+	protected ModeTwoFourShopScene s;
 
-	public ModeTwoShopTests()
+	/// <param name="target">the briefing's one-star target at level 1</param>
+	/// <param name="linked">the foods sold from the same counter, upgraded with it</param>
+	protected ModeTwoFourShopTests(int mode, string food, int food_no, string target, int notices, params string[] linked)
 	{
-		home_script.mode_no = 2;
-		home_script.mode2_level_no = 1;
+		(this.mode, this.food, this.food_no, this.target, this.notices, this.linked) = (mode, food, food_no, target, notices, linked);
+		home_script.mode_no = mode;
+		if (mode == 2) home_script.mode2_level_no = 1;
+		else home_script.mode4_level_no = 1;
 		gamelogic_engine.isnotification_block = false;
 		StoreManagerScript.isOnceUpdateValue = false;
 	}
 
-	ModeTwoFourShopScene Open(int money, int gems = 0)
+	string ValueKey => "upgrade_value_key" + mode;
+	string TimerKey => "counter_timer_on" + mode;
+
+	protected ModeTwoFourShopScene Open(int money, int gems = 0)
 	{
 		PlayerPrefs.SetInt("Total_money", money);
 		PlayerPrefs.SetInt("Total_gem", gems);
-		return s = new ModeTwoFourShopScene(2, "baguette", 9).CloseBriefing();
+		return s = new ModeTwoFourShopScene(mode, food, food_no).CloseBriefing();
 	}
 
-	void BuyBaguette()
+	protected void BuyFood()
 	{
 		ShopScreen.Tap(s.food);
 		s.root.SendMessage("buy_yes");
@@ -179,13 +192,13 @@ public class ModeTwoShopTests : HostTest
 	[Fact]
 	public void The_shop_opens_with_saved_levels_and_the_next_price()
 	{
-		PlayerPrefs.SetInt("baguette_upgrade", 2);
-		PlayerPrefsX.SetIntArray("upgrade_value_key2", Enumerable.Range(0, 20).Select(i => i == 8 ? 2 : 1).ToArray());
+		PlayerPrefs.SetInt(food + "_upgrade", 2);
+		PlayerPrefsX.SetIntArray(ValueKey, Enumerable.Range(0, 20).Select(i => i == food_no - 1 ? 2 : 1).ToArray());
 		Open(1000, 5);
 
 		Assert.Equal("1000", s.money.text);
 		Assert.Equal("5", s.gems.text);
-		Assert.Equal("2419", s.root.transform.Find("briefing_panel1/Panel/target_value").GetComponent<UILabel>().text);   // one star at 90% of 2688
+		Assert.Equal(target, s.root.transform.Find("briefing_panel1/Panel/target_value").GetComponent<UILabel>().text);
 		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
 		Assert.False(ShopScreen.Shown(s.food, "upgrade_1"));
 		Assert.Equal("yellow", ShopScreen.Bar(s.food));   // 1500 for level 3, 1000 held
@@ -210,36 +223,34 @@ public class ModeTwoShopTests : HostTest
 	public void An_upgrade_bought_with_enough_coins_takes_the_price_and_starts_its_timer()
 	{
 		Open(1000);
-		BuyBaguette();
+		BuyFood();
 
 		Assert.Equal(500, PlayerPrefs.GetInt("Total_money"));
 		Assert.Equal("500", s.money.text);
 		Assert.False(s.upgradePanel.activeSelf);
 		var set = ShopScreen.LastCall("setupNotification");
-		Assert.Equal(59, set.args[3]);
+		Assert.Equal(food_no + notices, set.args[3]);
 		Assert.Equal(180L, set.args[2]);
-		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on2")[8]);
+		Assert.True(PlayerPrefsX.GetBoolArray(TimerKey)[food_no - 1]);
 
 		Host.Run(1.05f);
 		Assert.Equal("2:59", ShopScreen.Timer(s.food));
 		Assert.True(ShopScreen.Shown(s.food, "timer_on"));
-		Assert.Equal(1, PlayerPrefs.GetInt("baguette_upgrade"));
+		Assert.Equal(1, PlayerPrefs.GetInt(food + "_upgrade"));
 		Assert.Empty(Host.errors);
 	}
 
 	[Fact]
-	public void An_upgrade_refused_for_want_of_coins_opens_the_not_enough_prompt()
+	public void An_upgrade_refused_for_want_of_coins_opens_the_coin_shop()
 	{
 		Open(100);
-		BuyBaguette();
+		BuyFood();
 
 		Assert.Equal(100, PlayerPrefs.GetInt("Total_money"));
 		Assert.True(s.inAppPrompt.activeSelf);
-		Assert.Equal("You don't have enough coins", s.inAppPrompt.transform.Find("Panel/text").GetComponent<UILabel>().text);
 		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/CoinInApp"));
-		Assert.False(s.upgradePanel.activeSelf);
 		Assert.DoesNotContain(AndroidActivity.calls, c => c.method == "setupNotification");
-		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on2")[8]);
+		Assert.False(PlayerPrefsX.GetBoolArray(TimerKey)[food_no - 1]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -247,42 +258,42 @@ public class ModeTwoShopTests : HostTest
 	public void Timed_work_completes_once_its_time_has_passed()
 	{
 		Open(1000);
-		BuyBaguette();
+		BuyFood();
 		Host.Run(1.05f);
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(170);
 		ShopScreen.Focus();
 		Host.Run(1.05f);
 		Assert.Equal("0:09", ShopScreen.Timer(s.food));
-		Assert.Equal(1, PlayerPrefs.GetInt("baguette_upgrade"));
+		Assert.Equal(1, PlayerPrefs.GetInt(food + "_upgrade"));
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(181);
 		ShopScreen.Focus();
 		Host.Run(1.05f);
-		Assert.Equal(2, PlayerPrefs.GetInt("baguette_upgrade"));
-		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key2")[8]);
-		Assert.False(PlayerPrefsX.GetBoolArray("counter_timer_on2")[8]);
+		Assert.Equal(2, PlayerPrefs.GetInt(food + "_upgrade"));
+		Assert.Equal(2, PlayerPrefsX.GetIntArray(ValueKey)[food_no - 1]);
+		Assert.False(PlayerPrefsX.GetBoolArray(TimerKey)[food_no - 1]);
 		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
 		Assert.False(ShopScreen.Shown(s.food, "timer_on"));
-		Assert.Equal(59, ShopScreen.LastCall("cancleNotification").args[3]);
+		Assert.Equal(food_no + notices, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
 	[Fact]
-	public void Timed_work_that_ran_out_while_the_game_was_closed_completes_at_the_next_start_with_its_linked_bread()
+	public void Timed_work_that_ran_out_while_the_game_was_closed_completes_at_the_next_start()
 	{
 		Open(1000);
-		BuyBaguette();
+		BuyFood();
 		PlayerPrefs.Save();
 
 		AndroidActivity.clockOffset = TimeSpan.FromSeconds(181);
 		Relaunch();
 		Open(500);
 
-		Assert.Equal(2, PlayerPrefs.GetInt("baguette_upgrade"));
-		Assert.Equal(2, PlayerPrefs.GetInt("bun_bread_upgrade"));   // the bread sold from the same counter
+		Assert.Equal(2, PlayerPrefs.GetInt(food + "_upgrade"));
+		foreach (var l in linked) Assert.Equal(2, PlayerPrefs.GetInt(l + "_upgrade"));
 		Assert.True(ShopScreen.Shown(s.food, "upgrade_2"));
-		Assert.Equal(59, ShopScreen.LastCall("cancleNotification").args[3]);
+		Assert.Equal(food_no + notices, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -303,11 +314,11 @@ public class ModeTwoShopTests : HostTest
 
 		Assert.Equal(8, PlayerPrefs.GetInt("Total_gem"));
 		Assert.Equal("8", s.gems.text);
-		Assert.Equal(2, PlayerPrefs.GetInt("player2_upgrade"));   // what Player_script_mode2 reads
-		Assert.Equal(2, PlayerPrefsX.GetIntArray("upgrade_value_key2")[19]);
+		Assert.Equal(2, PlayerPrefs.GetInt("player" + mode + "_upgrade"));   // what Player_script_modeN reads
+		Assert.Equal(2, PlayerPrefsX.GetIntArray(ValueKey)[19]);
 		Assert.True(ShopScreen.Shown(s.player, "tick"));
 		Assert.False(s.finishPanel.activeSelf);
-		Assert.Equal(70, ShopScreen.LastCall("cancleNotification").args[3]);
+		Assert.Equal(20 + notices, ShopScreen.LastCall("cancleNotification").args[3]);
 		Assert.Empty(Host.errors);
 	}
 
@@ -318,14 +329,14 @@ public class ModeTwoShopTests : HostTest
 		ShopScreen.Tap(s.cctv);
 		s.root.SendMessage("buy_yes");
 		Assert.Equal(200000 - 105410, PlayerPrefs.GetInt("Total_money"));
-		Assert.Equal(67, ShopScreen.LastCall("setupNotification").args[3]);
+		Assert.Equal(17 + notices, ShopScreen.LastCall("setupNotification").args[3]);
 		Host.Run(1.05f);
 		ShopScreen.Tap(s.cctv);
 		s.root.SendMessage("finish_gem_fn");
 
 		Assert.Equal(95, PlayerPrefs.GetInt("Total_gem"));   // 104 minutes and some left of 105: 105 gems
 		Assert.Equal("95", s.gems.text);
-		Assert.Equal(2, PlayerPrefs.GetInt("CCTV2_upgrade"));   // what cctv_script_mode2 reads
+		Assert.Equal(2, PlayerPrefs.GetInt("CCTV" + mode + "_upgrade"));   // what cctv_script_modeN reads
 		Assert.True(ShopScreen.Shown(s.cctv, "tick"));
 		Assert.Empty(Host.errors);
 	}
@@ -342,12 +353,12 @@ public class ModeTwoShopTests : HostTest
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Total_gem"));
 		Assert.True(ShopScreen.Shown(s.inAppPrompt, "Panel/GemsInApp"));
-		Assert.True(PlayerPrefsX.GetBoolArray("counter_timer_on2")[19]);
+		Assert.True(PlayerPrefsX.GetBoolArray(TimerKey)[19]);
 		Assert.Empty(Host.errors);
 	}
 
 	[Theory]
-	[InlineData("start_game", "supermarket2")]
+	[InlineData("start_game", "supermarket{0}")]
 	[InlineData("home_back", "home")]
 	public void Play_and_home_load_their_scenes(string button, string scene)
 	{
@@ -355,8 +366,30 @@ public class ModeTwoShopTests : HostTest
 		s.root.SendMessage(button);
 		Host.Run(1f);
 
-		Assert.Equal(scene, Application.loadedLevelName);
-		Assert.NotNull(GameObject.Find("Engine").GetComponent<store_mode2>());
+		Assert.Equal(string.Format(scene, mode), Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("Engine").GetComponent("store_mode" + mode));
 		Assert.Empty(Host.errors);
 	}
+}
+
+// Job 12: the mode 2 upgrade shop (mode2_upgrade). Baguette's counter also sells bun bread.
+public class ModeTwoShopTests : ModeTwoFourShopTests
+{
+	public ModeTwoShopTests() : base(2, "baguette", 9, "2419", 50, "bun_bread") { }   // one star at 90% of 2688
+
+	[Fact]
+	public void An_upgrade_refused_for_want_of_coins_says_not_enough_and_closes_the_upgrade()
+	{
+		Open(100);
+		BuyFood();
+
+		Assert.Equal("You don't have enough coins", s.inAppPrompt.transform.Find("Panel/text").GetComponent<UILabel>().text);
+		Assert.False(s.upgradePanel.activeSelf);
+	}
+}
+
+// Job 14: the mode 4 upgrade shop (mode4_upgrade).
+public class ModeFourShopTests : ModeTwoFourShopTests
+{
+	public ModeFourShopTests() : base(4, "deo", 1, "2815", 200) { }   // one star at 90% of 3128
 }
