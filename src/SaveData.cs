@@ -274,6 +274,17 @@ public class SaveData : MonoBehaviour
         return retVal;
     }
 
+    private static string ReadLineOrThrow(StreamReader sreader)
+    {
+        string line = sreader.ReadLine();
+        if (line == null)
+        {
+            sreader.Close();
+            throw new EndOfStreamException("Save data ended before the expected section tag.");
+        }
+        return line;
+    }
+
     /// <summary>
     /// Rewrites the local file from PlayerPrefs, reloads its text, and uploads it under the
     /// "SupermarketTycoon" slot when the user is signed in. The local write happens even when the
@@ -712,11 +723,11 @@ public class SaveData : MonoBehaviour
         StreamReader sreader = new StreamReader(filePath + fileNameLocal + fileExt);
         string tempLine = string.Empty;
 
-        // A missing "#TotalLevelUnlock#" tag makes ReadLine return null, and null never equals the
-        // tag, so this loop never ends. The same holds for every tag scan below.
+        // A missing "#TotalLevelUnlock#" tag makes the scan reach the end of the file, where it
+        // closes the reader and throws. The same holds for every tag scan below.
         while (tempLine != "#TotalLevelUnlock#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         string[] AllItemDetails = null;
         // Only the last line before "#end#" is kept. Each section is written as one line ending in
@@ -746,7 +757,7 @@ public class SaveData : MonoBehaviour
 
         while (tempLine != "#ItemValues#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         string[] totalCoinAndGemString1 = null;
         while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -830,7 +841,7 @@ public class SaveData : MonoBehaviour
             // position. That still works because the tags are unique and appear in order.
             while (tempLine != "#Mode1_levelData#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
             string levelString;
 
@@ -855,7 +866,7 @@ public class SaveData : MonoBehaviour
 
             while (tempLine != "#Mode1_levelStar#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
 
             while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -881,7 +892,7 @@ public class SaveData : MonoBehaviour
         {
             while (tempLine != "#Mode2_levelData#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
             string levelString;
             while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -901,7 +912,7 @@ public class SaveData : MonoBehaviour
 
             while (tempLine != "#Mode2_levelStar#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
 
             while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -927,7 +938,7 @@ public class SaveData : MonoBehaviour
         {                            //mode-3
             while (tempLine != "#Mode3_levelData#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
             string levelString;
 
@@ -949,7 +960,7 @@ public class SaveData : MonoBehaviour
 
             while (tempLine != "#Mode3_levelStar#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
 
             while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -974,7 +985,7 @@ public class SaveData : MonoBehaviour
         {                            //mode-4	
             while (tempLine != "#Mode4_levelData#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
             string levelString;
 
@@ -995,7 +1006,7 @@ public class SaveData : MonoBehaviour
 
             while (tempLine != "#Mode4_levelStar#")
             {
-                tempLine = sreader.ReadLine();
+                tempLine = ReadLineOrThrow(sreader);
             }
 
             while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -1017,7 +1028,7 @@ public class SaveData : MonoBehaviour
         // local values unconditionally.
         while (tempLine != "#Mode1_food_intro_key#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         while ((tempLine = sreader.ReadLine()) != "#end#")
         {
@@ -1034,7 +1045,7 @@ public class SaveData : MonoBehaviour
 
         while (tempLine != "#Mode2_food_intro_key#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         while ((tempLine = sreader.ReadLine()) != "#end#")
         {
@@ -1051,7 +1062,7 @@ public class SaveData : MonoBehaviour
 
         while (tempLine != "#Mode4_food_intro_key#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         while ((tempLine = sreader.ReadLine()) != "#end#")
         {
@@ -1068,7 +1079,7 @@ public class SaveData : MonoBehaviour
 		while (tempLine != "#Mode1_customer_intro_key#")
 		{
 
-			tempLine = sreader.ReadLine();
+			tempLine = ReadLineOrThrow(sreader);
 		}
 		while ((tempLine = sreader.ReadLine()) != "#end#")
 		{
@@ -1086,7 +1097,7 @@ public class SaveData : MonoBehaviour
         while (tempLine != "#Mode1_ItemValues#")
         {
 
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         string[] upgradeString4 = null;
         while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -1241,7 +1252,7 @@ public class SaveData : MonoBehaviour
 
         while (tempLine != "#Mode2_ItemValues#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         upgradeString4 = null;
         while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -1334,7 +1345,7 @@ public class SaveData : MonoBehaviour
 
         while (tempLine != "#Mode3_ItemValues#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         upgradeString4 = null;
         while ((tempLine = sreader.ReadLine()) != "#end#")
@@ -1464,7 +1475,7 @@ public class SaveData : MonoBehaviour
 
         while (tempLine != "#Mode4_ItemValues#")
         {
-            tempLine = sreader.ReadLine();
+            tempLine = ReadLineOrThrow(sreader);
         }
         upgradeString4 = null;
         while ((tempLine = sreader.ReadLine()) != "#end#")

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -146,6 +147,30 @@ public class SaveTests : HostTest
 		Assert.Equal(1300, PlayerPrefs.GetInt("Total_money"));
 		Assert.Equal(10, PlayerPrefs.GetInt("Total_gem"));
 		Assert.False(File.Exists(SaveFile));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_cloud_copy_cut_short_is_merged_as_far_as_it_goes_and_the_game_runs_on()
+	{
+		AndroidActivity.signedIn = true;
+		BuildEngine();
+		SetProgress();
+		engine.SendMessage("savingBtn");
+		string text = AndroidActivity.savedGames["SupermarketTycoon"];
+		AndroidActivity.savedGames["SupermarketTycoon"] = text.Substring(0, text.IndexOf("#Mode1_food_intro_key#"));
+		RelaunchWithPrefsCleared();
+
+		// The first answer only flags the cloud copy; the player's Yes loads it again.
+		engine.SendMessage("LoadingBtn");
+		gamelogic_engine.dataOnServer = false;
+		engine.SendMessage("LoadingBtn");
+		Assert.True(Task.Run(() => Host.Step()).Wait(5000));
+
+		Assert.Equal(5000, PlayerPrefs.GetInt("Total_money"));
+		Assert.IsType<EndOfStreamException>(Assert.Single(Host.errors));
+		Host.errors.Clear();
+		Host.Step();
 		Assert.Empty(Host.errors);
 	}
 
