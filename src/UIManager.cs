@@ -1920,7 +1920,7 @@ public class UIManager : MonoBehaviour
 		//stop all thecalculation when game pasue
 		void OnApplicationPause ()
 		{
-			if (!level_comp_prompt.activeSelf && !level_fail_panel) {
+			if (!level_comp_prompt.activeSelf && !level_fail_panel.activeSelf) {
 				set_counter_collider_false ();
 				sprite_no_touch.SetActive (true);
 				Time.timeScale = 0f;
@@ -1950,7 +1950,7 @@ public class UIManager : MonoBehaviour
 				if (!PlayerPrefs.HasKey ("submit_score_key")) { //helps to have same score incase player revert level
 					PlayerPrefs.SetInt ("submit_score_key", score_amount);
 				} else {
-					score_amount += PlayerPrefs.GetInt ("submit_score_key");
+					score_amount = Mathf.Max (score_amount, PlayerPrefs.GetInt ("submit_score_key"));
 					PlayerPrefs.SetInt ("submit_score_key", score_amount);
 				}
 

@@ -510,6 +510,22 @@ public class ModeOneLevelTests : ModeOneHostTest
 	}
 
 	[Fact]
+	public void A_win_while_signed_in_sends_the_total_money_once()
+	{
+		AndroidActivity.signedIn = true;
+		PlayerPrefs.SetInt("Total_money", 1000);
+		PlayerPrefs.SetInt("submit_score_key", 1000);
+		s = new ModeOneScene().Build();
+		Host.Run(1f);
+
+		PlayUntilTheLevelEnds();
+		Host.Run(5.5f);
+
+		Assert.Equal(1145, (int)AndroidActivity.calls.Last(c => c.method == "submitScoreOnGBoard").args[0]);
+		Assert.Equal(1145, PlayerPrefs.GetInt("submit_score_key"));
+	}
+
+	[Fact]
 	public void Pause_stops_time_and_the_customers_and_resume_restarts_them()
 	{
 		s = new ModeOneScene().Build();
@@ -528,6 +544,11 @@ public class ModeOneLevelTests : ModeOneHostTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(UI.pause_pmpt.activeSelf);
 		Assert.NotEqual(at, Customer.transform.position);
+
+		// Going to the background pauses the same way.
+		s.uiRoot.SendMessage("OnApplicationPause", true);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(UI.pause_pmpt.activeSelf);
 
 		s.uiRoot.SendMessage("home", UI.pause_pmpt);
 		Host.Step();
