@@ -26,10 +26,10 @@ public class customer : MonoBehaviour
         // request uses the sprite of its counter.
         if (GetComponent<customer>().food_req_list[0] == "juice")
         {
-            // Random.Range with int arguments excludes the upper bound. With 3 unlocked juices the
-            // result is 1 or 2, so berry comes only from the fallback branches. With 1 unlocked
+            // Random.Range with int arguments excludes the upper bound, so one is added to draw from
+            // 1 to the unlocked count. With 3 unlocked juices the result is 1, 2 or 3. With 1 unlocked
             // the result is always 1.
-            int juice_v_Request_type_no = UnityEngine.Random.Range(1, cust_manage_obj.types_juice_unlock.Count);
+            int juice_v_Request_type_no = UnityEngine.Random.Range(1, cust_manage_obj.types_juice_unlock.Count + 1);
             if (juice_v_Request_type_no == 1 && cust_manage_obj.types_juice_counting[0] > 0)
             {
                 juice_drink_request_type = "orange";
@@ -72,7 +72,7 @@ public class customer : MonoBehaviour
         {
             // Same draw and fallback rule as for juices, using the drink counters for tea, coffee
             // and shake.
-            int drink_v_Request_type_no = UnityEngine.Random.Range(1, cust_manage_obj.types_drink_unlock.Count);
+            int drink_v_Request_type_no = UnityEngine.Random.Range(1, cust_manage_obj.types_drink_unlock.Count + 1);
             if (drink_v_Request_type_no == 1 && cust_manage_obj.types_drink_counting[0] > 0)
             {
                 juice_drink_request_type = "tea";
