@@ -167,16 +167,18 @@ public class customer_manager : MonoBehaviour
 					for_3++;
 					outsider_request_name.Add (total_requested_item [j]);
 					outsider_request_counter_no.Add (total_food_counter_number [j]);
-					// Removal shifts later entries down one place, so the entry that moves into
-					// position j is not examined on the next pass.
+					// Removal shifts later entries down one place, so j is stepped back to examine
+					// the entry that moves into position j on the next pass.
 					total_requested_item.Remove (total_requested_item[j]);
 					total_food_counter_number.Remove (total_food_counter_number[j]);
+					j--;
 				} else if (outsider_request_name.Count > 0 && !outsider_request_name.Contains(total_requested_item [j])) {
 					for_3++;
 					outsider_request_name.Add (total_requested_item [j]);
 					outsider_request_counter_no.Add (total_food_counter_number [j]);
 					total_requested_item.Remove (total_requested_item[j]);
 					total_food_counter_number.Remove (total_food_counter_number[j]);
+					j--;
 				}
 			}
 			// Setting j past Count ends the loop once three items have been taken.
@@ -293,8 +295,10 @@ public class customer_manager : MonoBehaviour
 			for (int i=0; i<outside_prank_thief_lost_no[0]; i++) {
 				// Falls back to the last index once the stride runs past the shortened list.
 				if (spl * i >= temp_cust.Count) {
-					outsider_entry_number.Add (temp_cust.Count-1);
-					temp_cust.Remove (temp_cust.Count-1);
+					if (temp_cust.Count > 0) {
+						outsider_entry_number.Add (temp_cust [temp_cust.Count-1]);
+						temp_cust.RemoveAt (temp_cust.Count-1);
+					}
 				} else {
 					outsider_entry_number.Add (temp_cust [spl * i]);
 					temp_cust.Remove (temp_cust [spl * i]);
@@ -305,8 +309,10 @@ public class customer_manager : MonoBehaviour
 			int spl = temp_cust.Count/outside_prank_thief_lost_no [1];
 			for (int i=0; i<outside_prank_thief_lost_no[1]; i++) {
 				if (spl * i >= temp_cust.Count) {
-							prank_entry_number.Add (temp_cust.Count-1);
-							temp_cust.Remove (temp_cust.Count-1);
+							if (temp_cust.Count > 0) {
+								prank_entry_number.Add (temp_cust [temp_cust.Count-1]);
+								temp_cust.RemoveAt (temp_cust.Count-1);
+							}
 				} else {
 					prank_entry_number.Add (temp_cust [spl * i]);
 					temp_cust.Remove (temp_cust [spl * i]);
@@ -317,8 +323,10 @@ public class customer_manager : MonoBehaviour
 			int spl = temp_cust.Count/outside_prank_thief_lost_no [2];
 			for (int i=0; i<outside_prank_thief_lost_no[2]; i++) {
 				if (spl * i >= temp_cust.Count) {
-					thief_entry_number.Add (temp_cust.Count-1);
-					temp_cust.Remove (temp_cust.Count-1);
+					if (temp_cust.Count > 0) {
+						thief_entry_number.Add (temp_cust [temp_cust.Count-1]);
+						temp_cust.RemoveAt (temp_cust.Count-1);
+					}
 				} else {
 					thief_entry_number.Add (temp_cust [spl * i]);
 					temp_cust.Remove (temp_cust [spl * i]);
@@ -337,10 +345,10 @@ public class customer_manager : MonoBehaviour
 		List<int> no_of_true = new List<int> ();
 		for (int y=0; y<3; y++) {
 			if (customer_introduced [y] > 0) {
-				no_of_true.Add (1);
+				no_of_true.Add (y + 1);
 			}
 		}
-		int ran_no = Random.Range (1, no_of_true.Count);
+		int ran_no = no_of_true [Random.Range (0, no_of_true.Count)];
 		if (ran_no == 1) {
 			ran_no = Random.Range(0,customer_introduced[0]-1);
 			gen = Instantiate(slow_customer[ran_no]) as GameObject;
