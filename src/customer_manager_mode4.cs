@@ -184,6 +184,7 @@ public class customer_manager_mode4 : MonoBehaviour
 					outsider_request_counter_no.Add(total_food_counter_number[i]);
 					total_requested_item.Remove(total_requested_item[i]);
 					total_food_counter_number.Remove(total_food_counter_number[i]);
+					i--;
 				}else if (outsider_request_name.Count>0 && !outsider_request_name.Contains(total_requested_item[i]))
 				{
 					counter++;
@@ -191,6 +192,7 @@ public class customer_manager_mode4 : MonoBehaviour
 					outsider_request_counter_no.Add(total_food_counter_number[i]);
 					total_requested_item.Remove(total_requested_item[i]);
 					total_food_counter_number.Remove(total_food_counter_number[i]);
+					i--;
 				}
 			}
 			// Pushing i past the end stops the scan once three distinct items are taken;
@@ -311,8 +313,11 @@ public class customer_manager_mode4 : MonoBehaviour
 
 				if(num*i>=extra_indice_to_use.Count)
 				{
-					outsider_entry_number.Add(extra_indice_to_use.Count-1);
-					extra_indice_to_use.Remove(extra_indice_to_use.Count-1);
+					if(extra_indice_to_use.Count>0)
+					{
+						outsider_entry_number.Add(extra_indice_to_use[extra_indice_to_use.Count-1]);
+						extra_indice_to_use.RemoveAt(extra_indice_to_use.Count-1);
+					}
 
 				}else
 				{
@@ -328,8 +333,11 @@ public class customer_manager_mode4 : MonoBehaviour
 			{
 				if(num*i>=extra_indice_to_use.Count)
 				{
-					prank_entry_number.Add(extra_indice_to_use.Count-1);
-					extra_indice_to_use.Remove(extra_indice_to_use.Count-1);
+					if(extra_indice_to_use.Count>0)
+					{
+						prank_entry_number.Add(extra_indice_to_use[extra_indice_to_use.Count-1]);
+						extra_indice_to_use.RemoveAt(extra_indice_to_use.Count-1);
+					}
 
 				}else
 				{
@@ -345,8 +353,11 @@ public class customer_manager_mode4 : MonoBehaviour
 			{
 				if(num*i>=extra_indice_to_use.Count)
 				{
-					thief_entry_number.Add(extra_indice_to_use.Count-1);
-					extra_indice_to_use.Remove(extra_indice_to_use.Count-1);
+					if(extra_indice_to_use.Count>0)
+					{
+						thief_entry_number.Add(extra_indice_to_use[extra_indice_to_use.Count-1]);
+						extra_indice_to_use.RemoveAt(extra_indice_to_use.Count-1);
+					}
 
 				}else
 				{
@@ -363,10 +374,10 @@ public class customer_manager_mode4 : MonoBehaviour
 		{
 			if(customer_introduced[i]>0)
 			{
-				spcl_customers_introduced.Add(1);
+				spcl_customers_introduced.Add(i+1);
 			}
 		}
-		int type=Random.Range(1,spcl_customers_introduced.Count);
+		int type=spcl_customers_introduced[Random.Range(0,spcl_customers_introduced.Count)];
 		// Type 1 uses slow prefabs, 2 normal ones, anything else fast ones.
 		if(type==1)
 		{

@@ -659,6 +659,21 @@ public class ModeFourLevelTests : HostTest, IDisposable
 	}
 
 	[Fact]
+	public void A_thief_comes_as_a_customer_kind_the_level_has()
+	{
+		BuildLevel(1, patience: 160f, level: 2);
+		var fast = CustomerPrefab("fast_customer", 160f);
+		fast.GetComponent<customer_mode4>().cust_name = "fast";
+		manager.fast_customer.Clear();
+		manager.fast_customer.AddRange(Enumerable.Repeat(fast, 4));
+		manager.customer_introduced[0] = 0;
+		manager.customer_introduced[1] = 0;
+		RunUntil(() => GameObject.Find("Customer_thief1") != null, 10f);
+		Assert.Equal("fast", GameObject.Find("Customer_thief1").GetComponent<customer_mode4>().cust_name);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
 	public void A_thief_caught_while_robbing_pays_a_quarter_of_his_loot_and_runs_out()
 	{
 		// The level's one shopper waits at the empty basket counter; the thief walks straight in.
