@@ -42,6 +42,8 @@ public class objectBar_filling : MonoBehaviour
 			} else {
 				DestroyImmediate (fillbar);
 				StopCoroutine ("objectFillingBar");
+				currentAmount = 0;
+				start_fill = true;
 				waypointMover.isStartMoving = false;
 				wphold.remove_food_item ();
 				wphold.click_on_item ();
