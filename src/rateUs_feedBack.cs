@@ -73,16 +73,18 @@ public class rateUs_feedBack : MonoBehaviour {
 			smtpServer.Timeout = 1000000;
 			smtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
 			
-			try {
-				smtpServer.Send(mail);
-				Debug.Log("success");
-			} catch(Exception ex) {
-				Debug.Log("Error" + ex);
-			}
+			bool sent = false;
+			System.Threading.ThreadPool.QueueUserWorkItem(state => {
+				try {
+					smtpServer.Send(mail);
+					Debug.Log("success");
+				} catch(Exception ex) {
+					Debug.Log("Error" + ex);
+				}
+				sent = true;
+			});
 			
-			// Runs whether the send succeeded or failed.
-			this.gameObject.SetActive (false);
-        	rate_us_prompt_new.SetActive (false);
+			StartCoroutine(close_when_sent(() => sent));
 		}
 		
 		else {
@@ -92,6 +94,15 @@ public class rateUs_feedBack : MonoBehaviour {
 			// every empty press.
 			g.transform.FindChild("feedBackText").gameObject.SetActive(true);
 		}
+	}
+	
+	IEnumerator close_when_sent(Func<bool> done) {
+		while (!done()) {
+			yield return null;
+		}
+		// Runs whether the send succeeded or failed.
+		this.gameObject.SetActive (false);
+		rate_us_prompt_new.SetActive (false);
 	}
 	
 	IEnumerator submitting_anim() {

@@ -1,4 +1,7 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -31,6 +34,18 @@ public class RateUsTests : HostTest
 		return script;
 	}
 
+	// The mail goes out beside the game; the prompts close on the first frame after it is done.
+	void Submit()
+	{
+		Host.Press(submit_btn);
+		AwaitClose();
+	}
+
+	void AwaitClose()
+	{
+		for (int i = 0; i < 2000 && feedback_prompt.activeSelf; i++) { Thread.Sleep(10); Host.Step(); }
+	}
+
 	[Fact]
 	public void Typed_feedback_arrives_at_the_mail_server_and_closes_the_prompts()
 	{
@@ -38,7 +53,7 @@ public class RateUsTests : HostTest
 		BuildPrompt(server.Port);
 		mail_label.text = "More shelves please";
 
-		Host.Press(submit_btn);
+		Submit();
 
 		var mail = Assert.Single(server.received);
 		Assert.Equal("support@studio.example", mail.from);
@@ -59,8 +74,7 @@ public class RateUsTests : HostTest
 		{
 			feedback_prompt.SetActive(true);
 			mail_label.text = text;
-			// The game's client waits minutes for an unanswered server.
-			Assert.True(Task.Run(() => Host.Press(submit_btn)).Wait(20000));
+			Submit();
 		}
 		Assert.Equal(new[] { "first", "second" }, server.received.Select(m => m.Body));
 	}
@@ -89,9 +103,28 @@ public class RateUsTests : HostTest
 		BuildPrompt(port);
 		mail_label.text = "hello";
 
-		Host.Press(submit_btn);
+		Submit();
 
 		Assert.False(feedback_prompt.activeSelf);
+		Assert.False(rate_prompt.activeSelf);
+	}
+
+	[Fact]
+	public void The_game_runs_on_while_an_unanswering_server_holds_the_mail()
+	{
+		var silent = new TcpListener(IPAddress.Loopback, 0);
+		silent.Start();
+		var script = BuildPrompt(((IPEndPoint)silent.LocalEndpoint).Port);
+		mail_label.text = "hello";
+
+		// The client waits minutes for an answer; the press must not.
+		Assert.True(Task.Run(() => Host.Press(submit_btn)).Wait(5000));
+		Host.Run(0.6f);
+		Assert.Equal("Submitting..", script.submitting_text.text);
+		Assert.True(feedback_prompt.activeSelf);
+
+		silent.Stop();
+		AwaitClose();
 		Assert.False(rate_prompt.activeSelf);
 	}
 }
