@@ -622,6 +622,8 @@ public class resort_wayHolder : MonoBehaviour {
 		{
 			fillbar.transform.localPosition = new Vector3(0.35f,2.32f,0f);
 		}
+		// A stop request left over from a bar that already ended must not end this new bar.
+		stop_bar_bool = false;
 		StartCoroutine(BarProgress(wait_time));
 	}
 	/// <summary>

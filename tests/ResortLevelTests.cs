@@ -479,8 +479,8 @@ public class ResortLevelTests : HostTest
 		Assert.Empty(Host.errors);
 	}
 
-	[Fact]
-	public void A_guest_asking_for_a_sofa_is_served_there_then_goes_back_to_pay_at_the_room()
+	// Level 3's third guest shares room 11 and asks for its food on the sofa.
+	void ThirdGuestOnTheSofa()
 	{
 		BuildLevel(3);
 		Assert.Equal(new List<int> { 1, 1, 2, 1 }, manager.GetComponent<Level_manager_resort>().custType);
@@ -491,8 +491,13 @@ public class ResortLevelTests : HostTest
 		Host.Step();
 		Host.Click(carpet.transform.Find("lugg11").gameObject);
 		Host.Click(rooms["room11"]);
-
 		RunUntil(() => Requests("cust3", "Food4") && Holder("cust3").move_tosofa, 30f, "cust3 on the sofa");
+	}
+
+	[Fact]
+	public void A_guest_asking_for_a_sofa_is_served_there_then_goes_back_to_pay_at_the_room()
+	{
+		ThirdGuestOnTheSofa();
 		Assert.Equal("cust3", player.sofa1_request_customer);
 		Assert.True(Find("cust3").transform.Find("sitting_anim").gameObject.activeSelf);
 		Host.Click(Find("floor_Counters/Food4"));
@@ -503,6 +508,19 @@ public class ResortLevelTests : HostTest
 		RunUntil(() => !rooms["room11"].GetComponent<resort_rooms>().room_customer, 10f, "the payment");
 
 		Assert.Equal(34, player.player_collect_money);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_sofa_guest_back_in_its_room_leaves_unpaid_when_its_pay_bar_fills()
+	{
+		ThirdGuestOnTheSofa();
+		Host.Click(Find("floor_Counters/Food4"));
+		Host.Click(Find("sofa30"));
+		RunUntil(() => Holder("cust3").customer_pay_wait, 30f, "cust3 back in its room to pay");
+
+		// Nobody collects: the payment bar fills and the guest leaves the room.
+		RunUntil(() => !rooms["room11"].GetComponent<resort_rooms>().room_customer, 70f, "cust3 giving up");
 		Assert.Empty(Host.errors);
 	}
 
