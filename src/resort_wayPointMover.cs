@@ -291,7 +291,7 @@ public class resort_wayPointMover : MonoBehaviour
 
 
             //	Update the target position if the waypoints are changing their position in the world space:
-            if (dynamicWaypointsUpdate && targetPosition != waypointsHolder.waypoints[currentWaypoint].gameObject.transform.position)
+            if (dynamicWaypointsUpdate && currentWaypoint >= 0 && targetPosition != waypointsHolder.waypoints[currentWaypoint].gameObject.transform.position)
             {
 
                 // LookAt uses the raw waypoint position, before the ignored axes are replaced.
@@ -379,8 +379,8 @@ public class resort_wayPointMover : MonoBehaviour
 
                             case LoopType.Cycled: currentWaypoint = 0; break;
                             // Flips direction and steps back inside the list. With 5 waypoints,
-                            // index 5 becomes 4.
-                            case LoopType.PingPong: direction = -direction; currentWaypoint += direction; break;
+                            // index 5 becomes 3.
+                            case LoopType.PingPong: direction = -direction; currentWaypoint += 2 * direction; break;
 
                             case LoopType.SeveralTimes:
                                    // loopNumber starts at 1, so numberOfLoops 3 runs the path
@@ -432,12 +432,11 @@ public class resort_wayPointMover : MonoBehaviour
                 // waypoint reaches a specified one. Setup conditions to check this.
                 else if (waypointsHolder.waypoints[previousWaypoint].callExitFunction != string.Empty
                          && callExitFunction
-                         && Vector3.Distance(transform.position, waypointsHolder.waypoints[previousWaypoint].gameObject.transform.position) < waypointActivationDistance)
+                         && Vector3.Distance(transform.position, waypointsHolder.waypoints[previousWaypoint].gameObject.transform.position) >= waypointActivationDistance)
                 {
 
-                    // Fires at most once per arrival, and only while the mover is still within
-                    // waypointActivationDistance of the waypoint it left. If it is already farther
-                    // away, nothing is sent.
+                    // Fires at most once per arrival, once the mover is at least
+                    // waypointActivationDistance away from the waypoint it left.
                     SendMessage(waypointsHolder.waypoints[previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver);
                     callExitFunction = false;
 
@@ -520,11 +519,13 @@ public class resort_wayPointMover : MonoBehaviour
 
                     Vector3 dir = targetPosition - transform.position;
 
-                    // Vector3.Angle is unsigned, 0 to 180, so z always grows by the full angle.
+                    // Vector3.Angle is unsigned, 0 to 180, so the cross product supplies the turn's sign.
                     // Differences of 3 degrees or less cause no turn.
                     float angle = Vector3.Angle(dir, transform.right);
+                    if (Vector3.Cross(transform.right, dir).z < 0f)
+                        angle = -angle;
 
-                    if (angle > 3f)
+                    if (Mathf.Abs(angle) > 3f)
                     {
 
                         Vector3 rot = transform.rotation.eulerAngles;
@@ -542,14 +543,16 @@ public class resort_wayPointMover : MonoBehaviour
                     Vector3 dir = targetPosition - transform.position;
 
                     float angle = Vector3.Angle(dir, transform.right);
+                    if (Vector3.Cross(transform.right, dir).z < 0f)
+                        angle = -angle;
 
                     // Differences of 3 degrees or less cause no turn.
-                    if (angle > 3f)
+                    if (Mathf.Abs(angle) > 3f)
                     {
 
                         Vector3 rot = transform.rotation.eulerAngles;
 
-                        rot.z += Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z - angle, damping * Time.deltaTime);
+                        rot.z = Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z + angle, damping * Time.deltaTime);
 
                         transform.rotation = Quaternion.Euler(rot);
 
