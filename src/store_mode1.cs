@@ -125,12 +125,25 @@ public class store_mode1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Called on focus. Reloads remaining seconds for all 21 slots from the Android side, then
+    /// Called on focus. Reloads remaining seconds for all 21 slots from the Android side, or from
+    /// the stored start stamps when notifications are blocked, then
     /// restarts the ticker. The plugin must return integer text, because int.Parse throws on
     /// anything else.
     /// </summary>
     void only_get_time() {
         StopCoroutine("time_sub");
+        if (gamelogic_engine.isnotification_block)
+        {
+            // Zero or less is left for time_sub, which finishes that timer on its next tick.
+            for (int i = 0; i < 21; i++)
+            {
+                if (counter_timer_check[i])
+                {
+                    DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("Date_" + (i + 1))));
+                    get_previous_time[i] = int.Parse(PlayerPrefs.GetString((i + 1).ToString())) - (int)DateTime.Now.Subtract(oldDate).TotalSeconds;
+                }
+            }
+        }
         if (!gamelogic_engine.isnotification_block)
         {
             using (AndroidJavaClass AndroidUnityPlugin = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
