@@ -73,6 +73,15 @@ public class store_resort : MonoBehaviour {
 
 	void only_get_time(){
 		StopCoroutine("time_sub");
+		if(gamelogic_engine.isnotification_block){
+			// Zero or less is left for time_sub to finish on its next tick.
+			for(int i=0;i<21;i++){
+				if(counter_timer_check[i]){
+					DateTime temp=DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("Date_3"+(i+1+100))));
+					get_previous_time[i]=int.Parse(PlayerPrefs.GetString((i+1+100).ToString()))-(int)DateTime.Now.Subtract(temp).TotalSeconds;
+				}
+			}
+		}
 		if(!gamelogic_engine.isnotification_block){
 			// The Android activity's static context answers how many seconds remain on a scheduled
 			// notification, keyed by id i+1+100.
@@ -315,7 +324,7 @@ public class store_resort : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Regaining focus re-reads remaining times from the Android notifications, since the
+	/// Regaining focus re-reads remaining times from the Android notifications or the saved start times, since the
 	/// one-second ticks don't run while the app is in the background.
 	/// </summary>
 	void OnApplicationFocus(){
