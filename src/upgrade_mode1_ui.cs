@@ -675,7 +675,7 @@ public class upgrade_mode1_ui : MonoBehaviour {
 		SoundHandler.isclose_prompt = true;
 		// The first time a new-customer briefing closes, the overlay stays on and the start-play
 		// tutorial opens. The flag is saved so this happens only once.
-		if(!PlayerPrefsX.GetBool("first_time_startplay_tutorial"))
+		if(PlayerPrefsX.GetBool("first_time_startplay_tutorial"))
 			sprite_no_touch.SetActive(false);
 		briefing_panel3.transform.FindChild("Panel").GetComponent<Animator>().SetBool("exit", true);
 		StartCoroutine("close_brief_anim");
@@ -1017,6 +1017,7 @@ public class upgrade_mode1_ui : MonoBehaviour {
 		{
 			if(go_parent.GetComponent<upgrade_buy_items>().min_remaining+1 <= PlayerPrefs.GetInt("Total_gem"))
 			{
+				SoundHandler.isamount_transfer = true;
 				timer_show = false;
 				int val = PlayerPrefs.GetInt("Total_gem")-(go_parent.GetComponent<upgrade_buy_items>().min_remaining+1);
 				PlayerPrefs.SetInt("Total_gem", val);
