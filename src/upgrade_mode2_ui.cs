@@ -729,6 +729,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			// Same flow for upgrade_buy_items_mode2 counters.
 			if((go_parent.GetComponent<upgrade_buy_items_mode2>().min_remaining+1) <= PlayerPrefs.GetInt("Total_gem"))
 			{
+				SoundHandler.isamount_transfer = true;
 				timer_show=false;
 				
 				int current_amt;
@@ -921,7 +922,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Here, you need to upgrade this cake counter to 2nd level otherwise you will lost some customers.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Here, you need to upgrade this cake counter to 3rd level otherwise you will lost some customers.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Here, you need to upgrade this cake counter to 3rd level otherwise you will lost some customers.";
 			
 			//start_btn
 			
@@ -991,7 +992,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Ici, vous devez mettre à niveau ce compteur de gâteau au 2ème niveau sinon vous perdrez quelques clients.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Ici, vous devez mettre à niveau ce compteur de gâteaux au 3ème niveau sinon vous perdrez quelques clients.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Ici, vous devez mettre à niveau ce compteur de gâteaux au 3ème niveau sinon vous perdrez quelques clients.";
 			
 			//start_btn
 			
@@ -1060,7 +1061,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Здесь вам нужно обновить этот счетчик пирога до 2-го уровня, иначе вы потеряете некоторых клиентов.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Здесь вам нужно обновить этот счетчик пирогов до 3-го уровня, иначе вы потеряете некоторых клиентов.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Здесь вам нужно обновить этот счетчик пирогов до 3-го уровня, иначе вы потеряете некоторых клиентов.";
 			
 			//start_btn
 			
@@ -1129,7 +1130,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "여기에서이 케이크 카운터를 2 단계로 업그레이드해야합니다. 그렇지 않으면 일부 고객을 잃게됩니다.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "여기에서이 케이크 카운터를 3 단계로 업그레이드해야합니다. 그렇지 않으면 일부 고객을 잃게됩니다.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "여기에서이 케이크 카운터를 3 단계로 업그레이드해야합니다. 그렇지 않으면 일부 고객을 잃게됩니다.";
 			
 			//start_btn
 			
@@ -1198,7 +1199,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "ここでは、このケーキカウンターを2番目のレベルにアップグレードする必要があります。そうしないと、一部の顧客を失います。";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "ここでは、このケーキカウンターを第3レベルにアップグレードする必要があります。そうしないと、顧客を失います。";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "ここでは、このケーキカウンターを第3レベルにアップグレードする必要があります。そうしないと、顧客を失います。";
 			
 			//start_btn
 			
@@ -1268,7 +1269,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aquí, usted necesita para actualizar este contador de pastel a 2 º nivel de lo contrario perderá algunos clientes.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aquí, es necesario actualizar este contador de torta a nivel 3 de lo contrario perderá algunos clientes.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Aquí, es necesario actualizar este contador de torta a nivel 3 de lo contrario perderá algunos clientes.";
 			
 			//start_btn
 			
@@ -1338,7 +1339,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Hier musst du diesen Kuchenzähler auf die 2. Stufe aktualisieren, sonst wirst du einige Kunden verloren.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Hier musst du diesen Kuchenzähler auf die 3. Stufe aktualisieren, sonst wirst du einige Kunden verloren.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Hier musst du diesen Kuchenzähler auf die 3. Stufe aktualisieren, sonst wirst du einige Kunden verloren.";
 			
 			//start_btn
 			
@@ -1407,7 +1408,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aqui, você precisa atualizar este contador de bolo para 2 º nível caso contrário você vai perder alguns clientes.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aqui, você precisa atualizar este contador de bolo para o 3º nível caso contrário você perderá alguns clientes.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Aqui, você precisa atualizar este contador de bolo para o 3º nível caso contrário você perderá alguns clientes.";
 			
 			//start_btn
 			
@@ -1478,7 +1479,7 @@ public class upgrade_mode2_ui : MonoBehaviour
 			
 			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Qui, è necessario aggiornare questo contatore torta di 2 ° livello altrimenti si sarà perso alcuni clienti.";
 			
-			tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Qui, è necessario aggiornare questo contatore torta al 3 ° livello altrimenti si sarà perso alcuni clienti.";
+			tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Qui, è necessario aggiornare questo contatore torta al 3 ° livello altrimenti si sarà perso alcuni clienti.";
 			
 			//start_btn
 			
