@@ -710,6 +710,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 			// Same sequence as above for counters that carry upgrade_buy_items_mode4.
 			if((go_parent.GetComponent<upgrade_buy_items_mode4>().min_remaining+1) <= PlayerPrefs.GetInt("Total_gem"))
 			{
+				SoundHandler.isamount_transfer = true;
 				timer_show = false;
 				int money = PlayerPrefs.GetInt("Total_gem")- (go_parent.GetComponent<upgrade_buy_items_mode4>().min_remaining+1);
 			
@@ -879,7 +880,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Here, you need to upgrade this cake counter to 2nd level otherwise you will lost some customers.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Here, you need to upgrade this cake counter to 3rd level otherwise you will lost some customers.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Here, you need to upgrade this cake counter to 3rd level otherwise you will lost some customers.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "Play";
@@ -941,7 +942,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Ici, vous devez mettre à niveau ce compteur de gâteau au 2ème niveau sinon vous perdrez quelques clients.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Ici, vous devez mettre à niveau ce compteur de gâteaux au 3ème niveau sinon vous perdrez quelques clients.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Ici, vous devez mettre à niveau ce compteur de gâteaux au 3ème niveau sinon vous perdrez quelques clients.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "Jouer";
@@ -1002,7 +1003,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Здесь вам нужно обновить этот счетчик пирога до 2-го уровня, иначе вы потеряете некоторых клиентов.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Здесь вам нужно обновить этот счетчик пирогов до 3-го уровня, иначе вы потеряете некоторых клиентов.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Здесь вам нужно обновить этот счетчик пирогов до 3-го уровня, иначе вы потеряете некоторых клиентов.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "Играть";
@@ -1063,7 +1064,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "여기에서이 케이크 카운터를 2 단계로 업그레이드해야합니다. 그렇지 않으면 일부 고객을 잃게됩니다.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "여기에서이 케이크 카운터를 3 단계로 업그레이드해야합니다. 그렇지 않으면 일부 고객을 잃게됩니다.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "여기에서이 케이크 카운터를 3 단계로 업그레이드해야합니다. 그렇지 않으면 일부 고객을 잃게됩니다.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "놀이";
@@ -1125,7 +1126,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "ここでは、このケーキカウンターを2番目のレベルにアップグレードする必要があります。そうしないと、一部の顧客を失います。";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "ここでは、このケーキカウンターを第3レベルにアップグレードする必要があります。そうしないと、顧客を失います。";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "ここでは、このケーキカウンターを第3レベルにアップグレードする必要があります。そうしないと、顧客を失います。";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "遊びます";
@@ -1187,7 +1188,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aquí, usted necesita para actualizar este contador de pastel a 2 º nivel de lo contrario perderá algunos clientes.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aquí, es necesario actualizar este contador de torta a nivel 3 de lo contrario perderá algunos clientes.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Aquí, es necesario actualizar este contador de torta a nivel 3 de lo contrario perderá algunos clientes.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "Jugar";
@@ -1249,7 +1250,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Hier musst du diesen Kuchenzähler auf die 2. Stufe aktualisieren, sonst wirst du einige Kunden verloren.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Hier musst du diesen Kuchenzähler auf die 3. Stufe aktualisieren, sonst wirst du einige Kunden verloren.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Hier musst du diesen Kuchenzähler auf die 3. Stufe aktualisieren, sonst wirst du einige Kunden verloren.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "Spielen";
@@ -1310,7 +1311,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aqui, você precisa atualizar este contador de bolo para 2 º nível caso contrário você vai perder alguns clientes.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Aqui, você precisa atualizar este contador de bolo para o 3º nível caso contrário você perderá alguns clientes.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Aqui, você precisa atualizar este contador de bolo para o 3º nível caso contrário você perderá alguns clientes.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "Toque";
@@ -1371,7 +1372,7 @@ public class upgrade_mode4_ui : MonoBehaviour {
 								
 								//tutorial
 								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Qui, è necessario aggiornare questo contatore torta di 2 ° livello altrimenti si sarà perso alcuni clienti.";
-								tutorail_go.transform.FindChild("tut1/call_out/Label").GetComponent<UILabel>().text = "Qui, è necessario aggiornare questo contatore torta al 3 ° livello altrimenti si sarà perso alcuni clienti.";
+								tutorail_go.transform.FindChild("tut2/call_out/Label").GetComponent<UILabel>().text = "Qui, è necessario aggiornare questo contatore torta al 3 ° livello altrimenti si sarà perso alcuni clienti.";
 								
 								//play btn
 								start_btn.transform.FindChild("Label").GetComponent<UILabel>().text = "Giocare";
