@@ -933,7 +933,7 @@ public class wayHolder : MonoBehaviour
 		{
 			this.fillbar.transform.localPosition = new Vector3(0.2f, 1.9f, 0f);
 		}
-		base.StartCoroutine(this.BarProgress(this.wait_time));
+		this.bar_routine = base.StartCoroutine(this.BarProgress(this.wait_time));
 	}
 
 	/// <summary>
@@ -2094,7 +2094,7 @@ public class wayHolder : MonoBehaviour
 				this.item_lost_go.GetComponent<item_lost>().collect_item_lost();
 			}
 		}
-		this.p_obj.player_lost_money = this.total_money_given;
+		this.p_obj.player_lost_money += this.total_money_given;
 		if (this.gen_next_customer_seq)
 		{
 			this.cust_manage_obj.gen_next_customers();
@@ -2102,6 +2102,11 @@ public class wayHolder : MonoBehaviour
 		base.transform.FindChild("request_bg").gameObject.SetActive(false);
 		base.transform.FindChild("request_item").gameObject.SetActive(false);
 		base.StopCoroutine("BarProgress");
+		if (this.bar_routine != null)
+		{
+			base.StopCoroutine(this.bar_routine);
+			this.bar_routine = null;
+		}
 		if (this.fillbar != null)
 		{
 			UnityEngine.Object.Destroy(this.fillbar);
@@ -2275,10 +2280,10 @@ public class wayHolder : MonoBehaviour
 
 	private void juice_select_type_fn()
 	{
-		// Random.Range excludes the top value: with 3 unlocked types this gives 1 or 2, and 3 is
-		// only reached through the fallbacks below. Each pick uses up one of that flavour's
+		// Random.Range excludes the top value, so one is added: with 3 unlocked types this gives 1,
+		// 2 or 3. Each pick uses up one of that flavour's
 		// remaining count. When none match, the order is orange, kiwi, then berry without a check.
-		int num = UnityEngine.Random.Range(1, this.cust_manage_obj.types_juice_unlock.Count);
+		int num = UnityEngine.Random.Range(1, this.cust_manage_obj.types_juice_unlock.Count + 1);
 		if (num == 1 && this.cust_manage_obj.types_juice_counting[0] > 0)
 		{
 			base.GetComponent<customer>().juice_drink_request_type = "orange";
@@ -2321,7 +2326,7 @@ public class wayHolder : MonoBehaviour
 
 	private void drink_select_type_fn()
 	{
-		int num = UnityEngine.Random.Range(1, this.cust_manage_obj.types_drink_unlock.Count);
+		int num = UnityEngine.Random.Range(1, this.cust_manage_obj.types_drink_unlock.Count + 1);
 		if (num == 1 && this.cust_manage_obj.types_drink_counting[0] > 0)
 		{
 			base.GetComponent<customer>().juice_drink_request_type = "tea";
@@ -2444,6 +2449,8 @@ public class wayHolder : MonoBehaviour
 	public GameObject item_lost;
 
 	private GameObject fillbar;
+
+	private Coroutine bar_routine;
 
 	public string customer_type = string.Empty;
 

@@ -510,6 +510,27 @@ public class ModeOneLevelTests : ModeOneHostTest
 	}
 
 	[Fact]
+	public void A_customer_who_slips_while_its_bar_runs_is_lost_once_and_earlier_losses_stay()
+	{
+		s = new ModeOneScene().Build();
+		Host.Run(1f);
+		Host.Click(s.trolley);
+		Host.Run(15f);
+		var c = Customer.GetComponent<wayHolder>();
+		int first = c.GetComponent<customer>().food_counter_list[0];
+		var front = Customer.transform.Find("CustomerBar(Clone)/FrontBar");
+		RunUntil(() => front.localScale.y >= 0.98f, 30f);
+		s.Player.player_lost_money = 10;	// earlier losses not yet charged at the bin
+
+		c.slipped_customer_go_back(first.ToString());
+		Assert.Equal(10, s.Player.player_lost_money);
+		Host.Run(3f);
+		Assert.Equal(1, customer_manager.customer_lost);
+		Assert.Equal(0, customer_manager.level_com_check);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
 	public void A_win_while_signed_in_sends_the_total_money_once()
 	{
 		AndroidActivity.signedIn = true;
