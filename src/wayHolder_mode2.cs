@@ -77,6 +77,7 @@ public class wayHolder_mode2 : MonoBehaviour {
 	public bool listen_music_done;
 	bool stop_corr;
 	bool cust_wait_bool_counter;
+	Coroutine bar_progress_routine;
 	
 	void Start () {
 		// The basket sprite starts fully transparent and only becomes visible once start_on plays
@@ -880,7 +881,7 @@ public class wayHolder_mode2 : MonoBehaviour {
 		else {
 			fillbar.transform.localPosition = new Vector3(0.2f,1.9f,0);
 		}
-		StartCoroutine(BarProgress(wait_time));
+		bar_progress_routine = StartCoroutine(BarProgress(wait_time));
 	}
 	
 	/// <summary>
@@ -1812,7 +1813,9 @@ public class wayHolder_mode2 : MonoBehaviour {
 		}
 		transform.FindChild("request_bg").gameObject.SetActive(false);
 		transform.FindChild("request_item").gameObject.SetActive(false);
-		StopCoroutine("BarProgress");
+		if(bar_progress_routine != null) {
+			StopCoroutine(bar_progress_routine);
+		}
 		if(fillbar != null) {
 			Destroy(fillbar);
 		}
@@ -1987,10 +1990,10 @@ public class wayHolder_mode2 : MonoBehaviour {
 	}
 	
 	void cake_select_type_fn() {
-		// The upper bound is exclusive: with 4 unlocked cake types this picks 1-3. If the chosen
-		// type has none left, the first type still in stock is used, and cake3 is the final
-		// fallback.
-		int val2 = UnityEngine.Random.Range(1,cust_manage_obj.types_cake_unlock.Count);
+		// The upper bound is exclusive, so one is added: with 3 unlocked cake types this picks 1-3.
+		// If the chosen type has none left, the first type still in stock is used, and cake3 is
+		// the final fallback.
+		int val2 = UnityEngine.Random.Range(1,cust_manage_obj.types_cake_unlock.Count + 1);
 		if(val2 == 1 && cust_manage_obj.types_cake_counting[0] > 0) {
 			GetComponent<customer_mode2>().cake_request_type = "cake1";
 			transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = cust_manage_obj.cake1;

@@ -506,6 +506,22 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 	}
 
 	[Fact]
+	public void A_shopper_who_slips_while_its_bar_runs_is_counted_lost_once()
+	{
+		var s = Level();
+		var shopper = ShopperWaitingAtEmptyCounter(s);
+		var front = shopper.transform.Find("CustomerBar(Clone)/FrontBar");
+		RunUntil(() => front.localScale.y >= 0.98f, 20f);
+		int check = customer_manager_mode2.level_com_check;
+
+		shopper.GetComponent<wayHolder_mode2>().slipped_customer_go_back("6");
+		Host.Run(3f);
+		Assert.Equal(1, customer_manager_mode2.customer_lost);
+		Assert.Equal(check - 1, customer_manager_mode2.level_com_check);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
 	public void A_shopper_at_an_empty_counter_waits_for_the_player_and_pays_less_for_the_wait()
 	{
 		var s = Level();
