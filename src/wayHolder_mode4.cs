@@ -12,6 +12,7 @@ public class wayHolder_mode4 : MonoBehaviour {
   public GameObject CustomerBar;
   public GameObject item_lost;
   private GameObject fillbar;
+  private Coroutine bar_routine;
   private int curr_start_index;
   private int curr_end_index;
   private int dest_start_index;
@@ -858,7 +859,7 @@ public class wayHolder_mode4 : MonoBehaviour {
     } else {
       this.fillbar.transform.localPosition = new Vector3(0.2f, 1.9f, 0f);
     }
-    this.StartCoroutine(this.BarProgress(this.wait_time));
+    this.bar_routine = this.StartCoroutine(this.BarProgress(this.wait_time));
   }
 
   /// <summary>
@@ -1807,14 +1808,16 @@ public class wayHolder_mode4 : MonoBehaviour {
         this.item_lost_go.GetComponent<item_lost_mode4>().collect_item_lost();
       }
     }
-    // This assigns rather than adds, so the lost money is replaced by this basket's value.
-    this.p_obj.player_lost_money = this.total_money_given;
+    // This basket's value is added to the lost money.
+    this.p_obj.player_lost_money += this.total_money_given;
     if (this.gen_next_customer_seq) {
       this.cust_manage_obj.gen_next_customers();
     }
     this.transform.FindChild("request_bg").gameObject.SetActive(false);
     this.transform.FindChild("request_item").gameObject.SetActive(false);
-    this.StopCoroutine("BarProgress");
+    if (this.bar_routine != null) {
+      this.StopCoroutine(this.bar_routine);
+    }
     if (this.fillbar != null) {
       Destroy(this.fillbar);
     }
@@ -1978,9 +1981,9 @@ public class wayHolder_mode4 : MonoBehaviour {
   /// Picks which cake the shopper asks for and takes one from that type's remaining count.
   /// </summary>
   private void cake_select_type_fn() {
-    // The upper bound is exclusive. For example, with 4 entries in types_cake_unlock the result is
-    // 1 to 3, and with 2 entries it is always 1.
-    int cal_rnd = UnityEngine.Random.Range(1, this.cust_manage_obj.types_cake_unlock.Count);
+    // The upper bound is exclusive, so one is added. For example, with 3 entries in
+    // types_cake_unlock the result is 1 to 3, and with 1 entry it is always 1.
+    int cal_rnd = UnityEngine.Random.Range(1, this.cust_manage_obj.types_cake_unlock.Count + 1);
     if (cal_rnd == 1 && this.cust_manage_obj.types_cake_counting[0] > 0) {
       this.GetComponent<customer_mode4>().cake_request_type = "cake1";
       this.transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = this.cust_manage_obj.cake1;

@@ -479,18 +479,24 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		Assert.Equal("blank_scene_switch", Application.loadedLevelName);
 	}
 
-	[Fact]
-	public void A_shopper_at_an_empty_shelf_waits_with_a_patience_bar_and_pays_less_when_served_late()
+	// The level's one shopper at the shelf the player has not stocked, with its patience bar.
+	(GameObject shopper, wayHolder_mode4 hold, int first, Transform bar) ShopperAtEmptyShelf()
 	{
 		BuildLevel(1);
 		SendPlayerAround(2000, 3000);
 		RunUntil(() => Customer != null && Customer.GetComponent<wayHolder_mode4>().destination_point_value != 0, 30f);
 		var shopper = Customer;
-		var hold = shopper.GetComponent<wayHolder_mode4>();
-		int first = hold.destination_point_value;
-		var shelf = counters[first].GetComponent<Food_counter_mode4>();
 		Transform bar = null;
 		RunUntil(() => (bar = shopper.transform.Find("CustomerBar(Clone)")) != null, 20f);
+		var hold = shopper.GetComponent<wayHolder_mode4>();
+		return (shopper, hold, hold.destination_point_value, bar);
+	}
+
+	[Fact]
+	public void A_shopper_at_an_empty_shelf_waits_with_a_patience_bar_and_pays_less_when_served_late()
+	{
+		var (shopper, hold, first, bar) = ShopperAtEmptyShelf();
+		var shelf = counters[first].GetComponent<Food_counter_mode4>();
 
 		// The shelf is empty: the shopper queues there, still wanting it, and the bar fills.
 		Assert.Equal(0, shelf.counter_health[0]);
@@ -655,6 +661,23 @@ public class ModeFourLevelTests : HostTest, IDisposable
 		Host.Step();
 		Assert.Equal(210 + 5, playerScript.player_collect_money);
 		Assert.Equal("+5", ui.cleaning_touch.transform.Find("amount").GetComponent<UILabel>().text);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void A_shopper_who_slips_while_its_bar_runs_is_lost_once_and_earlier_losses_stay()
+	{
+		var (_, hold, first, bar) = ShopperAtEmptyShelf();
+		var front = bar.Find("FrontBar");
+		RunUntil(() => front.localScale.y >= 0.98f, 60f);
+		playerScript.player_lost_money = 10;
+		int check = customer_manager_mode4.level_com_check;
+
+		hold.slipped_customer_go_back(first.ToString());
+		Assert.Equal(10 + hold.total_money_given, playerScript.player_lost_money);
+		Host.Run(3f);
+		Assert.Equal(1, customer_manager_mode4.customer_lost);
+		Assert.Equal(check - 1, customer_manager_mode4.level_com_check);
 		Assert.Empty(Host.errors);
 	}
 
