@@ -295,10 +295,10 @@ public class wayMover : MonoBehaviour
 								transform.localPosition = GameObject.Find (food_counter_map.transform.GetComponent<Food_counter> ().waiting_customer_name [food_counter_map.transform.GetComponent<Food_counter> ().waiting_customer_name.Count - 2]).transform.position - new Vector3 (-0.26f, -0.13f);	//wait at counter
 							} else {
 								Debug.Log ("kkkkkkkkkkkkkkk");			//if other customers are not on the counter, customer forward one waiting queue
-								// If the shopper ahead no longer exists, the front entry is
+								// If the shopper ahead no longer exists, its entry is
 								// dropped and this shopper moves up one place.
 								// reset_check_waiting_queue then re-queues it on the next frame.
-								food_counter_map.transform.GetComponent<Food_counter> ().waiting_customer_name.RemoveAt (0);
+								food_counter_map.transform.GetComponent<Food_counter> ().waiting_customer_name.RemoveAt (food_counter_map.transform.GetComponent<Food_counter> ().waiting_customer_name.Count - 2);
 								food_counter_map.transform.GetComponent<Food_counter> ().waiting_customer_count--;
 								customer_StartMoving = true;
 								GetComponent<wayMover> ().stop_next_bool = false;											//is last customer
@@ -349,7 +349,7 @@ public class wayMover : MonoBehaviour
 			}
 
 			//Update targetPosition if waypoints are not static
-			if (dynamicWaypointsUpdate && targetPosition != wayHolder.waypoints [currentWaypoint].gameObject.transform.position) {
+			if (dynamicWaypointsUpdate && currentWaypoint >= 0 && targetPosition != wayHolder.waypoints [currentWaypoint].gameObject.transform.position) {
 				targetPosition = wayHolder.waypoints [currentWaypoint].gameObject.transform.position;
 				transform.LookAt (targetPosition);
 				targetPosition = IgnorePositionByAxis (targetPosition);
@@ -416,10 +416,10 @@ public class wayMover : MonoBehaviour
 							currentWaypoint = 0;
 							break;
 						case LoopType.PingPong:
-							// At either end the direction flips, and one step is taken back so the
+							// At either end the direction flips, and two steps are taken back so the
 							// end waypoint is not visited twice.
 							direction = -direction;
-							currentWaypoint += direction;
+							currentWaypoint += 2 * direction;
 							break;
 						case LoopType.SeveralTimes:
 							if (loopNumber < numberOfLoops) {
@@ -446,7 +446,7 @@ public class wayMover : MonoBehaviour
 					callExitFunction = true;
 				} else if (this.wayHolder.waypoints [previousWaypoint].callExitFunction != string.Empty
                    && callExitFunction
-                   && Vector3.Distance (transform.position, this.wayHolder.waypoints [previousWaypoint].gameObject.transform.position) < waypointActivationDistance) {
+                   && Vector3.Distance (transform.position, this.wayHolder.waypoints [previousWaypoint].gameObject.transform.position) >= waypointActivationDistance) {
 					
 					this.SendMessage (this.wayHolder.waypoints [previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver);
 					callExitFunction = false;
@@ -544,7 +544,7 @@ public class wayMover : MonoBehaviour
 					float angleDif = Vector3.Angle (localTargetPosition, transform.right);
 					if (angleDif > 3f) {
 						Vector3 newRotation = transform.rotation.eulerAngles;
-						newRotation.z += angleDif;
+						newRotation.z += Mathf.Sign (Vector3.Cross (transform.right, localTargetPosition).z) * angleDif;
 						transform.rotation = Quaternion.Euler (newRotation);
 					}
 					transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
@@ -555,9 +555,9 @@ public class wayMover : MonoBehaviour
 					//different angle for smooth damping
 					if (angleDif > 3f) {
 						Vector3 newRotation = transform.rotation.eulerAngles;
-						// Lerp from z to z minus angleDif gives a fraction of -angleDif, added to
-						// z. The turn sign is the opposite of Facing2D above.
-						newRotation.z += Mathf.Lerp (transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z - angleDif, damping * Time.deltaTime);
+						// Lerp moves z a fraction of the way toward the target, turning the same
+						// way as Facing2D above.
+						newRotation.z = Mathf.Lerp (transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z + Mathf.Sign (Vector3.Cross (transform.right, localTargetPosition).z) * angleDif, damping * Time.deltaTime);
 						transform.rotation = Quaternion.Euler (newRotation);
 					}
 					transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
