@@ -349,7 +349,7 @@ public class wayMover_mode2 : MonoBehaviour {
 									transform.localPosition=GameObject.Find(food_count_obj.transform.GetComponent<Food_counter_mode2>().waiting_customer_name[food_count_obj.transform.GetComponent<Food_counter_mode2>().waiting_customer_name.Count-2]).transform.position-new Vector3(-0.26f,-0.13f);
 								}else{
 									Debug.Log ("kkkkkkkkkkkkkkk");
-									food_count_obj.transform.GetComponent<Food_counter_mode2>().waiting_customer_name.RemoveAt(0);
+									food_count_obj.transform.GetComponent<Food_counter_mode2>().waiting_customer_name.RemoveAt(food_count_obj.transform.GetComponent<Food_counter_mode2>().waiting_customer_name.Count-2);
 									food_count_obj.transform.GetComponent<Food_counter_mode2>().waiting_customer_count=food_count_obj.transform.GetComponent<Food_counter_mode2>().waiting_customer_count-1;
 									customer_StartMoving=true;
 									GetComponent<wayMover_mode2>().stop_next_bool=false;
@@ -393,7 +393,7 @@ public class wayMover_mode2 : MonoBehaviour {
 				}
 			}
 
-			if (dynamicWaypointsUpdate) { // Update coordinates in real time.
+			if (dynamicWaypointsUpdate && currentWaypoint >= 0) { // Update coordinates in real time.
 				if (this.targetPosition != this.wayHolder.waypoints[this.currentWaypoint].gameObject.transform.position) {
 					this.targetPosition = this.wayHolder.waypoints[this.currentWaypoint].gameObject.transform.position;
 					transform.LookAt(targetPosition);
@@ -476,8 +476,8 @@ public class wayMover_mode2 : MonoBehaviour {
 						case LoopType.PingPong:
 							direction = -direction;
 							// Stepping back from the bounce point avoids visiting the end waypoint
-							// twice. With 5 waypoints, index 5 becomes 4 after the flip.
-							currentWaypoint = currentWaypoint + direction;
+							// twice. With 5 waypoints, index 5 becomes 3 after the flip.
+							currentWaypoint = currentWaypoint + 2 * direction;
 							break;
 							
 						case LoopType.SeveralTimes:
@@ -507,9 +507,9 @@ public class wayMover_mode2 : MonoBehaviour {
 					// function runs only once per visit.
 					this.callExitFunction = true; // Call exiting function of current waypoint.
 				} else {
-					// The exit function fires only while still within activation distance of the
-					// waypoint just left.
-					if (this.wayHolder.waypoints[previousWaypoint].callExitFunction != string.Empty && this.callExitFunction && Vector3.Distance(this.transform.position, this.wayHolder.waypoints[previousWaypoint].gameObject.transform.position) < waypointActivationDistance) { // If there is an exiting function then call it...
+					// The exit function fires once the object has moved beyond activation distance of
+					// the waypoint just left.
+					if (this.wayHolder.waypoints[previousWaypoint].callExitFunction != string.Empty && this.callExitFunction && Vector3.Distance(this.transform.position, this.wayHolder.waypoints[previousWaypoint].gameObject.transform.position) >= waypointActivationDistance) { // If there is an exiting function then call it...
 						gameObject.SendMessage(this.wayHolder.waypoints[previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver); // ...just after finish of movement to waypoint.
 						this.callExitFunction = false;
 					}
@@ -626,7 +626,7 @@ public class wayMover_mode2 : MonoBehaviour {
 					if (angle > 3f) {
 						Vector3 tempEulerAngles;
 						tempEulerAngles = transform.rotation.eulerAngles;
-						tempEulerAngles.z = tempEulerAngles.z + angle;
+						tempEulerAngles.z = tempEulerAngles.z + Mathf.Sign (Vector3.Cross (transform.right, dir).z) * angle;
 						transform.rotation = Quaternion.Euler (tempEulerAngles);
 					}
 					transform.Translate(Vector3.right * this.movementSpeed * Time.deltaTime);
@@ -637,9 +637,9 @@ public class wayMover_mode2 : MonoBehaviour {
 					if (angle > 3f) {
 						Vector3 tempEulerAngles;
 						tempEulerAngles = transform.rotation.eulerAngles;
-						// The new z is the old z plus a Lerp of absolute angles, not just the
-						// step, so each frame adds roughly the whole current angle again.
-						tempEulerAngles.z = tempEulerAngles.z + Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z-angle, damping * Time.deltaTime);
+						// The new z is the old z plus a damping-scaled step toward the target
+						// angle.
+						tempEulerAngles.z = tempEulerAngles.z + Mathf.Lerp(0, Mathf.Sign (Vector3.Cross (transform.right, dir).z) * angle, damping * Time.deltaTime);
 						transform.rotation = Quaternion.Euler (tempEulerAngles);
 					}
 					transform.Translate(Vector3.right * this.movementSpeed * Time.deltaTime);
