@@ -281,7 +281,7 @@ public class wayMover_mode4 : MonoBehaviour {
                                 transform.localPosition = GameObject.Find(gg.transform.GetComponent<Food_counter_mode4>().waiting_customer_name[gg.transform.GetComponent<Food_counter_mode4>().waiting_customer_name.Count - 2]).transform.position - new Vector3(-0.26f, -0.13f);
                             } else {
                                 Debug.Log("kkkkkkkkkkkkkkk");
-                                gg.transform.GetComponent<Food_counter_mode4>().waiting_customer_name.RemoveAt(0);
+                                gg.transform.GetComponent<Food_counter_mode4>().waiting_customer_name.RemoveAt(gg.transform.GetComponent<Food_counter_mode4>().waiting_customer_name.Count - 2);
                                 gg.transform.GetComponent<Food_counter_mode4>().waiting_customer_count--;
                                 customer_StartMoving = true;
                                 gameObject.GetComponent<wayMover_mode4>().stop_next_bool = false;
@@ -326,7 +326,7 @@ public class wayMover_mode4 : MonoBehaviour {
 
             // Follows waypoints that move at runtime; the target is re-read every frame while they
             // differ.
-            if (dynamicWaypointsUpdate && targetPosition != wayHolder.waypoints[currentWaypoint].gameObject.transform.position) {
+            if (dynamicWaypointsUpdate && currentWaypoint >= 0 && targetPosition != wayHolder.waypoints[currentWaypoint].gameObject.transform.position) {
                 targetPosition = wayHolder.waypoints[currentWaypoint].gameObject.transform.position;
                 transform.LookAt(targetPosition);
                 targetPosition = IgnorePositionByAxis(targetPosition);
@@ -396,7 +396,7 @@ public class wayMover_mode4 : MonoBehaviour {
                                 // Reverses direction and steps back inside the range. With 5
                                 // waypoints, index 5 becomes 3.
                                 direction = -direction;
-                                currentWaypoint = currentWaypoint + direction;
+                                currentWaypoint = currentWaypoint + 2 * direction;
                                 break;
                             case LoopType.SeveralTimes:
                                 if (loopNumber < numberOfLoops) {
@@ -418,12 +418,12 @@ public class wayMover_mode4 : MonoBehaviour {
                             Debug.LogWarning("Waypoint is missed in " + wayHolder.gameObject.name);
                         }
                     }
-                    // Arms the exit callback of the waypoint just left. It is sent once, while the
-                    // mover is still within the activation distance of that waypoint.
+                    // Arms the exit callback of the waypoint just left. It is sent once, when the
+                    // mover is at least the activation distance away from that waypoint.
                     callExitFunction = true;
                 }
                 else if (wayHolder.waypoints[previousWaypoint].callExitFunction != string.Empty)
-                    if (callExitFunction && Vector3.Distance(transform.position, wayHolder.waypoints[previousWaypoint].gameObject.transform.position) < waypointActivationDistance) {
+                    if (callExitFunction && Vector3.Distance(transform.position, wayHolder.waypoints[previousWaypoint].gameObject.transform.position) >= waypointActivationDistance) {
                         SendMessage(wayHolder.waypoints[previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver);
                         callExitFunction = false;
                     }
@@ -506,7 +506,7 @@ public class wayMover_mode4 : MonoBehaviour {
                     // Rotations under 3 degrees are skipped, which avoids jitter near the heading.
                     if (nextAngle > 3f) {
                         Vector3 currentRotation = transform.rotation.eulerAngles;
-                        currentRotation.z += nextAngle;
+                        currentRotation.z += Mathf.Sign(Vector3.Cross(transform.right, differenceVector).z) * nextAngle;
                         transform.rotation = Quaternion.Euler(currentRotation);
                     }
                     transform.Translate(Vector3.right * movementSpeed * Time.deltaTime);
@@ -516,7 +516,7 @@ public class wayMover_mode4 : MonoBehaviour {
                     float nextAngle = Vector3.Angle(differenceVector, transform.right);
                     if (nextAngle > 3f) {
                         Vector3 currentRotation = transform.rotation.eulerAngles;
-                        currentRotation.z += Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z - nextAngle, damping * Time.deltaTime);
+                        currentRotation.z += Mathf.Lerp(0f, Mathf.Sign(Vector3.Cross(transform.right, differenceVector).z) * nextAngle, damping * Time.deltaTime);
                         transform.rotation = Quaternion.Euler(currentRotation);
                     }
                     transform.Translate(Vector3.right * movementSpeed * Time.deltaTime);
