@@ -211,7 +211,7 @@ public class waypointMover : MonoBehaviour
 				}
 			}
 		
-			if (dynamicWaypointsUpdate && targetPosition != waypointsHolder.waypoints [currentWaypoint].gameObject.transform.position) {   //if waypoints following type is dynamic, 
+			if (dynamicWaypointsUpdate && currentWaypoint >= 0 && targetPosition != waypointsHolder.waypoints [currentWaypoint].gameObject.transform.position) {   //if waypoints following type is dynamic, 
 																																		  //then update position data each frame
 				targetPosition = waypointsHolder.waypoints [currentWaypoint].gameObject.transform.position;
 				transform.LookAt (targetPosition);
@@ -450,11 +450,11 @@ public class waypointMover : MonoBehaviour
 							currentWaypoint = 0;
 							break;
 						case LoopType.PingPong: 
-							// Reversing the direction and stepping once puts the index back inside
-							// the list. From past the end it lands on the last index. For example,
-							// with 5 waypoints, index 5 becomes 4.
+							// Reversing the direction and stepping twice puts the index back inside
+							// the list. From past the end it lands before the last index. For example,
+							// with 5 waypoints, index 5 becomes 3.
 							direction = -direction;
-							currentWaypoint += direction;
+							currentWaypoint += 2 * direction;
 							break;
 						case LoopType.SeveralTimes: 
 							if (loopNumber < numberOfLoops) {
@@ -480,7 +480,7 @@ public class waypointMover : MonoBehaviour
 						Debug.LogWarning ("Waypoint is missed in " + waypointsHolder.gameObject.name);
 					}
 					callExitFunction = true;
-				} else if (waypointsHolder.waypoints [previousWaypoint].callExitFunction != string.Empty && callExitFunction && (Vector3.Distance (transform.position, waypointsHolder.waypoints [previousWaypoint].gameObject.transform.position) < waypointActivationDistance)) {
+				} else if (waypointsHolder.waypoints [previousWaypoint].callExitFunction != string.Empty && callExitFunction && (Vector3.Distance (transform.position, waypointsHolder.waypoints [previousWaypoint].gameObject.transform.position) >= waypointActivationDistance)) {
 					//if exist any functions to call when player exits from waypoint. Works only once
 					SendMessage (waypointsHolder.waypoints [previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver);
 					callExitFunction = false;
@@ -632,9 +632,12 @@ public class waypointMover : MonoBehaviour
 					//same as Facing algorithm, but only in 2D space
 					Vector3 targetDirection = targetPosition - transform.position;
 					float rangeAngle = Vector3.Angle (targetDirection, transform.right);
+					if (Vector3.Cross (transform.right, targetDirection).z < 0) {
+						rangeAngle = -rangeAngle;
+					}
 					// Turns under 3 degrees are ignored, which keeps the rotation from jittering
 					// around the target direction.
-					if (rangeAngle > 3) {
+					if (Mathf.Abs (rangeAngle) > 3) {
 						Vector3 targetAngle = transform.rotation.eulerAngles;
 						targetAngle.z += rangeAngle;
 						transform.rotation = Quaternion.Euler (targetAngle);
@@ -647,9 +650,9 @@ public class waypointMover : MonoBehaviour
 					float rangeAngle = Vector3.Angle (targetDirection, transform.right);
 					if (rangeAngle > 3) {
 						Vector3 targetAngle = transform.rotation.eulerAngles;
-						// This adds a lerped absolute angle to the current angle instead of
-						// setting it.
-						targetAngle.z += Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z - rangeAngle, damping * Time.deltaTime);
+						// This sets the angle to a lerp between the current angle and the
+						// turned angle.
+						targetAngle.z = Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z + Mathf.Sign (Vector3.Cross (transform.right, targetDirection).z) * rangeAngle, damping * Time.deltaTime);
 						transform.rotation = Quaternion.Euler (targetAngle);
 					}
 					transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
@@ -795,7 +798,7 @@ public class waypointMover : MonoBehaviour
 
 		// Ordinary restocking needs cart health, empty hands, and no outside order. It excludes
 		// the bakery and microwave counters, which are filled by carrying items by hand.
-		if (p_sobj.Player_cart_health > 0 && !p_sobj.Player_hand_full && !p_sobj.player_move_for_outside && (GameObject.Find(p_sobj.Food_counter_name_list[0]).GetComponent<Food_counter>().food_name != "bakery" && GameObject.Find(p_sobj.Food_counter_name_list[0]).GetComponent<Food_counter>().food_name != "microwave")) {
+		if (p_sobj.Player_cart_health > 0 && !p_sobj.Player_hand_full && !p_sobj.player_move_for_outside && p_sobj.Food_counter_name_list.Count > 0 && GameObject.Find(p_sobj.Food_counter_name_list[0]).GetComponent<Food_counter>() != null && (GameObject.Find(p_sobj.Food_counter_name_list[0]).GetComponent<Food_counter>().food_name != "bakery" && GameObject.Find(p_sobj.Food_counter_name_list[0]).GetComponent<Food_counter>().food_name != "microwave")) {
 			// Only slot 0 of counter_health is compared. A prank that is still active blocks
 			// filling.
 			if (fcc.GetComponent<Food_counter>().counter_health[0] < fcc.GetComponent<Food_counter>().counter_max_health && !fcc.GetComponent<Food_counter>().prank_on) {
