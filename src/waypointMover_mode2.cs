@@ -204,7 +204,7 @@ public class waypointMover_mode2 : MonoBehaviour
         }
       }
 
-      if (dynamicWaypointsUpdate)
+      if (dynamicWaypointsUpdate && currentWaypoint >= 0)
       {
         // The position is compared before the axis masking is applied, so when any axis is ignored
         // this check sees a difference and re-aims on every frame.
@@ -457,9 +457,9 @@ public class waypointMover_mode2 : MonoBehaviour
               break;
             case LoopType.PingPong:
               direction = -direction;
-              // After reversing, one step is applied immediately so that the end waypoint is not
+              // After reversing, two steps are applied immediately so that the end waypoint is not
               // visited twice.
-              currentWaypoint += direction;
+              currentWaypoint += 2 * direction;
               break;
             case LoopType.SeveralTimes:
               // loopNumber starts at 1, so numberOfLoops counts full passes. A value of 3 gives
@@ -491,11 +491,11 @@ public class waypointMover_mode2 : MonoBehaviour
           }
 
           // The exit callback of the waypoint just left fires later, on the first frame the mover
-          // is still within the activation distance of previousWaypoint.
+          // is at least the activation distance away from previousWaypoint.
           callExitFunction = true;
 
         } else if (waypointsHolder.waypoints [previousWaypoint].callExitFunction != string.Empty && callExitFunction && Vector3.Distance (transform.position,
-                waypointsHolder.waypoints [previousWaypoint].gameObject.transform.position) < waypointActivationDistance)
+                waypointsHolder.waypoints [previousWaypoint].gameObject.transform.position) >= waypointActivationDistance)
         {
           SendMessage (waypointsHolder.waypoints [previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver);
           callExitFunction = false;
@@ -699,11 +699,11 @@ public class waypointMover_mode2 : MonoBehaviour
           var targetDirection = targetPosition - transform.position;
           float angle = Vector3.Angle (targetDirection, transform.right);
           // A tolerance of 3 degrees stops the mover from jittering around its heading. Any larger
-          // angle is added in full at once, always as a positive z rotation.
+          // angle is added in full at once, turning toward the target.
           if (angle > 3.0f)
           {
             Vector3 rotation111 = transform.rotation.eulerAngles;
-            rotation111.z += angle;
+            rotation111.z += Mathf.Sign (Vector3.Cross (transform.right, targetDirection).z) * angle;
             transform.rotation = Quaternion.Euler (rotation111);
           }
           transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
@@ -714,8 +714,8 @@ public class waypointMover_mode2 : MonoBehaviour
           if (angle > 3.0f)
           {
             Vector3 rotation111 = transform.rotation.eulerAngles;
-            rotation111.z += Mathf.Lerp (transform.rotation.eulerAngles.z,
-              transform.rotation.eulerAngles.z - angle, damping * Time.deltaTime);
+            rotation111.z = Mathf.Lerp (transform.rotation.eulerAngles.z,
+              transform.rotation.eulerAngles.z + Mathf.Sign (Vector3.Cross (transform.right, targetDirection).z) * angle, damping * Time.deltaTime);
             transform.rotation = Quaternion.Euler (rotation111);
           }
           transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
