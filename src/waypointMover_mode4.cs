@@ -202,7 +202,7 @@ public class waypointMover_mode4 : MonoBehaviour {
 			}
 			
 			//if enabled, check for a change of target waypoint:
-			if (dynamicWaypointsUpdate)
+			if (dynamicWaypointsUpdate && currentWaypoint >= 0)
 			{
 				if (targetPosition != waypointsHolder.waypoints[currentWaypoint].gameObject.transform.position) {
 					targetPosition = waypointsHolder.waypoints[currentWaypoint].gameObject.transform.position;
@@ -470,7 +470,7 @@ public class waypointMover_mode4 : MonoBehaviour {
 										case LoopType.PingPong:
 										// inverse direction of waypoint order
 											direction = -direction;
-											currentWaypoint += direction;
+											currentWaypoint += 2 * direction;
 										break;
 										case LoopType.SeveralTimes:
 											if (loopNumber < numberOfLoops) {
@@ -501,7 +501,7 @@ public class waypointMover_mode4 : MonoBehaviour {
 							else {
 								//call function of exiting waypoint, if we just exited it
 								if (waypointsHolder.waypoints[previousWaypoint].callExitFunction != string.Empty) {
-									if (callExitFunction && Vector3.Distance(transform.position, waypointsHolder.waypoints[previousWaypoint].gameObject.transform.position) < waypointActivationDistance) {
+									if (callExitFunction && Vector3.Distance(transform.position, waypointsHolder.waypoints[previousWaypoint].gameObject.transform.position) >= waypointActivationDistance) {
 										gameObject.SendMessage(waypointsHolder.waypoints[previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver);
 										callExitFunction = false;
 									}
@@ -732,13 +732,12 @@ public class waypointMover_mode4 : MonoBehaviour {
 							else if (followingType == FollowType.Facing2D) {
 								//2D facing: instantly check for facing of current object to go on waypoint:
 								Vector3 targetDir = targetPosition - transform.position;
-				            	// Vector3.Angle is unsigned, so the object always turns in the
-				            	// positive z direction by the full angle. A 3-degree dead band
-				            	// stops it from jittering.
+				            	// Vector3.Angle is unsigned, so the cross product gives the turn's
+				            	// sign. A 3-degree dead band stops it from jittering.
 				            	float angle = Vector3.Angle(targetDir, transform.right);
 				            	if (angle > 3) {
 				      	    		Vector3 rotation = transform.rotation.eulerAngles;
-				      	    		rotation.z += angle;
+				      	    		rotation.z += Mathf.Sign(Vector3.Cross(transform.right, targetDir).z) * angle;
 				      	    		transform.rotation = Quaternion.Euler(rotation);
 				            	}
 								transform.Translate(Vector3.right * movementSpeed * Time.deltaTime);
@@ -749,9 +748,7 @@ public class waypointMover_mode4 : MonoBehaviour {
 				            	float angle = Vector3.Angle(targetDir, transform.right);
 				            	if (angle > 3) {
 				      	    		Vector3 rotation = transform.rotation.eulerAngles;
-				      	    		// This adds a lerped absolute angle to z, not a lerped
-				      	    		// difference.
-				      	    		rotation.z += Mathf.Lerp (transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z - angle, damping * Time.deltaTime);
+				      	    		rotation.z += Mathf.Lerp (0f, Mathf.Sign(Vector3.Cross(transform.right, targetDir).z) * angle, damping * Time.deltaTime);
 				      	    		transform.rotation = Quaternion.Euler(rotation);
 				            	}
 								
