@@ -105,7 +105,7 @@ public class resort_waymover : MonoBehaviour
 					}
 					callExitFunction = true;
 				} else if (callExitFunction && wayhold_obj.waypoints [previousWaypoint].callExitFunction != string.Empty
-				           && Vector3.Distance (transform.position, wayhold_obj.waypoints [previousWaypoint].transform.position) < waypointActivationDistance) {
+				           && Vector3.Distance (transform.position, wayhold_obj.waypoints [previousWaypoint].transform.position) >= waypointActivationDistance) {
 					SendMessage (wayhold_obj.waypoints [previousWaypoint].callExitFunction, SendMessageOptions.DontRequireReceiver);
 					callExitFunction = false;
 				}
