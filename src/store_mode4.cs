@@ -81,12 +81,21 @@ public class store_mode4 : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Runs on focus change and only reloads remaining seconds from the Android side; it never
-		/// finishes an upgrade, so a value of 0 here is finished by the next coroutine tick.
+		/// Runs on focus change and only reloads remaining seconds from the Android side or the saved
+		/// start times; it never finishes an upgrade, so a value of 0 here is finished by the next
+		/// coroutine tick.
 		/// </summary>
 		void only_get_time ()
 		{
 				StopCoroutine ("time_sub");
+				if (gamelogic_engine.isnotification_block) {
+						for (int i = 0; i < 20; i++) {
+								if (counter_timer_check [i]) {
+										DateTime dt = DateTime.FromBinary (System.Convert.ToInt64 (PlayerPrefs.GetString ("Date_4" + (i + 1 + 200))));
+										get_previous_time [i] = int.Parse (PlayerPrefs.GetString ((i + 1 + 200).ToString ())) - (int)DateTime.Now.Subtract (dt).TotalSeconds;
+								}
+						}
+				}
 				if (!gamelogic_engine.isnotification_block) {
 						using (AndroidJavaClass jc = new AndroidJavaClass("com.games.apps.main.MainPanelActivity")) {
 								using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("ctx")) {
