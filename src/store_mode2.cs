@@ -99,13 +99,19 @@ public class store_mode2 : MonoBehaviour {
 		save_time ();
 	}
 	/// <summary>
-	/// On focus, only refreshes the remaining seconds from the device notifications; finished
-	/// timers are left for time_sub to complete on its next tick.
+	/// On focus, only refreshes the remaining seconds from the device notifications or the saved
+	/// start times; finished timers are left for time_sub to complete on its next tick.
 	/// </summary>
 	void only_get_time(){
 		StopCoroutine ("time_sub");
-		// With notifications blocked nothing is refreshed here and the in-memory countdown just
-		// resumes.
+		if (gamelogic_engine.isnotification_block) {
+			for (int i = 0; i < 20; i++) {
+				if (counter_timer_check [i]) {
+					DateTime theTime2 = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("Date_2" + (i + 1 + 50))));
+					get_previous_time [i] = int.Parse (PlayerPrefs.GetString ((i + 1 + 50).ToString ())) - (int)DateTime.Now.Subtract (theTime2).TotalSeconds;
+				}
+			}
+		}
 		if (!gamelogic_engine.isnotification_block) {
 			using(AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity")) {
 				using(AndroidJavaObject ctx = javaClass.GetStatic<AndroidJavaObject>("ctx")) {
