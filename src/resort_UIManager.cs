@@ -577,7 +577,7 @@ public class resort_UIManager : MonoBehaviour {
     /// </summary>
     void OnApplicationPause()
     {
-        if ((!level_comp_prompt.activeSelf) && (!level_fail_panel))
+        if ((!level_comp_prompt.activeSelf) && (!level_fail_panel.activeSelf))
         {
             set_counter_collider_false();
             sprite_no_touch.SetActive(true);
@@ -625,10 +625,9 @@ public class resort_UIManager : MonoBehaviour {
             }
             else
             {
-                // submit_score_key keeps its own running total, and each call adds the amount it
-                // is given to it. score_amount here is already the Total_money sum. For example,
-                // wins of 100 then 50 send 100 and then 250 (100 + 150).
-                score_amount = score_amount + PlayerPrefs.GetInt("submit_score_key");
+                // score_amount here is already the Total_money sum, so the stored score keeps the
+                // higher of the two and never drops, e.g. after coins are spent.
+                score_amount = Mathf.Max(score_amount, PlayerPrefs.GetInt("submit_score_key"));
                 PlayerPrefs.SetInt("submit_score_key", score_amount);
             }
 
