@@ -160,8 +160,8 @@ public class customer_manager_mode2 : MonoBehaviour {
 
 	/// <summary>
 	/// Moves up to three distinct items other than cake or coffee from the shared request pool to
-	/// the outsider pool. Removing inside the loop shifts the next item into index i, which is then
-	/// skipped.
+	/// the outsider pool. Removing inside the loop shifts the next item into index i, so i is
+	/// stepped back to examine it.
 	/// </summary>
 	void separate_request_for_outside_item () {
 		int count = 0;
@@ -176,12 +176,14 @@ public class customer_manager_mode2 : MonoBehaviour {
 					outsider_request_counter_no.Add (total_food_counter_number [i]);
 					total_requested_item.Remove (total_requested_item [i]);
 					total_food_counter_number.Remove (total_food_counter_number [i]); 
+					i--;
 				} else if (outsider_request_name.Count > 0 && !outsider_request_name.Contains (total_requested_item [i])) {
 					count++;
 					outsider_request_name.Add (total_requested_item [i]);
 					outsider_request_counter_no.Add (total_food_counter_number [i]);
 					total_requested_item.Remove (total_requested_item [i]);
 					total_food_counter_number.Remove (total_food_counter_number [i]); 
+					i--;
 				}
 			}
 			// Setting i past the end leaves the loop once three items have been taken.
@@ -285,10 +287,10 @@ public class customer_manager_mode2 : MonoBehaviour {
 			int cc = rad_val.Count / outside_prank_thief_lost_no [0];
 			for (int i = 0; i < outside_prank_thief_lost_no[0]; i++) {
 				if (cc * i >= rad_val.Count) {
-					// Adds the count minus one as an arrival index rather than an element of the
-					// list, and Remove deletes that value if it is present.
-					outsider_entry_number.Add (rad_val.Count - 1);
-					rad_val.Remove (rad_val.Count - 1);
+					if (rad_val.Count > 0) {
+						outsider_entry_number.Add (rad_val [rad_val.Count - 1]);
+						rad_val.RemoveAt (rad_val.Count - 1);
+					}
 				} else {
 					outsider_entry_number.Add (rad_val [cc * i]);
 					rad_val.Remove (rad_val [cc * i]);
@@ -299,8 +301,10 @@ public class customer_manager_mode2 : MonoBehaviour {
 			int cc = rad_val.Count / outside_prank_thief_lost_no [1];
 			for (int i = 0; i < outside_prank_thief_lost_no[1]; i++) {
 				if (cc * i >= rad_val.Count) {
-					prank_entry_number.Add (rad_val.Count - 1);
-					rad_val.Remove (rad_val.Count - 1);
+					if (rad_val.Count > 0) {
+						prank_entry_number.Add (rad_val [rad_val.Count - 1]);
+						rad_val.RemoveAt (rad_val.Count - 1);
+					}
 				} else {
 					prank_entry_number.Add (rad_val [cc * i]);
 					rad_val.Remove (rad_val [cc * i]);
@@ -311,8 +315,10 @@ public class customer_manager_mode2 : MonoBehaviour {
 			int cc = rad_val.Count / outside_prank_thief_lost_no [2];
 			for (int i = 0; i < outside_prank_thief_lost_no[2]; i++) {
 				if (cc * i >= rad_val.Count) {
-					thief_entry_number.Add (rad_val.Count - 1);
-					rad_val.Remove (rad_val.Count - 1);
+					if (rad_val.Count > 0) {
+						thief_entry_number.Add (rad_val [rad_val.Count - 1]);
+						rad_val.RemoveAt (rad_val.Count - 1);
+					}
 				} else {
 					thief_entry_number.Add (rad_val [cc * i]);
 					rad_val.Remove (rad_val [cc * i]);
@@ -323,14 +329,12 @@ public class customer_manager_mode2 : MonoBehaviour {
 	void gen_customer_with_type () {
 		List <int> localprobability = new List <int> ();
 		for (int i = 0; i < 3; i++) {
-			// Adds one entry for each speed group that has at least one introduced prefab.
+			// Adds the number of each speed group that has at least one introduced prefab.
 			if (customer_introduced [i] > 0) {
-				localprobability.Add (1);
+				localprobability.Add (i + 1);
 			}
 		}
-		// With int arguments the upper bound is excluded, so with three groups only 1 or 2 can
-		// result and fast customers are not chosen here.
-		int randomvalue = UnityEngine.Random.Range (1, localprobability.Count);
+		int randomvalue = localprobability [UnityEngine.Random.Range (0, localprobability.Count)];
 		if (randomvalue == 1) {
 			randomvalue = UnityEngine.Random.Range (0, customer_introduced [0] - 1);
 			gen = Instantiate (slow_customer [randomvalue]) as GameObject;

@@ -689,18 +689,18 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 		Host.Step();
 		var window = s.counters[18];
 		Assert.True(window.activeSelf);
-		Assert.Equal(new[] { "pastry", "fruit_cookies", "baguette" }, new[] { "1", "2", "3" }
+		Assert.Equal(new[] { "pastry", "egg_sandwich", "fruit_cookies" }, new[] { "1", "2", "3" }
 			.Select(n => outsider.transform.Find("request_bg_2/" + n).GetComponent<SpriteRenderer>().sprite.name));
 
 		// At the window the player takes the order on a plate, then fetches the three foods.
 		Host.Click(window);
 		RunUntil(() => s.Player.player_move_for_outside, 10f);
 		Assert.True(s.Player.Player_hand_full);
-		Assert.Equal(new[] { 12, 7, 9 }, s.Player.player_outside_counter_number);
-		foreach (int n in new[] { 12, 7, 9 }) Host.Click(s.counters[n]);
+		Assert.Equal(new[] { 12, 6, 7 }, s.Player.player_outside_counter_number);
+		foreach (int n in new[] { 12, 6, 7 }) Host.Click(s.counters[n]);
 		RunUntil(() => s.Player.Food_counter_name_list.Count == 0, 20f);
 		// Each empty counter was filled from the cart (4 each) and gave one to the plate.
-		Assert.Equal(new[] { 3, 3, 3 }, new[] { 12, 7, 9 }.Select(n => s.Food(n).counter_health[0]));
+		Assert.Equal(new[] { 3, 3, 3 }, new[] { 12, 6, 7 }.Select(n => s.Food(n).counter_health[0]));
 		Assert.Equal(25 - 12, s.Player.Player_cart_health);
 		Assert.True(new[] { "1", "2", "3" }.All(n => s.player.transform.Find("request_bg_2/" + n + "/check").gameObject.activeSelf));
 		Assert.True(window.GetComponent<BoxCollider2D>().enabled);
