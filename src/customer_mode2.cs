@@ -30,9 +30,9 @@ public class customer_mode2 : MonoBehaviour {
 		// Decide what food to request in accordance with food counter.
 
 		if (GetComponent<customer_mode2> ().food_req_list [0] == "cake") {
-			// Random.Range with int bounds excludes the upper bound, so with three unlocked cake
-			// types this yields 1 or 2 only; cake3 is reached only through the fallback below.
-			int ran_num = Random.Range (1, cust_manage_obj.types_cake_unlock.Count);
+			// Random.Range with int bounds excludes the upper bound, so one is added: with three
+			// unlocked cake types this yields 1, 2 or 3.
+			int ran_num = Random.Range (1, cust_manage_obj.types_cake_unlock.Count + 1);
 			if (ran_num == 1 && cust_manage_obj.types_cake_counting[0] > 0) {
 				cake_request_type = "cake1";
 				request_sprite = cust_manage_obj.cake1;

@@ -29,9 +29,9 @@ public class customer_mode4 : MonoBehaviour
         // type, and the concrete type is picked here.
         if (GetComponent<customer_mode4>().food_req_list[0] == "cake4")     // cake4 is for general value
         {
-            // Unity's integer Random.Range excludes the upper bound, so with 4 unlocked types this
-            // yields 1 to 3; with 2 unlocked it always yields 1.
-            int rn_cake_val = Random.Range(1, cust_manage_obj.types_cake_unlock.Count);     // get random number for cake type
+            // Unity's integer Random.Range excludes the upper bound, so one is added: with 3
+            // unlocked types this yields 1 to 3; with 1 unlocked it always yields 1.
+            int rn_cake_val = Random.Range(1, cust_manage_obj.types_cake_unlock.Count + 1);     // get random number for cake type
 
             // Each cake type has a remaining stock in types_cake_counting; a type is taken only
             // while its count is above zero, and taking it uses up one.
