@@ -702,9 +702,9 @@ public class waypointMover_mode2 : MonoBehaviour
           // angle is added in full at once, turning toward the target.
           if (angle > 3.0f)
           {
-            Vector3 rotation111 = transform.rotation.eulerAngles;
-            rotation111.z += Mathf.Sign (Vector3.Cross (transform.right, targetDirection).z) * angle;
-            transform.rotation = Quaternion.Euler (rotation111);
+            Vector3 newRotation = transform.rotation.eulerAngles;
+            newRotation.z += Mathf.Sign (Vector3.Cross (transform.right, targetDirection).z) * angle;
+            transform.rotation = Quaternion.Euler (newRotation);
           }
           transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
         } else if (followingType == FollowType.SmoothFacing2D)
@@ -713,10 +713,10 @@ public class waypointMover_mode2 : MonoBehaviour
           float angle = Vector3.Angle (targetDirection, transform.right);
           if (angle > 3.0f)
           {
-            Vector3 rotation111 = transform.rotation.eulerAngles;
-            rotation111.z = Mathf.Lerp (transform.rotation.eulerAngles.z,
+            Vector3 newRotation = transform.rotation.eulerAngles;
+            newRotation.z = Mathf.Lerp (transform.rotation.eulerAngles.z,
               transform.rotation.eulerAngles.z + Mathf.Sign (Vector3.Cross (transform.right, targetDirection).z) * angle, damping * Time.deltaTime);
-            transform.rotation = Quaternion.Euler (rotation111);
+            transform.rotation = Quaternion.Euler (newRotation);
           }
           transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
         }
