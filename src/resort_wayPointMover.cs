@@ -522,14 +522,12 @@ public class resort_wayPointMover : MonoBehaviour
                     // Vector3.Angle is unsigned, 0 to 180, so the cross product supplies the turn's sign.
                     // Differences of 3 degrees or less cause no turn.
                     float angle = Vector3.Angle(dir, transform.right);
-                    if (Vector3.Cross(transform.right, dir).z < 0f)
-                        angle = -angle;
 
-                    if (Mathf.Abs(angle) > 3f)
+                    if (angle > 3f)
                     {
 
                         Vector3 rot = transform.rotation.eulerAngles;
-                        rot.z += angle;
+                        rot.z += Mathf.Sign(Vector3.Cross(transform.right, dir).z) * angle;
                         transform.rotation = Quaternion.Euler(rot);
 
                     }
@@ -543,16 +541,14 @@ public class resort_wayPointMover : MonoBehaviour
                     Vector3 dir = targetPosition - transform.position;
 
                     float angle = Vector3.Angle(dir, transform.right);
-                    if (Vector3.Cross(transform.right, dir).z < 0f)
-                        angle = -angle;
 
                     // Differences of 3 degrees or less cause no turn.
-                    if (Mathf.Abs(angle) > 3f)
+                    if (angle > 3f)
                     {
 
                         Vector3 rot = transform.rotation.eulerAngles;
 
-                        rot.z = Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z + angle, damping * Time.deltaTime);
+                        rot.z = Mathf.Lerp(transform.rotation.eulerAngles.z, transform.rotation.eulerAngles.z + Mathf.Sign(Vector3.Cross(transform.right, dir).z) * angle, damping * Time.deltaTime);
 
                         transform.rotation = Quaternion.Euler(rot);
 

@@ -632,14 +632,11 @@ public class waypointMover : MonoBehaviour
 					//same as Facing algorithm, but only in 2D space
 					Vector3 targetDirection = targetPosition - transform.position;
 					float rangeAngle = Vector3.Angle (targetDirection, transform.right);
-					if (Vector3.Cross (transform.right, targetDirection).z < 0) {
-						rangeAngle = -rangeAngle;
-					}
 					// Turns under 3 degrees are ignored, which keeps the rotation from jittering
 					// around the target direction.
-					if (Mathf.Abs (rangeAngle) > 3) {
+					if (rangeAngle > 3) {
 						Vector3 targetAngle = transform.rotation.eulerAngles;
-						targetAngle.z += rangeAngle;
+						targetAngle.z += Mathf.Sign (Vector3.Cross (transform.right, targetDirection).z) * rangeAngle;
 						transform.rotation = Quaternion.Euler (targetAngle);
 					}
 					transform.Translate (Vector3.right * movementSpeed * Time.deltaTime);
