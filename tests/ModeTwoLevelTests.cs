@@ -676,10 +676,9 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 		Assert.Empty(Host.errors);
 	}
 
-	[Fact]
-	public void An_outsider_at_the_window_gets_three_foods_on_a_plate_and_pays_for_them()
+	// Level 6 brings one outsider; with two shoppers he is the first. He waits with his bar.
+	static (ModeTwoLevelScene s, GameObject outsider) OutsiderWaiting()
 	{
-		// Level 6 brings one outsider; with two shoppers he is the first.
 		home_script.mode2_level_no = 6;
 		upgrade_mode2_ui.Level_total_customer[5] = 2;
 		var s = Level();
@@ -687,6 +686,13 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 		GameObject outsider = null;
 		RunUntil(() => (outsider ??= GameObject.Find("Customer_out1")) && HasBar(outsider), 30f);
 		Host.Step();
+		return (s, outsider);
+	}
+
+	[Fact]
+	public void An_outsider_at_the_window_gets_three_foods_on_a_plate_and_pays_for_them()
+	{
+		var (s, outsider) = OutsiderWaiting();
 		var window = s.counters[18];
 		Assert.True(window.activeSelf);
 		Assert.Equal(new[] { "pastry", "egg_sandwich", "fruit_cookies" }, new[] { "1", "2", "3" }
@@ -776,13 +782,7 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 	[Fact]
 	public void Binning_an_outsiders_plate_charges_a_quarter_of_the_foods_on_it_and_gives_the_order_back_to_the_window()
 	{
-		home_script.mode2_level_no = 6;
-		upgrade_mode2_ui.Level_total_customer[5] = 2;
-		var s = Level();
-		Host.Click(s.counters[2000]);
-		GameObject outsider = null;
-		RunUntil(() => (outsider ??= GameObject.Find("Customer_out1")) && HasBar(outsider), 30f);
-		Host.Step();
+		var (s, _) = OutsiderWaiting();
 		var window = s.counters[18];
 		Host.Click(window);
 		RunUntil(() => s.Player.player_move_for_outside, 10f);
