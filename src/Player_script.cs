@@ -101,10 +101,8 @@ public class Player_script : MonoBehaviour {
     public void change_img_to_1()
     {
         dialog_checking();
-        // check_player_facing runs while facing_set still holds the previous direction, so the
-        // layer order follows the old facing. change_img_to_1_rotate sets facing first.
-        check_player_facing(GetComponent<SpriteRenderer>().sortingOrder);
         facing_set = 1;
+        check_player_facing(GetComponent<SpriteRenderer>().sortingOrder);
         false_player_child();
         if (player_upgrade == 1)
         {

@@ -140,10 +140,8 @@ void Start () {
 	public void change_img_to_1()
 	{
 		dialog_checking ();
-		// Layering is applied before facing_set becomes 1, so it uses whatever facing was set
-		// before this call.
-		check_player_facing (GetComponent<SpriteRenderer> ().sortingOrder);
 		facing_set = 1;
+		check_player_facing (GetComponent<SpriteRenderer> ().sortingOrder);
 
 		false_player_child ();
 		if (player_upgrade == 1) {

@@ -106,11 +106,9 @@ public class Player_script_mode4 : MonoBehaviour
 
     public void change_img_to_1()
     {
-        // This variant sets facing_set after check_player_facing, so the layering follows whatever
-        // facing was set previously. The _rotate variant sets it first.
         dialog_checking();
-        check_player_facing(GetComponent<SpriteRenderer>().sortingOrder);
         facing_set = 1;
+        check_player_facing(GetComponent<SpriteRenderer>().sortingOrder);
         false_player_child();
         if (player_upgrade == 1)
             player_cart.GetComponent<SpriteRenderer>().sprite = cart1_front;

@@ -493,6 +493,16 @@ public class ModeFourLevelTests : HostTest, IDisposable
 	}
 
 	[Fact]
+	public void The_worker_turning_from_back_to_front_stacks_its_parts_in_the_front_order()
+	{
+		BuildLevel(1);
+		int layer = playerScript.GetComponent<SpriteRenderer>().sortingOrder;
+		playerScript.change_img_to_2();
+		playerScript.change_img_to_1();
+		Assert.Equal(layer + 2, playerScript.player_child[1].GetComponent<SpriteRenderer>().sortingOrder);
+	}
+
+	[Fact]
 	public void A_shopper_at_an_empty_shelf_waits_with_a_patience_bar_and_pays_less_when_served_late()
 	{
 		var (shopper, hold, first, bar) = ShopperAtEmptyShelf();

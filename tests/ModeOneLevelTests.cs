@@ -547,6 +547,17 @@ public class ModeOneLevelTests : ModeOneHostTest
 	}
 
 	[Fact]
+	public void The_player_turning_from_back_to_front_stacks_its_parts_in_the_front_order()
+	{
+		s = new ModeOneScene().Build();
+		Host.Run(1f);
+		int layer = s.Player.GetComponent<SpriteRenderer>().sortingOrder;
+		s.Player.change_img_to_2();
+		s.Player.change_img_to_1();
+		Assert.Equal(layer + 2, s.Player.player_child[1].GetComponent<SpriteRenderer>().sortingOrder);
+	}
+
+	[Fact]
 	public void Pause_stops_time_and_the_customers_and_resume_restarts_them()
 	{
 		s = new ModeOneScene().Build();

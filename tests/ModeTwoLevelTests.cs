@@ -487,6 +487,16 @@ public class ModeTwoLevelTests : HostTest, System.IDisposable
 	}
 
 	[Fact]
+	public void The_player_turning_from_back_to_front_stacks_its_parts_in_the_front_order()
+	{
+		var s = Level();
+		int layer = s.Player.GetComponent<SpriteRenderer>().sortingOrder;
+		s.Player.change_img_to_2();
+		s.Player.change_img_to_1();
+		Assert.Equal(layer + 2, s.Player.player_child[1].GetComponent<SpriteRenderer>().sortingOrder);
+	}
+
+	[Fact]
 	public void A_hired_cashier_takes_the_payment_without_the_player()
 	{
 		customer_manager_mode2.cashier_on_counter = true;
