@@ -747,9 +747,8 @@ public class SaveData : MonoBehaviour
         {
 
             sreader.Close();
-            // file_update saves first, which overwrites the file from current PlayerPrefs, and
-            // then reads it back. The second read therefore finds four counts and does not come
-            // back here.
+            // file_update gives the counts line a mode-4 count of 0 and reads the file again. The
+            // second read therefore finds four counts and does not come back here.
             file_update();
             return;
         }
@@ -2047,7 +2046,9 @@ public class SaveData : MonoBehaviour
     /// </summary>
     void file_update()
     {
-        saveGameState();
+        string[] lines = File.ReadAllLines(filePath + fileNameLocal + fileExt);
+        lines[Array.IndexOf(lines, "#TotalLevelUnlock#") + 1] += "0,";
+        File.WriteAllLines(filePath + fileNameLocal + fileExt, lines);
         ReadGameDataLocally_island1();
     }
     

@@ -175,6 +175,28 @@ public class SaveTests : HostTest
 	}
 
 	[Fact]
+	public void A_cloud_copy_with_the_older_three_counts_is_merged_and_left_in_the_cloud()
+	{
+		AndroidActivity.signedIn = true;
+		BuildEngine();
+		SetProgress();
+		engine.SendMessage("savingBtn");
+		string old = AndroidActivity.savedGames["SupermarketTycoon"].Replace("12,2,1,1,", "12,2,1,");
+		AndroidActivity.savedGames["SupermarketTycoon"] = old;
+		RelaunchWithPrefsCleared();
+
+		engine.SendMessage("LoadingBtn");
+		gamelogic_engine.dataOnServer = false;
+		engine.SendMessage("LoadingBtn");
+		Host.Step();
+
+		AssertProgress();
+		Assert.Equal(old, AndroidActivity.savedGames["SupermarketTycoon"]);
+		Assert.Contains("12,2,1,0,", File.ReadAllText(SaveFile));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
 	public void Signed_out_the_buttons_ask_for_sign_in_and_neither_save_nor_load()
 	{
 		BuildEngine();
