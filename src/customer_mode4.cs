@@ -70,12 +70,18 @@ public class customer_mode4 : MonoBehaviour
 
                 cust_manage_obj.types_cake_counting[1]--;
             }
-            else
+            else if (cust_manage_obj.types_cake_counting[2] > 0)
             {
                 cake_request_type = "cake3";
                 request_sprite = cust_manage_obj.cake3;
 
                 cust_manage_obj.types_cake_counting[2]--;
+            }
+            else
+            {
+                // With every count spent, cake1, the kind that is always unlocked, is asked for.
+                cake_request_type = "cake1";
+                request_sprite = cust_manage_obj.cake1;
             }
         }
         else    // for other food counter

@@ -1991,7 +1991,7 @@ public class wayHolder_mode2 : MonoBehaviour {
 	
 	void cake_select_type_fn() {
 		// The upper bound is exclusive, so one is added: with 3 unlocked cake types this picks 1-3.
-		// If the chosen type has none left, the first type still in stock is used, and cake3 is
+		// If the chosen type has none left, the first type still in stock is used, and cake1 is
 		// the final fallback.
 		int val2 = UnityEngine.Random.Range(1,cust_manage_obj.types_cake_unlock.Count + 1);
 		if(val2 == 1 && cust_manage_obj.types_cake_counting[0] > 0) {
@@ -2019,10 +2019,15 @@ public class wayHolder_mode2 : MonoBehaviour {
 			transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = cust_manage_obj.cake2;
 			cust_manage_obj.types_cake_counting[1]--;
 		}
-		else {
+		else if(cust_manage_obj.types_cake_counting[2] > 0) {
 			GetComponent<customer_mode2>().cake_request_type = "cake3";
 			transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = cust_manage_obj.cake3;
 			cust_manage_obj.types_cake_counting[2]--;
+		}
+		else {
+			// With every count spent, cake1, the kind that is always unlocked, is asked for.
+			GetComponent<customer_mode2>().cake_request_type = "cake1";
+			transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = cust_manage_obj.cake1;
 		}
 	}
 }

@@ -2005,10 +2005,14 @@ public class wayHolder_mode4 : MonoBehaviour {
         this.GetComponent<customer_mode4>().cake_request_type = "cake2";
         this.transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = this.cust_manage_obj.cake2;
         this.cust_manage_obj.types_cake_counting[1]--;
-      } else {
+      } else if (this.cust_manage_obj.types_cake_counting[2] > 0) {
         this.GetComponent<customer_mode4>().cake_request_type = "cake3";
         this.transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = this.cust_manage_obj.cake3;
         this.cust_manage_obj.types_cake_counting[2]--;
+      } else {
+        // With every count spent, cake1, the kind that is always unlocked, is asked for.
+        this.GetComponent<customer_mode4>().cake_request_type = "cake1";
+        this.transform.FindChild("request_item").GetComponent<SpriteRenderer>().sprite = this.cust_manage_obj.cake1;
       }
     }
   }
