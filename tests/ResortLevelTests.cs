@@ -465,7 +465,10 @@ public class ResortLevelTests : HostTest
 	[Fact]
 	public void Winning_the_last_level_on_a_fresh_save_saves_its_stars_and_hides_next()
 	{
+		AndroidActivity.signedIn = true;
+		PlayerPrefs.SetInt("submit_score_key", 100);
 		BuildLevel(50);
+		int money = PlayerPrefs.GetInt("Total_money");
 		// What the level's guests paid when the last one leaves (the game then calls comp_level_category).
 		player.player_collect_money = manager.GetComponent<Level_manager_resort>().max_money;
 		ui.comp_level_category();
@@ -476,6 +479,9 @@ public class ResortLevelTests : HostTest
 		Assert.Equal(3, PlayerPrefsX.GetIntArray("mode3_level_star_key")[49]);
 		Assert.Equal(50, PlayerPrefsX.GetBoolArray("mode3_level_unlock_key").Length);
 		Assert.True(PlayerPrefs.HasKey("rate_check"));
+		// the leaderboard gets the new total once, not added to the score sent before
+		int total = money + player.player_collect_money;
+		Assert.Equal(total, (int)AndroidActivity.calls.Last(c => c.method == "submitScoreOnGBoard").args[0]);
 		Assert.Empty(Host.errors);
 	}
 
